@@ -226,7 +226,7 @@ namespace BRIVIMEX.ES.SWAT.RegistFeatureName
                 ret = ExecRename(objScrData);
                 if (ret > 0)
                 {
-                    Message.ShowWarningMessage(RegistFeatureName.DLL_NAME, String.Format(RegistFeatureName.DLL_NAME, Resources.MSG_001, ret.ToString()));
+                    Message.ShowWarningMessage(RegistFeatureName.DLL_NAME, String.Format(Resources.MSG_001, ret.ToString()));
                 }
                 else
                 {

@@ -1,0 +1,49 @@
+using System;
+
+namespace BRIVIMEX.ES.SWAT.Common
+{
+    /// <summary>
+    /// 入力値チェック(全機能共通)
+    /// </summary>
+    public class InputCheck
+    {
+        /// <summary>文字列チェックの種類</summary>
+        public enum CheckTextType
+        {
+            /// <summary>名前に使える文字(記号 \ / : * ? " &lt; &gt; | @ を含まない)</summary>
+            校正文字,
+            /// <summary>フォルダーパス(ドライブ指定のコロン以外に : * ? " &lt; &gt; | を含まない)</summary>
+            ディレクトリパス,
+            /// <summary>ファイル名(\ / : * ? " &lt; &gt; | を含まない)</summary>
+            ファイル名,
+        }
+
+        #region 文字列チェック
+        /// <summary>
+        /// 文字列チェック
+        /// </summary>
+        /// <param name="type">チェックの種類</param>
+        /// <param name="text">チェックする文字列</param>
+        /// <returns>true:正常 false:使えない文字あり</returns>
+        public static bool InputCheckText(CheckTextType type, string text)
+        {
+            if (text == null)
+            {
+                return false;
+            }
+            switch (type)
+            {
+                case CheckTextType.校正文字:
+                    return text.IndexOfAny(@"\/:*?""<>|@".ToCharArray()) < 0;
+                case CheckTextType.ディレクトリパス:
+                    // ドライブ文字の後のコロンだけは許す
+                    string rest = (text.Length >= 2 && text[1] == ':') ? text.Substring(2) : text;
+                    return rest.IndexOfAny(@":*?""<>|".ToCharArray()) < 0;
+                case CheckTextType.ファイル名:
+                    return text.Length > 0 && text.IndexOfAny(@"\/:*?""<>|".ToCharArray()) < 0;
+            }
+            return false;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,47 @@
+using System.Windows.Forms;
+
+namespace BRIVIMEX.ES.SWAT.Common
+{
+    /// <summary>
+    /// メッセージボックス表示(全機能共通)
+    /// </summary>
+    public class Message
+    {
+        #region 共通メッセージ
+        /// <summary>アクティブ文書が部品でないとき</summary>
+        public const string NOT_PART_DOCUMENT = "部品ドキュメントを開いてから実行してください。";
+        #endregion
+
+        #region メッセージ表示
+        /// <summary>
+        /// エラーメッセージ表示
+        /// </summary>
+        /// <param name="caption">タイトル</param>
+        /// <param name="text">メッセージ</param>
+        public static DialogResult ShowErrorMessage(string caption, string text)
+        {
+            return MessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        /// <summary>
+        /// 警告メッセージ表示
+        /// </summary>
+        /// <param name="caption">タイトル</param>
+        /// <param name="text">メッセージ</param>
+        public static DialogResult ShowWarningMessage(string caption, string text)
+        {
+            return MessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+
+        /// <summary>
+        /// 情報メッセージ表示
+        /// </summary>
+        /// <param name="caption">タイトル</param>
+        /// <param name="text">メッセージ</param>
+        public static DialogResult ShowOKMessage(string caption, string text)
+        {
+            return MessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,53 @@
+// スタンドイン環境: MONO_IOMAP=all の代わり。Mono 6 系はこの環境変数を廃止しており、
+// コードの Windows 形式のパス(ドライブ文字、\ 区切り)がそのままファイル名になる。
+// MONO_IOMAP が all / drive / case を含むとき、Path.GetFullPath と FileStream に prefix を一度だけ差し込み、
+// \ を / に、先頭の "C:" などのドライブ文字を取り除いて(旧 MONO_IOMAP と同じ)解決する。
+using System;
+using System.IO;
+using HarmonyLib;
+
+namespace Stubs
+{
+    public static class IoMap
+    {
+        private static bool installed;
+
+        public static void Install()
+        {
+            if (installed) return;
+            installed = true;
+            string v = Environment.GetEnvironmentVariable("MONO_IOMAP");
+            if (string.IsNullOrEmpty(v) || Path.DirectorySeparatorChar == '\\') return;
+            var harmony = new Harmony("stubs.iomap");
+            harmony.Patch(typeof(Path).GetMethod("GetFullPath", new[] { typeof(string) }),
+                new HarmonyMethod(typeof(IoMap).GetMethod(nameof(Prefix))));
+            // FileStream は GetFullPath を通らないので、パスを受け取る内部コンストラクターにも差し込む
+            foreach (var ctor in typeof(FileStream).GetConstructors(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public))
+            {
+                var ps = ctor.GetParameters();
+                if (ps.Length == 7 && ps[0].ParameterType == typeof(string))
+                {
+                    harmony.Patch(ctor, new HarmonyMethod(typeof(IoMap).GetMethod(nameof(Prefix))));
+                }
+            }
+        }
+
+        public static void Prefix(ref string path)
+        {
+            path = Map(path);
+        }
+
+        /// <summary>Windows 形式のパスを Unix 形式へ</summary>
+        public static string Map(string path)
+        {
+            if (string.IsNullOrEmpty(path)) return path;
+            path = path.Replace('\\', '/');
+            if (path.Length >= 2 && path[1] == ':' && char.IsLetter(path[0]))
+            {
+                path = path.Substring(2);
+                if (path.Length == 0) path = "/";
+            }
+            return path;
+        }
+    }
+}

@@ -1,0 +1,99 @@
+// スタンドイン: CADホストの文書 ModelDoc2 と PartDoc / AssemblyDoc / DrawingDoc。
+// 文書は XML のモデルファイル(書式は stubs/README.md)で、開くときに読み、Save3 で書き戻す。
+using System;
+using System.IO;
+using System.Xml.Linq;
+using SolidWorks.Interop.swconst;
+
+namespace SolidWorks.Interop.sldworks
+{
+    public class ModelDoc2
+    {
+        internal readonly SldWorks app;
+        internal readonly XDocument xml;
+        internal string path;
+        internal bool dirty;
+
+        internal ModelDoc2(SldWorks app, XDocument xml, string path)
+        {
+            this.app = app;
+            this.xml = xml;
+            this.path = path;
+        }
+
+        internal XElement Root { get { return xml.Root; } }
+
+        internal static ModelDoc2 Load(SldWorks app, string path)
+        {
+            XDocument x = XDocument.Load(path);
+            switch ((string)x.Root.Attribute("type"))
+            {
+                case "assembly": return new AssemblyDoc(app, x, path);
+                case "drawing": return new DrawingDoc(app, x, path);
+                default: return new PartDoc(app, x, path);
+            }
+        }
+
+        internal bool Matches(string name)
+        {
+            return string.Equals(path, name, StringComparison.OrdinalIgnoreCase)
+                || string.Equals(Path.GetFileName(path), name, StringComparison.OrdinalIgnoreCase)
+                || string.Equals(Path.GetFileNameWithoutExtension(path), name, StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>変更ありの印を付ける</summary>
+        internal void SetDirty()
+        {
+            dirty = true;
+        }
+
+        /// <summary>文書の種類(swDocumentTypes_e)</summary>
+        public new int GetType()
+        {
+            if (this is AssemblyDoc) return (int)swDocumentTypes_e.swDocASSEMBLY;
+            if (this is DrawingDoc) return (int)swDocumentTypes_e.swDocDRAWING;
+            return (int)swDocumentTypes_e.swDocPART;
+        }
+
+        public string GetPathName()
+        {
+            return path ?? string.Empty;
+        }
+
+        /// <summary>未保存の変更があるか</summary>
+        public bool GetSaveFlag()
+        {
+            return dirty;
+        }
+
+        public FeatureManager FeatureManager
+        {
+            get { return new FeatureManager(this); }
+        }
+
+        /// <summary>モデルファイルへ書き戻す</summary>
+        public bool Save3(int Options, ref int Errors, ref int Warnings)
+        {
+            Errors = 0;
+            Warnings = 0;
+            xml.Save(path);
+            dirty = false;
+            return true;
+        }
+    }
+
+    public class PartDoc : ModelDoc2
+    {
+        internal PartDoc(SldWorks app, XDocument xml, string path) : base(app, xml, path) { }
+    }
+
+    public class AssemblyDoc : ModelDoc2
+    {
+        internal AssemblyDoc(SldWorks app, XDocument xml, string path) : base(app, xml, path) { }
+    }
+
+    public class DrawingDoc : ModelDoc2
+    {
+        internal DrawingDoc(SldWorks app, XDocument xml, string path) : base(app, xml, path) { }
+    }
+}

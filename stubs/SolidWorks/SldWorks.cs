@@ -1,0 +1,58 @@
+// スタンドイン: CADホスト(SolidWorks)のアプリケーションオブジェクト SldWorks。
+// ホスト本体は再現しない。開いた文書(XMLのモデルファイル)を保持し、プロジェクトが呼ぶメンバーだけを持つ。
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using SolidWorks.Interop.swconst;
+
+namespace SolidWorks.Interop.sldworks
+{
+    public class SldWorks
+    {
+        internal readonly List<ModelDoc2> docs = new List<ModelDoc2>();
+        internal ModelDoc2 active;
+
+        public SldWorks()
+        {
+            Stubs.ComRelease.Install();
+            Stubs.IoMap.Install();
+        }
+
+        /// <summary>アクティブな文書(なければ null)</summary>
+        public dynamic ActiveDoc
+        {
+            get { return active; }
+        }
+
+        /// <summary>モデルファイルを開いてアクティブにする。開いていればその文書を返す</summary>
+        public ModelDoc2 OpenDoc6(string FileName, int Type, int Options, string Configuration, ref int Errors, ref int Warnings)
+        {
+            Errors = 0;
+            Warnings = 0;
+            string full = Path.GetFullPath(FileName);
+            ModelDoc2 doc = docs.FirstOrDefault(d => string.Equals(d.path, full, StringComparison.OrdinalIgnoreCase));
+            if (doc == null)
+            {
+                if (!File.Exists(full))
+                {
+                    Errors = (int)swFileLoadError_e.swFileNotFoundError;
+                    return null;
+                }
+                doc = ModelDoc2.Load(this, full);
+                docs.Add(doc);
+            }
+            active = doc;
+            return doc;
+        }
+
+        /// <summary>文書を閉じる(保存はしない)</summary>
+        public void CloseDoc(string Name)
+        {
+            ModelDoc2 doc = docs.FirstOrDefault(d => d.Matches(Name));
+            if (doc == null) return;
+            docs.Remove(doc);
+            if (active == doc) active = docs.LastOrDefault();
+        }
+    }
+}
