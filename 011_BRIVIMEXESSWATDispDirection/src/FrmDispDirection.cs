@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using SolidWorks.Interop.sldworks;
 using SolidWorks.Interop.swconst;
-using BRIVIMEX.EL.Common;
+using BRIVIMEX.ES.SWAT.Common;
 using BRIVIMEX.ES.SWAT.DispDirection.Properties;
 
 namespace BRIVIMEX.ES.SWAT.DispDirection
@@ -32,6 +32,40 @@ namespace BRIVIMEX.ES.SWAT.DispDirection
         private List<DispDirectionPoint> dispDirectionPoints;
 
         public event CommandFinishedEventHandler CommandFinished;
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        /// <param name="_swApp">SW Object</param>
+        public FrmDispDirection(SldWorks _swApp)
+        {
+            InitializeComponent();
+
+            this.swApp = _swApp;
+            this.dispDirectionPoints = new List<DispDirectionPoint>();
+            //立方体の縦横比は1:1
+            this.aspectX = 1;
+            this.aspectY = 1;
+
+            //傾きの角度(enmAngle の順)
+            this.cmbAngleChange.Items.Add(new sctComboBoxItem((int)enmAngle.ANGLE_30, "30°"));
+            this.cmbAngleChange.Items.Add(new sctComboBoxItem((int)enmAngle.ANGLE_45, "45°"));
+            this.cmbAngleChange.Items.Add(new sctComboBoxItem((int)enmAngle.ANGLE_ISOMETRIC, "等角"));
+            this.cmbAngleChange.SelectedIndex = (int)enmAngle.ANGLE_ISOMETRIC;
+
+            //ドキュメントが閉じられたらダイアログを閉じる
+            ModelDoc2 swModel = (ModelDoc2)this.swApp.ActiveDoc;
+            if (swModel != null && swModel.GetType() == (int)swDocumentTypes_e.swDocPART)
+            {
+                this.swPart = (PartDoc)swModel;
+                this.swPart.DestroyNotify += this.swPartAssembly_DestroyNotify;
+            }
+            else if (swModel != null && swModel.GetType() == (int)swDocumentTypes_e.swDocASSEMBLY)
+            {
+                this.swAssem = (AssemblyDoc)swModel;
+                this.swAssem.DestroyNotify += this.swPartAssembly_DestroyNotify;
+            }
+        }
 
 
         /// <summary>
@@ -740,6 +774,24 @@ namespace BRIVIMEX.ES.SWAT.DispDirection
             return 0;
         }
         
+        /// <summary>
+        /// ドキュメントのイベントを外し、コマンド終了を通知する。
+        /// </summary>
+        private void FrmDispDirection_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            if (this.swPart != null)
+            {
+                this.swPart.DestroyNotify -= this.swPartAssembly_DestroyNotify;
+                this.swPart = null;
+            }
+            if (this.swAssem != null)
+            {
+                this.swAssem.DestroyNotify -= this.swPartAssembly_DestroyNotify;
+                this.swAssem = null;
+            }
+            OnCommandFinished(EventArgs.Empty);
+        }
+
         private void pnlDisp_Paint(object sender, PaintEventArgs e)
         {
             PaintDisplay();

@@ -1,7 +1,8 @@
-// スタンドイン: CADホストの文書 ModelDoc2 と PartDoc / AssemblyDoc / DrawingDoc。
+// スタンドイン: CADホストの文書 ModelDoc2 と DrawingDoc(PartDoc / AssemblyDoc は各ファイル)。
 // 文書は XML のモデルファイル(書式は stubs/README.md)で、開くときに読み、Save3 で書き戻す。
 using System;
 using System.IO;
+using System.Linq;
 using System.Xml.Linq;
 using SolidWorks.Interop.swconst;
 
@@ -13,6 +14,7 @@ namespace SolidWorks.Interop.sldworks
         internal readonly XDocument xml;
         internal string path;
         internal bool dirty;
+        private ModelView view;
 
         internal ModelDoc2(SldWorks app, XDocument xml, string path)
         {
@@ -71,6 +73,32 @@ namespace SolidWorks.Interop.sldworks
             get { return new FeatureManager(this); }
         }
 
+        /// <summary>アクティブなモデルビュー(文書ごとに同じオブジェクト)</summary>
+        public object ActiveView
+        {
+            get { return view ?? (view = new ModelView(this)); }
+        }
+
+        /// <summary>名前付きビュー(&lt;namedview&gt;)の向きにする。名前で探し、ない名前では何もしない</summary>
+        public void ShowNamedView2(string VName, int ViewId)
+        {
+            XElement named = Root.Elements("namedview").FirstOrDefault(e => (string)e.Attribute("name") == VName);
+            if (named != null)
+            {
+                ((ModelView)ActiveView).Orientation = ModelView.Parse((string)named.Attribute("orientation"));
+            }
+        }
+
+        /// <summary>全体表示。表示画面を持たないので、保持する向きは変わらない</summary>
+        public void ViewZoomtofit2()
+        {
+        }
+
+        /// <summary>文書が閉じられたときの通知(PartDoc / AssemblyDoc がイベントを起こす)</summary>
+        internal virtual void Destroy()
+        {
+        }
+
         /// <summary>モデルファイルへ書き戻す</summary>
         public bool Save3(int Options, ref int Errors, ref int Warnings)
         {
@@ -80,16 +108,6 @@ namespace SolidWorks.Interop.sldworks
             dirty = false;
             return true;
         }
-    }
-
-    public class PartDoc : ModelDoc2
-    {
-        internal PartDoc(SldWorks app, XDocument xml, string path) : base(app, xml, path) { }
-    }
-
-    public class AssemblyDoc : ModelDoc2
-    {
-        internal AssemblyDoc(SldWorks app, XDocument xml, string path) : base(app, xml, path) { }
     }
 
     public class DrawingDoc : ModelDoc2

@@ -46,12 +46,13 @@ namespace SolidWorks.Interop.sldworks
             return doc;
         }
 
-        /// <summary>文書を閉じる(保存はしない)</summary>
+        /// <summary>文書を閉じる(保存はしない)。文書の DestroyNotify が起きる</summary>
         public void CloseDoc(string Name)
         {
             ModelDoc2 doc = docs.FirstOrDefault(d => d.Matches(Name));
             if (doc == null) return;
             docs.Remove(doc);
+            doc.Destroy();
             if (active == doc) active = docs.LastOrDefault();
         }
     }
