@@ -10,6 +10,9 @@ namespace BRIVIMEX.ES.SWAT.Common
         #region 共通メッセージ
         /// <summary>アクティブ文書が部品でないとき</summary>
         public const string NOT_PART_DOCUMENT = "部品ドキュメントを開いてから実行してください。";
+
+        /// <summary>アクティブ文書が図面でないとき</summary>
+        public const string NOT_DRAW_DOCUMENT = "図面ドキュメントを開いてから実行してください。";
         #endregion
 
         #region メッセージ表示

@@ -52,6 +52,17 @@ namespace Tests
             return this;
         }
 
+        /// <summary>次の色の設定ダイアログでこの色を選んで OK する</summary>
+        public Dialogs Color(System.Drawing.Color color)
+        {
+            Add(f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm" && Field(f, "owner") is ColorDialog, f =>
+            {
+                ((ColorDialog)Field(f, "owner")).Color = color;
+                f.DialogResult = DialogResult.OK;
+            });
+            return this;
+        }
+
         /// <summary>次に開くフォーム(型 T)を操作する</summary>
         public Dialogs Form<T>(Action<T> act) where T : Form
         {

@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using SolidWorks.Interop.sldworks;
 using System.ComponentModel;
 using System.Drawing;
+using BRIVIMEX.ES.SWAT.Common;
 
 namespace BRIVIMEX.ES.SWAT.LineAttributeConvert
 {
@@ -117,6 +118,7 @@ namespace BRIVIMEX.ES.SWAT.LineAttributeConvert
             this.Icon = null;
             this.Name = "TaskPanelForm";
             this.ShowInTaskbar = false;
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.TaskPanelForm_FormClosed);
             this.ResumeLayout(false);
 
         }

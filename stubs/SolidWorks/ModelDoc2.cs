@@ -1,6 +1,7 @@
-// スタンドイン: CADホストの文書 ModelDoc2 と DrawingDoc(PartDoc / AssemblyDoc は各ファイル)。
+// スタンドイン: CADホストの文書 ModelDoc2(PartDoc / AssemblyDoc / DrawingDoc は各ファイル)。
 // 文書は XML のモデルファイル(書式は stubs/README.md)で、開くときに読み、Save3 で書き戻す。
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -15,6 +16,8 @@ namespace SolidWorks.Interop.sldworks
         internal string path;
         internal bool dirty;
         private ModelView view;
+        /// <summary>選択中の要素(選択順)</summary>
+        internal readonly List<XElement> selected = new List<XElement>();
 
         internal ModelDoc2(SldWorks app, XDocument xml, string path)
         {
@@ -99,6 +102,11 @@ namespace SolidWorks.Interop.sldworks
         {
         }
 
+        public ModelDocExtension Extension
+        {
+            get { return new ModelDocExtension(this); }
+        }
+
         /// <summary>モデルファイルへ書き戻す</summary>
         public bool Save3(int Options, ref int Errors, ref int Warnings)
         {
@@ -108,10 +116,5 @@ namespace SolidWorks.Interop.sldworks
             dirty = false;
             return true;
         }
-    }
-
-    public class DrawingDoc : ModelDoc2
-    {
-        internal DrawingDoc(SldWorks app, XDocument xml, string path) : base(app, xml, path) { }
     }
 }

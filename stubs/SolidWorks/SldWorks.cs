@@ -55,5 +55,11 @@ namespace SolidWorks.Interop.sldworks
             doc.Destroy();
             if (active == doc) active = docs.LastOrDefault();
         }
+
+        /// <summary>タスクペーンのビューを作る(アイコンは使わない)</summary>
+        public TaskpaneView CreateTaskpaneView2(string Bitmap, string ToolTip)
+        {
+            return new TaskpaneView(ToolTip);
+        }
     }
 }

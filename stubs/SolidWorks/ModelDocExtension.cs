@@ -1,0 +1,29 @@
+// スタンドイン: CADホストの ModelDocExtension。選択はモデルファイルの要素を名前で選ぶ。
+using System.Linq;
+using System.Xml.Linq;
+
+namespace SolidWorks.Interop.sldworks
+{
+    public class ModelDocExtension
+    {
+        private readonly ModelDoc2 doc;
+
+        internal ModelDocExtension(ModelDoc2 doc)
+        {
+            this.doc = doc;
+        }
+
+        /// <summary>
+        /// 種類 Type(小文字にした要素名)で名前が Name の要素を選択する。Append=false なら選択し直す。
+        /// 座標・マーク・吹き出しは使わない
+        /// </summary>
+        public bool SelectByID2(string Name, string Type, double X, double Y, double Z, bool Append, int Mark, object Callout, int SelectOption)
+        {
+            XElement el = doc.Root.Descendants(Type.ToLowerInvariant()).FirstOrDefault(e => (string)e.Attribute("name") == Name);
+            if (!Append) doc.selected.Clear();
+            if (el == null) return false;
+            if (!doc.selected.Contains(el)) doc.selected.Add(el);
+            return true;
+        }
+    }
+}
