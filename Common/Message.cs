@@ -45,6 +45,16 @@ namespace BRIVIMEX.ES.SWAT.Common
         {
             return MessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
+
+        /// <summary>
+        /// 確認メッセージ表示(はい/いいえ)
+        /// </summary>
+        /// <param name="caption">タイトル</param>
+        /// <param name="text">メッセージ</param>
+        public static DialogResult ShowYesNoMessage(string caption, string text)
+        {
+            return MessageBox.Show(text, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+        }
         #endregion
     }
 }

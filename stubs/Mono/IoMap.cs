@@ -2,6 +2,7 @@
 // コードの Windows 形式のパス(ドライブ文字、\ 区切り)がそのままファイル名になる。
 // MONO_IOMAP が all / drive / case を含むとき、Path.GetFullPath と FileStream に prefix を一度だけ差し込み、
 // \ を / に、先頭の "C:" などのドライブ文字を取り除いて(旧 MONO_IOMAP と同じ)解決する。
+// Mono では空になる Environment.GetFolderPath(ProgramFiles) は Windows の "C:\Program Files" (を同じく変換したもの)を返す。
 using System;
 using System.IO;
 using HarmonyLib;
@@ -30,6 +31,13 @@ namespace Stubs
                     harmony.Patch(ctor, new HarmonyMethod(typeof(IoMap).GetMethod(nameof(Prefix))));
                 }
             }
+            harmony.Patch(typeof(Environment).GetMethod("GetFolderPath", new[] { typeof(Environment.SpecialFolder), typeof(Environment.SpecialFolderOption) }),
+                postfix: new HarmonyMethod(typeof(IoMap).GetMethod(nameof(FolderPostfix))));
+        }
+
+        public static void FolderPostfix(Environment.SpecialFolder folder, ref string __result)
+        {
+            if (folder == Environment.SpecialFolder.ProgramFiles && string.IsNullOrEmpty(__result)) __result = Map(@"C:\Program Files");
         }
 
         public static void Prefix(ref string path)

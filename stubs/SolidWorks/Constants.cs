@@ -14,4 +14,19 @@ namespace SolidWorks.Interop.swconst
         swGenericError = 1,
         swFileNotFoundError = 2,
     }
+
+    public enum swFeatureSuppressionAction_e
+    {
+        swSuppressFeature = 0,
+        swUnSuppressFeature = 2,
+        swUnSuppressDependent = 3,
+    }
+
+    public enum swInConfigurationOpts_e
+    {
+        swConfigPropertySuppressFeatures = 0,
+        swThisConfiguration = 1,
+        swAllConfiguration = 2,
+        swSpecifyConfiguration = 3,
+    }
 }

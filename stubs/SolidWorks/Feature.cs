@@ -3,6 +3,7 @@
 using System;
 using System.Linq;
 using System.Xml.Linq;
+using SolidWorks.Interop.swconst;
 
 namespace SolidWorks.Interop.sldworks
 {
@@ -63,6 +64,43 @@ namespace SolidWorks.Interop.sldworks
         public string GetTypeName()
         {
             return (string)el.Attribute("type") ?? string.Empty;
+        }
+
+        /// <summary>抑制(swSuppressFeature)/抑制解除。構成の指定は見ない(構成はひとつ)</summary>
+        public bool SetSuppression2(int SuppressionState, int Config_opt, object Config_names)
+        {
+            el.SetAttributeValue("suppressed", SuppressionState == (int)swFeatureSuppressionAction_e.swSuppressFeature ? "true" : null);
+            doc.SetDirty();
+            return true;
+        }
+    }
+
+    /// <summary>寸法(フィーチャーの &lt;dimension name="D1" value="10"/&gt;。値は文書の単位)</summary>
+    public class Dimension
+    {
+        internal readonly XElement el;
+
+        private Dimension(XElement el)
+        {
+            this.el = el;
+        }
+
+        /// <summary>要素ごとに同じオブジェクトを返す</summary>
+        internal static Dimension Of(XElement el)
+        {
+            Dimension d = el.Annotation<Dimension>();
+            if (d == null)
+            {
+                d = new Dimension(el);
+                el.AddAnnotation(d);
+            }
+            return d;
+        }
+
+        /// <summary>値(double[])。構成はひとつなので要素はひとつ</summary>
+        public object GetValue3(int WhichConfigurations, object Config_names)
+        {
+            return new double[] { (double)el.Attribute("value") };
         }
     }
 }

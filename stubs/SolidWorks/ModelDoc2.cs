@@ -71,6 +71,16 @@ namespace SolidWorks.Interop.sldworks
             return dirty;
         }
 
+        /// <summary>"寸法名@フィーチャー名" の寸法(なければ null)</summary>
+        public object Parameter(string Name)
+        {
+            string[] n = Name.Split('@');
+            if (n.Length < 2) return null;
+            XElement d = Root.Descendants("feature").Where(f => (string)f.Attribute("name") == n[1])
+                .SelectMany(f => f.Elements("dimension")).FirstOrDefault(e => (string)e.Attribute("name") == n[0]);
+            return d == null ? null : Dimension.Of(d);
+        }
+
         public FeatureManager FeatureManager
         {
             get { return new FeatureManager(this); }

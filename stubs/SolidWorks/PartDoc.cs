@@ -1,4 +1,5 @@
 // スタンドイン: CADホストの部品文書 PartDoc とそのイベント。
+using System.Linq;
 using System.Xml.Linq;
 
 namespace SolidWorks.Interop.sldworks
@@ -16,6 +17,13 @@ namespace SolidWorks.Interop.sldworks
         internal override void Destroy()
         {
             DestroyNotify?.Invoke();
+        }
+
+        /// <summary>名前でフィーチャーを探す(なければ null)</summary>
+        public object FeatureByName(string Name)
+        {
+            XElement f = Root.Descendants("feature").FirstOrDefault(e => (string)e.Attribute("name") == Name);
+            return f == null ? null : Feature.Of(this, f);
         }
     }
 }
