@@ -37,6 +37,17 @@ namespace BRIVIMEX.ES.SWAT.Common
         }
 
         /// <summary>
+        /// 警告メッセージ表示(親ウィンドウ指定)
+        /// </summary>
+        /// <param name="owner">親ウィンドウ</param>
+        /// <param name="caption">タイトル</param>
+        /// <param name="text">メッセージ</param>
+        public static DialogResult ShowWarningMessageOwnerSpecified(IWin32Window owner, string caption, string text)
+        {
+            return MessageBox.Show(owner, text, caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+
+        /// <summary>
         /// 情報メッセージ表示
         /// </summary>
         /// <param name="caption">タイトル</param>

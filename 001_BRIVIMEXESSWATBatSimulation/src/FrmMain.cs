@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using DllFunction = BRIVIMEX.ES.SWAT.BatSimulation.Properties.Resources;
 using System.IO;
 using BRIVIMEX.ES.SWAT.Common;
+using Message = BRIVIMEX.ES.SWAT.Common.Message;
 
 namespace BRIVIMEX.ES.SWAT.BatSimulation
 {
@@ -294,9 +295,9 @@ namespace BRIVIMEX.ES.SWAT.BatSimulation
 
                                 // 経過時間
                                 var diffDtm = endDtm - startDtm;
-                                // Shows the hour, minute and second parts, each padded to two
+                                // Shows the whole hours, minutes and seconds, each padded to two
                                 // digits. For example, 3725 seconds gives "01:02:05".
-                                row.Cells[ColTimeSpan.Index].Value = diffDtm.Hours.ToString("00") + ":" + diffDtm.Minutes.ToString("00") + ":" + diffDtm.Seconds.ToString("00");
+                                row.Cells[ColTimeSpan.Index].Value = ((int)diffDtm.TotalHours).ToString("00") + ":" + diffDtm.Minutes.ToString("00") + ":" + diffDtm.Seconds.ToString("00");
 
                                 if (swErr.Equals(SolidWorks.Interop.cosworks.swsRunAnalysisError_e.swsRunAnalysisError_Success))
                                 {

@@ -4,6 +4,8 @@ using Message = BRIVIMEX.ES.SWAT.Common.Message;
 
 namespace BRIVIMEX.ES.SWAT.EditSimResultFolder
 {
+    public delegate void CommandFinishedEventHandler(object sender, System.EventArgs e);
+
     /// <summary>
     /// 결과 폴더 구조 편집 기능을 실행하기 위한 클래스 입니다.
     /// </summary>
@@ -124,9 +126,9 @@ namespace BRIVIMEX.ES.SWAT.EditSimResultFolder
                 return false;
             }
             
-               // The Simulation add-in is looked up by its CosmosWorks program ID; a null result
+               // The Simulation add-in is looked up by the program ID the form uses; a null result
                // means it is not loaded and the command stops.
-               object _objSim = sldApp.GetAddInObject(NAME_COSMOSWORKS);
+               object _objSim = sldApp.GetAddInObject(NAME_SIMULATION);
           
             if (_objSim == null) 
             {

@@ -9,6 +9,7 @@ namespace BRIVIMEX.ES.SWAT.EditSimResultFolder
     using System.Windows.Forms;
     using SolidWorks.Interop.cosworks;
     using BRIVIMEX.ES.SWAT.Common;
+    using Message = BRIVIMEX.ES.SWAT.Common.Message;
 
     public partial class FrmMain : Form
     {

@@ -29,4 +29,14 @@ namespace SolidWorks.Interop.swconst
         swAllConfiguration = 2,
         swSpecifyConfiguration = 3,
     }
+
+    public enum swOpenDocOptions_e
+    {
+        swOpenDocOptions_Silent = 1,
+    }
+
+    public enum swSaveAsOptions_e
+    {
+        swSaveAsOptions_Silent = 1,
+    }
 }

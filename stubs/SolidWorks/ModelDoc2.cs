@@ -80,6 +80,8 @@ namespace SolidWorks.Interop.sldworks
                 .SelectMany(f => f.Elements("dimension")).FirstOrDefault(e => (string)e.Attribute("name") == n[0]);
             return d == null ? null : Dimension.Of(d);
         }
+        /// <summary>文書ウィンドウの表示</summary>
+        public bool Visible { get; set; } = true;
 
         public FeatureManager FeatureManager
         {

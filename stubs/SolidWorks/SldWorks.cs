@@ -12,6 +12,8 @@ namespace SolidWorks.Interop.sldworks
     {
         internal readonly List<ModelDoc2> docs = new List<ModelDoc2>();
         internal ModelDoc2 active;
+        internal readonly Dictionary<string, object> addIns = new Dictionary<string, object>();
+        internal readonly HashSet<int> hiddenTypes = new HashSet<int>();
 
         public SldWorks()
         {
@@ -40,6 +42,7 @@ namespace SolidWorks.Interop.sldworks
                     return null;
                 }
                 doc = ModelDoc2.Load(this, full);
+                doc.Visible = !hiddenTypes.Contains(Type);
                 docs.Add(doc);
             }
             active = doc;
@@ -60,6 +63,31 @@ namespace SolidWorks.Interop.sldworks
         public TaskpaneView CreateTaskpaneView2(string Bitmap, string ToolTip)
         {
             return new TaskpaneView(ToolTip);
+        }
+
+        /// <summary>この種類の文書を開くとき表示するか(false なら以後その種類は非表示で開く)</summary>
+        public void DocumentVisible(bool Visible, int Type)
+        {
+            if (Visible) hiddenTypes.Remove(Type);
+            else hiddenTypes.Add(Type);
+        }
+
+        /// <summary>
+        /// アドインを読み込む(スタンドインの操作。名前はコードが GetAddInObject に渡すプログラムID)。
+        /// 0:読み込んだ -1:知らないアドイン
+        /// </summary>
+        public int LoadAddIn(string FileName)
+        {
+            if (FileName != "SldWorks.Simulation") return -1;
+            if (!addIns.ContainsKey(FileName)) addIns[FileName] = new cosworks.CwAddincallback(this);
+            return 0;
+        }
+
+        /// <summary>読み込まれたアドインのオブジェクト(なければ null)</summary>
+        public object GetAddInObject(string clsid)
+        {
+            object addIn;
+            return addIns.TryGetValue(clsid, out addIn) ? addIn : null;
         }
     }
 }

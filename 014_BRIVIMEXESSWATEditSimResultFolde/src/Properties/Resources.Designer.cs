@@ -1,0 +1,95 @@
+namespace BRIVIMEX.ES.SWAT.EditSimResultFolder.Properties {
+    /// <summary>
+    ///   ローカライズされた文字列などを検索するための、厳密に型指定されたリソース クラスです。
+    /// </summary>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    internal class Resources {
+        
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        internal Resources() {
+        }
+        
+        /// <summary>
+        ///   このクラスで使用されているキャッシュされた ResourceManager インスタンスを返します。
+        /// </summary>
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    resourceMan = new global::System.Resources.ResourceManager("BRIVIMEX.ES.SWAT.EditSimResultFolder.Properties.Resources", typeof(Resources).Assembly);
+                }
+                return resourceMan;
+            }
+        }
+        
+        internal static string DLL_NAME {
+            get {
+                return ResourceManager.GetString("DLL_NAME", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_001 {
+            get {
+                return ResourceManager.GetString("DLG_001", resourceCulture);
+            }
+        }
+        
+        internal static string MSG_001 {
+            get {
+                return ResourceManager.GetString("MSG_001", resourceCulture);
+            }
+        }
+        
+        internal static string MSG_002 {
+            get {
+                return ResourceManager.GetString("MSG_002", resourceCulture);
+            }
+        }
+        
+        internal static string MSG_003 {
+            get {
+                return ResourceManager.GetString("MSG_003", resourceCulture);
+            }
+        }
+        
+        internal static string STR_001 {
+            get {
+                return ResourceManager.GetString("STR_001", resourceCulture);
+            }
+        }
+        
+        internal static string STR_002 {
+            get {
+                return ResourceManager.GetString("STR_002", resourceCulture);
+            }
+        }
+        
+        internal static string STR_003 {
+            get {
+                return ResourceManager.GetString("STR_003", resourceCulture);
+            }
+        }
+        
+        internal static string STR_004 {
+            get {
+                return ResourceManager.GetString("STR_004", resourceCulture);
+            }
+        }
+        
+        internal static string STR_005 {
+            get {
+                return ResourceManager.GetString("STR_005", resourceCulture);
+            }
+        }
+        
+        internal static string STR_006 {
+            get {
+                return ResourceManager.GetString("STR_006", resourceCulture);
+            }
+        }
+    }
+}
