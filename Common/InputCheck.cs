@@ -16,6 +16,10 @@ namespace BRIVIMEX.ES.SWAT.Common
             ディレクトリパス,
             /// <summary>ファイル名(\ / : * ? " &lt; &gt; | を含まない)</summary>
             ファイル名,
+            /// <summary>ファイル名(InputCheckText2 用。ファイル名と同じ文字、255 文字まで)</summary>
+            FileName,
+            /// <summary>フォルダーパス(InputCheckText2 用。ディレクトリパスと同じ文字、248 文字まで)</summary>
+            Path,
         }
 
         #region 文字列チェック
@@ -43,6 +47,22 @@ namespace BRIVIMEX.ES.SWAT.Common
                     return text.Length > 0 && text.IndexOfAny(@"\/:*?""<>|".ToCharArray()) < 0;
             }
             return false;
+        }
+
+        /// <summary>
+        /// 文字列チェック(誤りの種類を返す)
+        /// </summary>
+        /// <param name="type">FileName または Path</param>
+        /// <param name="text">チェックする文字列</param>
+        /// <returns>0:正常 1:使えない文字あり 2:長すぎる</returns>
+        public static int InputCheckText2(CheckTextType type, string text)
+        {
+            bool isPath = type == CheckTextType.Path;
+            if (!InputCheckText(isPath ? CheckTextType.ディレクトリパス : CheckTextType.ファイル名, text))
+            {
+                return 1;
+            }
+            return text.Length > (isPath ? 248 : 255) ? 2 : 0;
         }
         #endregion
     }

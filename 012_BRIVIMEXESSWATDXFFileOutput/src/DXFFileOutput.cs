@@ -425,6 +425,8 @@ namespace BRIVIMEX.ES.SWAT.DXFFileOutput
                 strb.Append(Properties.Resources.MSG_017);
 
                 Common.Message.ShowErrorMessage(APP_NAME, strb.ToString());
+                swUPB.End();
+                swApp.CloseDoc(newFileName);
 
                 return false;
             }
@@ -432,11 +434,11 @@ namespace BRIVIMEX.ES.SWAT.DXFFileOutput
             if (!swActCopyModel.SaveAs4(fileName, (int)(swSaveAsVersion_e.swSaveAsCurrentVersion), (int)(swSaveAsOptions_e.swSaveAsOptions_Silent), ref documentError, ref documentWarning))
             {
                 Common.Message.ShowErrorMessage(APP_NAME, Properties.Resources.MSG_018);
+                swUPB.End();
+                swApp.CloseDoc(newFileName);
                 return false;
             }
 
-            // The copy opened in OpenNewFile is closed only after a successful save. Early returns
-            // leave it open.
             swApp.CloseDoc(newFileName);
 
             // プログレスバーを終了する
@@ -1057,6 +1059,8 @@ namespace BRIVIMEX.ES.SWAT.DXFFileOutput
                 strb.Append(Properties.Resources.MSG_017);
 
                 Common.Message.ShowErrorMessage(APP_NAME, strb.ToString());
+                swUPB.End();
+                swApp.CloseDoc(newFileName);
 
                 return false;
             }
@@ -1064,6 +1068,8 @@ namespace BRIVIMEX.ES.SWAT.DXFFileOutput
             if (!swActCopyModel.SaveAs4(fileName, (int)(swSaveAsVersion_e.swSaveAsCurrentVersion), (int)(swSaveAsOptions_e.swSaveAsOptions_Silent), ref documentError, ref documentWarning))
             {
                 Common.Message.ShowErrorMessage(APP_NAME, Properties.Resources.MSG_018);
+                swUPB.End();
+                swApp.CloseDoc(newFileName);
                 return false;
             }
 

@@ -1,4 +1,5 @@
-// スタンドイン: CADホストのアセンブリ文書 AssemblyDoc とそのイベント。
+// スタンドイン: CADホストのアセンブリ文書 AssemblyDoc とそのイベント。構成部品はモデルファイルの <component> 要素。
+using System.Linq;
 using System.Xml.Linq;
 
 namespace SolidWorks.Interop.sldworks
@@ -16,6 +17,14 @@ namespace SolidWorks.Interop.sldworks
         internal override void Destroy()
         {
             DestroyNotify?.Invoke();
+        }
+
+        /// <summary>構成部品(object[])。ToplevelOnly=false ならこのファイルに入れ子で書かれたものも含む。なければ null</summary>
+        public object GetComponents(bool ToplevelOnly)
+        {
+            var els = ToplevelOnly ? Root.Elements("component") : Root.Descendants("component");
+            object[] comps = els.Select(e => (object)Component2.Of(this, e)).ToArray();
+            return comps.Length == 0 ? null : comps;
         }
     }
 }

@@ -35,8 +35,28 @@ namespace SolidWorks.Interop.swconst
         swOpenDocOptions_Silent = 1,
     }
 
+    public enum swSaveAsVersion_e
+    {
+        swSaveAsCurrentVersion = 0,
+    }
+
     public enum swSaveAsOptions_e
     {
         swSaveAsOptions_Silent = 1,
+    }
+
+    public enum swDrawViewTypes_e
+    {
+        swDrawingSheet = 1,
+    }
+
+    public enum swAnnotationType_e
+    {
+        swNote = 6,
+    }
+
+    public enum swLineStyles_e
+    {
+        swLineCONTINUOUS = 0,
     }
 }

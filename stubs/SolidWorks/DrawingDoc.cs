@@ -1,5 +1,7 @@
 // スタンドイン: CADホストの図面文書 DrawingDoc。
 // 線の書式(線種・線幅・線色)は選択中の要素の style / width / color 属性としてモデルファイルに残す。
+// モデルファイルの <sheet>(シート)、<view>(図面ビュー)、<layer>(レイヤー)を保持データとして扱う。
+using System.Linq;
 using System.Xml.Linq;
 
 namespace SolidWorks.Interop.sldworks
@@ -33,6 +35,27 @@ namespace SolidWorks.Interop.sldworks
             {
                 el.SetAttributeValue(name, value);
             }
+            SetDirty();
+            return true;
+        }
+
+        /// <summary>最初のシート(シート自身もビューとして返る)。GetNextView でそのシートの図面ビューをたどる</summary>
+        public object GetFirstView()
+        {
+            XElement sheet = Root.Element("sheet");
+            return sheet == null ? null : View.Of(this, sheet);
+        }
+
+        /// <summary>レイヤーを作る。同名のレイヤーがあれば色を置き換える</summary>
+        public bool CreateLayer(string Name, string Desc, int Color, int Style, int Width, bool Visible)
+        {
+            XElement layer = Root.Elements("layer").FirstOrDefault(e => (string)e.Attribute("name") == Name);
+            if (layer == null)
+            {
+                layer = new XElement("layer", new XAttribute("name", Name));
+                Root.Add(layer);
+            }
+            layer.SetAttributeValue("color", Color);
             SetDirty();
             return true;
         }

@@ -128,5 +128,36 @@ namespace SolidWorks.Interop.sldworks
             dirty = false;
             return true;
         }
+
+        /// <summary>別名で保存する。拡張子 .DXF なら DXF に書き出す(文書はそのまま)。書けなければ false</summary>
+        public bool SaveAs4(string Name, int Version, int Options, ref int Errors, ref int Warnings)
+        {
+            Errors = 0;
+            Warnings = 0;
+            string full = Path.GetFullPath(Name);
+            try
+            {
+                if (Path.GetExtension(full).ToUpperInvariant() == ".DXF")
+                {
+                    Dxf.Write(this, full);
+                    return true;
+                }
+                xml.Save(full);
+            }
+            catch (IOException)
+            {
+                Errors = 1; // swGenericSaveError
+                return false;
+            }
+            path = full;
+            dirty = false;
+            return true;
+        }
+
+        /// <summary>文書が参照するパス(文書のフォルダーからの相対でもよい)を絶対パスにする</summary>
+        internal string Resolve(string name)
+        {
+            return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(path), name));
+        }
     }
 }

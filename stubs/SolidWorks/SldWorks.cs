@@ -14,6 +14,9 @@ namespace SolidWorks.Interop.sldworks
         internal ModelDoc2 active;
         internal readonly Dictionary<string, object> addIns = new Dictionary<string, object>();
         internal readonly HashSet<int> hiddenTypes = new HashSet<int>();
+        /// <summary>開いた文書が参照して読み込んだ文書(アクティブにはならない)</summary>
+        internal readonly List<ModelDoc2> refs = new List<ModelDoc2>();
+        internal readonly UserProgressBar progressBar = new UserProgressBar();
 
         public SldWorks()
         {
@@ -88,6 +91,25 @@ namespace SolidWorks.Interop.sldworks
         {
             object addIn;
             return addIns.TryGetValue(clsid, out addIn) ? addIn : null;
+        }
+
+        /// <summary>ホストの進捗バー</summary>
+        public bool GetUserProgressBar(out UserProgressBar ProgressBar)
+        {
+            ProgressBar = progressBar;
+            return true;
+        }
+
+        /// <summary>参照先の文書(開いていればその文書、なければ読み込む。ファイルがなければ null)</summary>
+        internal ModelDoc2 Referenced(string full)
+        {
+            ModelDoc2 doc = docs.Concat(refs).FirstOrDefault(d => string.Equals(d.path, full, StringComparison.OrdinalIgnoreCase));
+            if (doc == null && File.Exists(full))
+            {
+                doc = ModelDoc2.Load(this, full);
+                refs.Add(doc);
+            }
+            return doc;
         }
     }
 }
