@@ -16,10 +16,10 @@ namespace BRIVIMEX.ES.SWAT.Common
             ディレクトリパス,
             /// <summary>ファイル名(\ / : * ? " &lt; &gt; | を含まない)</summary>
             ファイル名,
-            /// <summary>ファイル名(InputCheckText2 用。ファイル名と同じ文字、255 文字まで)</summary>
-            FileName,
-            /// <summary>フォルダーパス(InputCheckText2 用。ディレクトリパスと同じ文字、248 文字まで)</summary>
-            Path,
+            /// <summary>ファイル名の別名(InputCheckText2 では 255 文字まで)</summary>
+            FileName = ファイル名,
+            /// <summary>ディレクトリパスの別名(InputCheckText2 では 248 文字まで)</summary>
+            Path = ディレクトリパス,
         }
 
         #region 文字列チェック
@@ -58,7 +58,7 @@ namespace BRIVIMEX.ES.SWAT.Common
         public static int InputCheckText2(CheckTextType type, string text)
         {
             bool isPath = type == CheckTextType.Path;
-            if (!InputCheckText(isPath ? CheckTextType.ディレクトリパス : CheckTextType.ファイル名, text))
+            if (!InputCheckText(type, text))
             {
                 return 1;
             }
