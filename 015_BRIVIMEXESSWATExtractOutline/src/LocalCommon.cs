@@ -12,8 +12,9 @@ namespace BRIVIMEX.ES.SWAT.ExtractOutline
         /// <summary>
         /// Parallel horizontal or vertical pairs return an endpoint of lineA that falls inside
         /// lineB's span, not a true crossing; differing coordinates mean no shared point.
+        /// By default both lines are bounded and no tolerance is given.
         /// </summary>
-        public static PolyPoint GetCrossPoint(PolyLine lineA, PolyLine lineB, bool isSegment, double capacity)
+        public static PolyPoint GetCrossPoint(PolyLine lineA, PolyLine lineB, bool isSegment = true, double capacity = 0)
         {
             if (lineA.IsSuihei && lineB.IsSuihei)
             {
@@ -134,6 +135,22 @@ namespace BRIVIMEX.ES.SWAT.ExtractOutline
                 if (!InRange(crossYY, baseLine.ST._yy, baseLine.EN._yy, capacity)) return null;
             }
             return new PolyPoint(crossXX, crossYY);
+        }
+
+        /// <summary>
+        /// Turn from current to next in degrees, 0 to under 360: the angle measured
+        /// counter-clockwise from current reversed to next, which starts where current ends.
+        /// Going straight on gives 180, a right turn less and a left turn more; doubling back
+        /// gives 0.
+        /// </summary>
+        public static double GetAngle(PolyLine current, PolyLine next)
+        {
+            double backXX = current.ST._xx - current.EN._xx;
+            double backYY = current.ST._yy - current.EN._yy;
+            double nextXX = next.EN._xx - next.ST._xx;
+            double nextYY = next.EN._yy - next.ST._yy;
+            double deg = System.Math.Atan2(backXX * nextYY - backYY * nextXX, backXX * nextXX + backYY * nextYY) * 180.0 / System.Math.PI;
+            return deg < 0 ? deg + 360.0 : deg;
         }
 
         public static double GetDistance(PolyLine line)

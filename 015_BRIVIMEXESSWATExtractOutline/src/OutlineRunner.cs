@@ -1313,13 +1313,14 @@ TurnLeft == false,
                 // 左回りの一致線までと、右回りの一致線の手前までを結合した輪郭を生成する
                 List<PolyLine> lstMarge = new List<PolyLine>();
                 // The left trace is taken up to and including the shared line, then the right
-                // trace up to but not including it. If left line 3 matches right line 5, that
-                // gives left 0 to 3 followed by right 0 to 4.
+                // trace up to but not including it, leaving out the start line both traces begin
+                // with. If left line 3 matches right line 5, that gives left 0 to 3 followed by
+                // right 1 to 4.
                 for (int i = 0; i <= idxLeft; i ++)
                 {
                     lstMarge.Add(lstLeft[i]);
                 }
-                for (int i = 0; i < idxRight; i ++)
+                for (int i = 1; i < idxRight; i ++)
                 {
                     lstMarge.Add(lstRight[i]);
                 }

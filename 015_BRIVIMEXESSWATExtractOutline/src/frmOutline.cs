@@ -2,6 +2,7 @@ using SolidWorks.Interop.sldworks;
 using SolidWorks.Interop.swconst;
 using System;
 using System.Windows.Forms;
+using View = SolidWorks.Interop.sldworks.View;
 
 namespace BRIVIMEX.ES.SWAT.ExtractOutline
 {
@@ -45,6 +46,21 @@ namespace BRIVIMEX.ES.SWAT.ExtractOutline
         public frmOutline()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// Takes the active drawing, lists its views and follows view selection in the drawing.
+        /// </summary>
+        private void frmOutline_Load(object sender, EventArgs e)
+        {
+            sldDraw = (DrawingDoc)ExtractOutline.swApp.ActiveDoc;
+            CollectViews();
+            sldDraw.NewSelectionNotify += new DDrawingDocEvents_NewSelectionNotifyEventHandler(DrawingDoc_NewSelectionNotify);
+        }
+
+        private void frmOutline_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            sldDraw.NewSelectionNotify -= new DDrawingDocEvents_NewSelectionNotifyEventHandler(DrawingDoc_NewSelectionNotify);
         }
 
         #region Button Events

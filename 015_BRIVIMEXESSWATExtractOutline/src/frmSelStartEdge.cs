@@ -143,7 +143,8 @@ namespace BRIVIMEX.ES.SWAT.ExtractOutline
         private int DrawingDoc_NewSelectionNotify()
         {
             // Selection indices are 1-based, and mark -1 counts every selection. Complete is
-            // enabled only when exactly one edge or silhouette is selected, in either mode.
+            // enabled when one edge or silhouette is selected in continuance mode, and two
+            // otherwise.
             int iCount = swSelMgr.GetSelectedObjectCount2(-1);
             if (iCount == 0) { return 0; }
 
@@ -162,7 +163,7 @@ namespace BRIVIMEX.ES.SWAT.ExtractOutline
             }
 
 
-            if (sumNo.Equals(1))
+            if (sumNo.Equals(ownerForm.rdoContinuance.Checked ? 1 : 2))
             {
                 btnComplete.Enabled = true;
             }
@@ -240,7 +241,31 @@ namespace BRIVIMEX.ES.SWAT.ExtractOutline
         }
 
 
+        /// <summary>
+        /// 線分の始点・終点から比較用のデータを作成
+        /// </summary>
+        private clsSketchSeg GetSketchSegmentSEO(SketchSegment objSegment)
+        {
+            // Converted edges may be lines or arcs; both give their end points.
+            dynamic objCurveSegment = objSegment;
+            clsSketchSeg item = new clsSketchSeg(objCurveSegment.GetStartPoint2(), objCurveSegment.GetEndPoint2());
+            item.objSegment = objSegment;
+            return item;
+        }
+
         #region イベント処理
+
+        private void frmSelStartEdge_Load(object sender, EventArgs e)
+        {
+            swSelMgr = (SelectionMgr)swModel.SelectionManager;
+            swDraw.NewSelectionNotify += new DDrawingDocEvents_NewSelectionNotifyEventHandler(DrawingDoc_NewSelectionNotify);
+            btnComplete.Enabled = false;
+        }
+
+        private void frmSelStartEdge_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            swDraw.NewSelectionNotify -= new DDrawingDocEvents_NewSelectionNotifyEventHandler(DrawingDoc_NewSelectionNotify);
+        }
 
         private void btnCancel_Click(object sender, EventArgs e)
         {

@@ -48,6 +48,7 @@ namespace SolidWorks.Interop.swconst
     public enum swDrawViewTypes_e
     {
         swDrawingSheet = 1,
+        swDrawSheet = 1,
     }
 
     public enum swAnnotationType_e
@@ -58,5 +59,30 @@ namespace SolidWorks.Interop.swconst
     public enum swLineStyles_e
     {
         swLineCONTINUOUS = 0,
+    }
+
+    public enum swDisplayMode_e
+    {
+        swHIDDEN = 1,
+    }
+
+    public enum swViewEntityType_e
+    {
+        swViewEntityType_Edge = 1,
+        swViewEntityType_SilhouetteEdge = 2,
+    }
+
+    public enum swSelectType_e
+    {
+        swSelNOTHING = 0,
+        swSelEDGES = 1,
+        swSelSILHOUETTES = 2,
+        swSelSKETCHSEGS = 3,
+        swSelDATUMPOINTS = 4,
+    }
+
+    public enum swSketchSegments_e
+    {
+        swSketchLINE = 0,
     }
 }

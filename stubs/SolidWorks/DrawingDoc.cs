@@ -1,14 +1,41 @@
 // スタンドイン: CADホストの図面文書 DrawingDoc。
 // 線の書式(線種・線幅・線色)は選択中の要素の style / width / color 属性としてモデルファイルに残す。
 // モデルファイルの <sheet>(シート)、<view>(図面ビュー)、<layer>(レイヤー)を保持データとして扱う。
+// ビューの中の要素を選ぶとそのビューがアクティブになり、選択のたびに NewSelectionNotify が起きる。
 using System.Linq;
 using System.Xml.Linq;
 
 namespace SolidWorks.Interop.sldworks
 {
+    public delegate int DDrawingDocEvents_NewSelectionNotifyEventHandler();
+
     public class DrawingDoc : ModelDoc2
     {
+        internal XElement activeView;
+
         internal DrawingDoc(SldWorks app, XDocument xml, string path) : base(app, xml, path) { }
+
+        /// <summary>選択が変わったとき</summary>
+        public event DDrawingDocEvents_NewSelectionNotifyEventHandler NewSelectionNotify;
+
+        /// <summary>アクティブなビュー(なければ null)</summary>
+        public View ActiveDrawingView
+        {
+            get { return activeView == null ? null : View.Of(this, activeView); }
+        }
+
+        /// <summary>スケッチ操作の行き先: アクティブなビューのスケッチ、なければ最初のシートのスケッチ</summary>
+        internal Sketch ActiveSketch()
+        {
+            return View.Of(this, activeView ?? Root.Element("sheet")).GetSketch();
+        }
+
+        internal override void OnSelect(XElement el)
+        {
+            XElement view = el.Ancestors("view").FirstOrDefault();
+            if (view != null) activeView = view;
+            NewSelectionNotify?.Invoke();
+        }
 
         /// <summary>選択中の要素の線種を設定する</summary>
         public bool SetLineStyle(string StyleName)

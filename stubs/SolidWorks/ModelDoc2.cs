@@ -114,6 +114,57 @@ namespace SolidWorks.Interop.sldworks
         {
         }
 
+        private SketchManager sketchManager;
+        private SelectionMgr selectionMgr;
+
+        /// <summary>要素を選択に加える(Append=false なら選択し直す)</summary>
+        internal void Select(XElement el, bool Append)
+        {
+            if (!Append) selected.Clear();
+            if (!selected.Contains(el)) selected.Add(el);
+            OnSelect(el);
+        }
+
+        internal virtual void OnSelect(XElement el)
+        {
+        }
+
+        public SketchManager SketchManager
+        {
+            get { return sketchManager ?? (sketchManager = new SketchManager(this)); }
+        }
+
+        public SelectionMgr SelectionManager
+        {
+            get { return selectionMgr ?? (selectionMgr = new SelectionMgr(this)); }
+        }
+
+        public object GetLayerManager()
+        {
+            return new LayerMgr(this);
+        }
+
+        /// <summary>選択中のスケッチ線(&lt;line&gt;)を削除する</summary>
+        public void EditDelete()
+        {
+            foreach (XElement el in selected.Where(e => e.Name == "line"))
+            {
+                el.Remove();
+                SetDirty();
+            }
+            selected.Clear();
+        }
+
+        /// <summary>再構築(形状計算はしないので、保持するデータはそのまま)</summary>
+        public bool ForceRebuild3(bool TopOnly)
+        {
+            return true;
+        }
+
+        public void GraphicsRedraw2()
+        {
+        }
+
         public ModelDocExtension Extension
         {
             get { return new ModelDocExtension(this); }

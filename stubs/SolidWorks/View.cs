@@ -1,5 +1,7 @@
 // スタンドイン: CADホストの図面ビュー View。図面のモデルファイルの <sheet>(シート自身のビュー)と
-// その中の <view> 要素を読む。
+// その中の <view> 要素を読む。表示線(GetPolyLinesAndCurves)は <polyline>、表示エッジは <edge> / <silhouette>、
+// スケッチはビュー/シート直下の <line>。
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
@@ -96,6 +98,109 @@ namespace SolidWorks.Interop.sldworks
         {
             object[] anns = el.Elements("annotation").Select(e => (object)Annotation.Of(doc, e)).ToArray();
             return anns.Length == 0 ? null : anns;
+        }
+
+        public Sheet Sheet
+        {
+            get { return Sheet.Of(el.AncestorsAndSelf("sheet").First()); }
+        }
+
+        /// <summary>シート上の位置(double[] { x, y })</summary>
+        public object Position
+        {
+            get { return new double[] { Held.Num(el, "x"), Held.Num(el, "y") }; }
+        }
+
+        public double ScaleDecimal
+        {
+            get { return Held.Num(el, "scale", 1); }
+        }
+
+        public int GetDisplayMode2()
+        {
+            return (int?)el.Attribute("displayMode") ?? 0;
+        }
+
+        public bool SetDisplayMode3(bool UseParent, int Mode, bool Facetted, bool Edges)
+        {
+            return SetDisplayMode(Mode);
+        }
+
+        public bool SetDisplayMode(int Mode)
+        {
+            el.SetAttributeValue("displayMode", Mode);
+            doc.SetDirty();
+            return true;
+        }
+
+        public int GetDisplayTangentEdges2()
+        {
+            return (int?)el.Attribute("tangentEdges") ?? 1;
+        }
+
+        public bool SetDisplayTangentEdges2(int Mode)
+        {
+            el.SetAttributeValue("tangentEdges", Mode);
+            doc.SetDirty();
+            return true;
+        }
+
+        /// <summary>表示線の数(&lt;polyline&gt; の数)。曲線の種類は折れ線(0)</summary>
+        public int GetPolyLinesAndCurvesCount(short ImportType, out int CurveType)
+        {
+            CurveType = 0;
+            return el.Elements("polyline").Count();
+        }
+
+        /// <summary>
+        /// 表示線のデータ(double[])。折れ線ごとに 種類 0、見出し 7 個(0)、点数、各点の x, y, z
+        /// </summary>
+        public object GetPolyLinesAndCurves(short ImportType)
+        {
+            var data = new List<double>();
+            foreach (XElement p in el.Elements("polyline"))
+            {
+                double[] xy = ((string)p.Attribute("points")).Split(new[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries)
+                    .Select(v => double.Parse(v, CultureInfo.InvariantCulture)).ToArray();
+                data.AddRange(new double[8]);
+                data.Add(xy.Length / 2);
+                for (int i = 0; i + 1 < xy.Length; i += 2)
+                {
+                    data.AddRange(new[] { xy[i], xy[i + 1], 0.0 });
+                }
+            }
+            return data.ToArray();
+        }
+
+        public int GetVisibleEntityCount(object Component, int EntityType)
+        {
+            return Visible(EntityType).Count();
+        }
+
+        /// <summary>表示エンティティ(object[] の Edge / SilhouetteEdge)。なければ null</summary>
+        public object GetVisibleEntities(object Component, int EntityType)
+        {
+            object[] found = Visible(EntityType).ToArray();
+            return found.Length == 0 ? null : found;
+        }
+
+        private IEnumerable<object> Visible(int EntityType)
+        {
+            switch (EntityType)
+            {
+                case (int)swViewEntityType_e.swViewEntityType_Edge:
+                    return el.Elements("edge").Select(e => (object)Edge.Of(doc, e));
+                case (int)swViewEntityType_e.swViewEntityType_SilhouetteEdge:
+                    return el.Elements("silhouette").Select(e => (object)SilhouetteEdge.Of(doc, e));
+                default:
+                    return Enumerable.Empty<object>();
+            }
+        }
+
+        /// <summary>ビューのスケッチ(ビュー/シート直下の &lt;line&gt;)</summary>
+        public Sketch GetSketch()
+        {
+            return Sketch.Of(doc, el);
         }
     }
 }

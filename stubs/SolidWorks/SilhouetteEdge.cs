@@ -1,0 +1,16 @@
+// スタンドイン: CADホストのシルエットエッジ SilhouetteEdge。図面ビューの <silhouette x1 y1 x2 y2>。
+// 選択はエッジと同じ(Entity を継ぐのはその共用のため)。
+using System.Xml.Linq;
+
+namespace SolidWorks.Interop.sldworks
+{
+    public class SilhouetteEdge : Entity
+    {
+        private SilhouetteEdge(ModelDoc2 doc, XElement el) : base(doc, el) { }
+
+        internal static SilhouetteEdge Of(ModelDoc2 doc, XElement el)
+        {
+            return Held.Of(el, () => new SilhouetteEdge(doc, el));
+        }
+    }
+}
