@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Text;
 using Microsoft.Office.Interop.Excel;
 using System.Runtime.InteropServices;
-using Cls_LicenseCounterCommon;
+using BRIVIMEX.ES.SWAT.LicenseCounterCommon;
 using System.IO;
 using System.Text.RegularExpressions;
 using BRIVIMEX.ES.SWAT.LicenseCounter.Properties;

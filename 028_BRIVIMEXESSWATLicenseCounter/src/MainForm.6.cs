@@ -8,7 +8,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Security.Principal;
 using Excel = Microsoft.Office.Interop.Excel;
-using Cls_LicenseCounterCommon;  // 共通関数・変数クラスの使用
+using BRIVIMEX.ES.SWAT.LicenseCounterCommon;  // 共通関数・変数クラスの使用
 using System.Management; //インストールしているパッケージのバージョンを取るため
 using BRIVIMEX.ES.SWAT.LicenseCounter.Properties;
 

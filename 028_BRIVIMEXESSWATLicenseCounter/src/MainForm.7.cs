@@ -1,12 +1,13 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
+using BRIVIMEX.ES.SWAT.Common;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Management;
 
-using Cls_LicenseCounterCommon;
+using BRIVIMEX.ES.SWAT.LicenseCounterCommon;
 using BRIVIMEX.ES.SWAT.LicenseCounter.Properties;
 
 

@@ -10,7 +10,7 @@ using BRIVIMEX.ES.SWAT.Common;
 using BRIVIMEX.ES.SWAT.LicenseCounter.Properties;
 using Excel = Microsoft.Office.Interop.Excel;
 
-using Cls_LicenseCounterCommon;
+using BRIVIMEX.ES.SWAT.LicenseCounterCommon;
 
 #endregion
 
@@ -428,15 +428,6 @@ namespace BRIVIMEX.ES.SWAT.LicenseCounter
 		}
 		#endregion
 
-		#region CountKbn
-
-		private enum CountKbn
-		{
-			InOut = 0,
-			Denied = 2
-		}
-
-		#endregion
 
 
 
@@ -520,14 +511,6 @@ namespace BRIVIMEX.ES.SWAT.LicenseCounter
 			public TimeSpan SpanCaeFlw;
 		}
 
-		#region Excelグラフの使用時間
-
-		private enum TimeKind
-		{
-			Hour,
-			Minutes
-		}
-		#endregion
 
 
 

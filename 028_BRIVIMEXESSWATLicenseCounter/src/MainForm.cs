@@ -5,6 +5,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.IO;
+using BRIVIMEX.ES.SWAT.Common;
 
 using System.Runtime.InteropServices;
 using BRIVIMEX.ES.SWAT.LicenseCounterCommon;

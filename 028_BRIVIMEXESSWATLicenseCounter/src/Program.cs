@@ -11,8 +11,9 @@ using System.Xml.Serialization;
 
 using BRIVIMEX.ES.SWAT.LicenseCounter.Properties;
 using BRIVIMEX.ES.SWAT.Common;
+using Message = BRIVIMEX.ES.SWAT.Common.Message;
 
-using Cls_LicenseCounterCommon;
+using BRIVIMEX.ES.SWAT.LicenseCounterCommon;
 
 #endregion
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Xml;
+using BRIVIMEX.ES.SWAT.License;
 
 namespace BRIVIMEX.ES.SWAT.LicenseCounter
 {

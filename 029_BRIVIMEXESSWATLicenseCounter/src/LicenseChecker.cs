@@ -1,4 +1,5 @@
 using BRIVIMEX.ES.SWAT.Common;
+using Message = BRIVIMEX.ES.SWAT.Common.Message;
 using BRIVIMEX.ES.SWAT.License;
 using BRIVIMEX.ES.SWAT.LicenseCounter.Properties;
 using Microsoft.Win32;

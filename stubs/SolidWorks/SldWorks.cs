@@ -20,8 +20,7 @@ namespace SolidWorks.Interop.sldworks
 
         public SldWorks()
         {
-            Stubs.ComRelease.Install();
-            Stubs.IoMap.Install();
+            Stubs.Windows.Install();
         }
 
         /// <summary>アクティブな文書(なければ null)</summary>

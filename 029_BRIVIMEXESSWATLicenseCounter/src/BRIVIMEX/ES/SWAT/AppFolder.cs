@@ -13,12 +13,14 @@ namespace BRIVIMEX.ES.SWAT
         const string COMMAND_NAME1 = "ConditionalSuppress";
         const string COMMAND_NAME2 = "CreateTechnicalDocument";
         const string COMMAND_NAME3 = "LicenseCounterforFNL";
+        const string COMMAND_NAME4 = "LicenseCounter";
 
         public enum SWATCommand
         {
             ConditionalSuppress,
             CreateTechnicalDocument,
-            LicenseCounterforFNL
+            LicenseCounterforFNL,
+            LicenseCounter
         };
 
         private string baseFolder;
@@ -61,8 +63,11 @@ namespace BRIVIMEX.ES.SWAT
                 case SWATCommand.LicenseCounterforFNL:
                     newFolder = COMMAND_NAME3;
                     break;
+                case SWATCommand.LicenseCounter:
+                    newFolder = COMMAND_NAME4;
+                    break;
             }
-            // An enum value outside the three cases leaves the name empty, so the result is the
+            // An enum value outside the four cases leaves the name empty, so the result is the
             // product folder path with a trailing separator.
             newFolder = baseFolder + "\\" + newFolder;
             if (!Directory.Exists(newFolder))

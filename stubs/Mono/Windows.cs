@@ -1,0 +1,30 @@
+// スタンドイン環境: Windows が用意するものを Mono の上に一度だけ差し込む。
+// COM の解放(ComRelease)、Windows 形式のパス(IoMap)、CLSID による COM の生成(ComActivation)、
+// kernel32 の INI 関数(native/kernel32.c から作る libkernel32.so)。
+// Mono の設定は kernel32.dll を __Internal(プロセス全体の記号)へ向けるので、ライブラリを RTLD_GLOBAL で読み込んでおく。
+using System;
+using System.IO;
+using System.Runtime.InteropServices;
+
+namespace Stubs
+{
+    public static class Windows
+    {
+        private static bool installed;
+
+        [DllImport("libdl.so.2")]
+        private static extern IntPtr dlopen(string file, int mode);
+
+        /// <summary>スタンドインのルートオブジェクトの生成時、または Run.exe がプログラムを起動する前に呼ぶ</summary>
+        public static void Install()
+        {
+            if (installed) return;
+            installed = true;
+            ComRelease.Install();
+            IoMap.Install();
+            ComActivation.Install();
+            // RTLD_NOW | RTLD_GLOBAL
+            dlopen(Path.Combine(Path.GetDirectoryName(typeof(Windows).Assembly.Location), "libkernel32.so"), 0x2 | 0x100);
+        }
+    }
+}
