@@ -17,6 +17,13 @@ namespace BRIVIMEX.ES.SWAT.Common
             ConditionalSuppress,
         };
 
+        /// <summary>メニュー項目(プロパティページの UI インスタンスのキー)</summary>
+        public enum enmMenuItems
+        {
+            ToleranceSet,
+            SuitableDXF,
+        };
+
         private string baseFolder;
 
         /// <summary>

@@ -42,6 +42,37 @@ namespace BRIVIMEX.ES.SWAT.ToleranceSet
         #endregion フィールド
 
         /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        /// <param name="_swApp">SldWorks</param>
+        public ToleranceSetForm(SldWorks _swApp)
+        {
+            swApp = _swApp;
+            swModel = (ModelDoc2)swApp.ActiveDoc;
+            swPart = (PartDoc)swModel;
+            // 部品が閉じられたらフォームを閉じる
+            swPart.DestroyNotify += swPart_DestroyNotify;
+
+            Buck = new List<DimBuckUp>();
+            DisDimList = new List<DisplayDimension>();
+            DisDimList_BuckUp = new List<DisplayDimension>();
+
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// フォームを閉じたときの処理
+        /// </summary>
+        private void ToleranceSetForm_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            swPart.DestroyNotify -= swPart_DestroyNotify;
+            if (PropertyPage != null)
+            {
+                PropertyPage.Close(true);
+            }
+        }
+
+        /// <summary>
         /// フォームを閉じます
         /// </summary>
         /// <returns></returns>
@@ -997,6 +1028,21 @@ namespace BRIVIMEX.ES.SWAT.ToleranceSet
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// 再構築エラーの寸法を選択
+        /// </summary>
+        private void ChoiceDim_Click(object sender, EventArgs e)
+        {
+            if (Debug_Count >= DisDimList.Count)
+            {
+                return;
+            }
+
+            ModelDoc2 swDoc = (ModelDoc2)swApp.ActiveDoc;
+            string DimName = ((Dimension)DisDimList[Debug_Count].GetDimension()).FullName;
+            swDoc.Extension.SelectByID2(DimName, "DIMENSION", 0, 0, 0, false, 0, null, 0);
         }
 
         /// <summary>

@@ -72,6 +72,38 @@ namespace SolidWorks.Interop.swconst
         swViewEntityType_SilhouetteEdge = 2,
     }
 
+    public enum swPropertyManagerPageCloseReasons_e
+    {
+        swPropertyManagerPageClose_UnknownReason = 0,
+        swPropertyManagerPageClose_Okay = 1,
+        swPropertyManagerPageClose_Cancel = 2,
+        swPropertyManagerPageClose_ParentClosed = 3,
+        swPropertyManagerPageClose_Closed = 4,
+        swPropertyManagerPageClose_UserEscape = 5,
+        swPropertyManagerPageClose_Apply = 6,
+        swPropertyManagerPageClose_Preview = 7,
+    }
+
+    public enum swPropertyManagerPageControlType_e
+    {
+        swControlType_WindowFromHandle,
+    }
+
+    public enum swTolType_e
+    {
+        swTolNONE,
+        swTolBASIC,
+        swTolBILAT,
+        swTolLIMIT,
+        swTolSYMMETRIC,
+    }
+
+    /// <summary>寸法値を設定する構成(1 がこの構成。プロジェクトも 1 をこの構成として渡す)</summary>
+    public enum swSetValueInConfiguration_e
+    {
+        swSetValue_InThisConfiguration = 1,
+    }
+
     public enum swSelectType_e
     {
         swSelNOTHING = 0,
@@ -79,6 +111,7 @@ namespace SolidWorks.Interop.swconst
         swSelSILHOUETTES = 2,
         swSelSKETCHSEGS = 3,
         swSelDATUMPOINTS = 4,
+        swSelDIMENSIONS = 5,
     }
 
     public enum swSketchSegments_e

@@ -66,41 +66,45 @@ namespace SolidWorks.Interop.sldworks
             return (string)el.Attribute("type") ?? string.Empty;
         }
 
+        public bool IsSuppressed()
+        {
+            return (string)el.Attribute("suppressed") == "true";
+        }
+
+        /// <summary>次の(同じ階層の)フィーチャー。なければ null</summary>
+        public object GetNextFeature()
+        {
+            XElement next = el.ElementsAfterSelf("feature").FirstOrDefault();
+            return next == null ? null : Of(doc, next);
+        }
+
+        /// <summary>入れ子のフィーチャー(object[])。なければ null</summary>
+        public object GetChildren()
+        {
+            object[] children = el.Elements("feature").Select(e => (object)Of(doc, e)).ToArray();
+            return children.Length == 0 ? null : children;
+        }
+
+        /// <summary>このフィーチャーの最初の寸法(&lt;dimension&gt;)。なければ null</summary>
+        public object GetFirstDisplayDimension()
+        {
+            XElement first = el.Element("dimension");
+            return first == null ? null : DisplayDimension.Of(doc, first);
+        }
+
+        /// <summary>このフィーチャーの次の寸法。なければ null</summary>
+        public object GetNextDisplayDimension(object DisplayDim)
+        {
+            XElement next = ((DisplayDimension)DisplayDim).el.ElementsAfterSelf("dimension").FirstOrDefault();
+            return next == null ? null : DisplayDimension.Of(doc, next);
+        }
+
         /// <summary>抑制(swSuppressFeature)/抑制解除。構成の指定は見ない(構成はひとつ)</summary>
         public bool SetSuppression2(int SuppressionState, int Config_opt, object Config_names)
         {
             el.SetAttributeValue("suppressed", SuppressionState == (int)swFeatureSuppressionAction_e.swSuppressFeature ? "true" : null);
             doc.SetDirty();
             return true;
-        }
-    }
-
-    /// <summary>寸法(フィーチャーの &lt;dimension name="D1" value="10"/&gt;。値は文書の単位)</summary>
-    public class Dimension
-    {
-        internal readonly XElement el;
-
-        private Dimension(XElement el)
-        {
-            this.el = el;
-        }
-
-        /// <summary>要素ごとに同じオブジェクトを返す</summary>
-        internal static Dimension Of(XElement el)
-        {
-            Dimension d = el.Annotation<Dimension>();
-            if (d == null)
-            {
-                d = new Dimension(el);
-                el.AddAnnotation(d);
-            }
-            return d;
-        }
-
-        /// <summary>値(double[])。構成はひとつなので要素はひとつ</summary>
-        public object GetValue3(int WhichConfigurations, object Config_names)
-        {
-            return new double[] { (double)el.Attribute("value") };
         }
     }
 }

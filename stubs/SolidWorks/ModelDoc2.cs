@@ -78,7 +78,35 @@ namespace SolidWorks.Interop.sldworks
             if (n.Length < 2) return null;
             XElement d = Root.Descendants("feature").Where(f => (string)f.Attribute("name") == n[1])
                 .SelectMany(f => f.Elements("dimension")).FirstOrDefault(e => (string)e.Attribute("name") == n[0]);
-            return d == null ? null : Dimension.Of(d);
+            return d == null ? null : Dimension.Of(this, d);
+        }
+
+        /// <summary>最初のフィーチャー(なければ null)</summary>
+        public object FirstFeature()
+        {
+            XElement first = Root.Element("feature");
+            return first == null ? null : Feature.Of(this, first);
+        }
+
+        public ConfigurationManager ConfigurationManager
+        {
+            get { return new ConfigurationManager(this); }
+        }
+
+        /// <summary>構成をアクティブにする(ない名前では false)</summary>
+        public bool ShowConfiguration2(string ConfigurationName)
+        {
+            XElement conf = ConfigurationManager.Find(ConfigurationName);
+            if (conf == null) return false;
+            foreach (XElement c in Root.Descendants("configuration")) c.SetAttributeValue("active", null);
+            conf.SetAttributeValue("active", "true");
+            return true;
+        }
+
+        /// <summary>再構築。形状は計算しない。寸法の値が valid の範囲を外れていれば失敗(false)</summary>
+        public bool ForceRebuild3(bool TopOnly)
+        {
+            return Root.Descendants("dimension").Select(e => Dimension.Of(this, e)).All(d => d.Valid());
         }
         /// <summary>文書ウィンドウの表示</summary>
         public bool Visible { get; set; } = true;
@@ -155,11 +183,6 @@ namespace SolidWorks.Interop.sldworks
             selected.Clear();
         }
 
-        /// <summary>再構築(形状計算はしないので、保持するデータはそのまま)</summary>
-        public bool ForceRebuild3(bool TopOnly)
-        {
-            return true;
-        }
 
         public void GraphicsRedraw2()
         {

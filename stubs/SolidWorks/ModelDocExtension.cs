@@ -14,12 +14,14 @@ namespace SolidWorks.Interop.sldworks
         }
 
         /// <summary>
-        /// 種類 Type(小文字にした要素名)で名前が Name の要素を選択する。Append=false なら選択し直す。
+        /// 種類 Type(小文字にした要素名)で名前が Name(または "名前@親の名前"、寸法なら "D1@Sketch1")の要素を選択する。
+        /// Append=false なら選択し直す。
         /// 座標・マーク・吹き出しは使わない
         /// </summary>
         public bool SelectByID2(string Name, string Type, double X, double Y, double Z, bool Append, int Mark, object Callout, int SelectOption)
         {
-            XElement el = doc.Root.Descendants(Type.ToLowerInvariant()).FirstOrDefault(e => (string)e.Attribute("name") == Name);
+            XElement el = doc.Root.Descendants(Type.ToLowerInvariant()).FirstOrDefault(e => (string)e.Attribute("name") == Name
+                || (string)e.Attribute("name") + "@" + (string)e.Parent.Attribute("name") == Name);
             if (!Append) doc.selected.Clear();
             if (el == null) return false;
             if (!doc.selected.Contains(el)) doc.selected.Add(el);

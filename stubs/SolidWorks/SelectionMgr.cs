@@ -1,5 +1,5 @@
 // スタンドイン: CADホストの選択マネージャー SelectionMgr。文書の選択リストを読む(番号は 1 から、マークは問わない)。
-// 選択中の要素は、<edge> が Edge、<silhouette> が SilhouetteEdge、<line> が SketchLine として返る。
+// 選択中の要素は、<edge> が Edge、<silhouette> が SilhouetteEdge、<line> が SketchLine、<dimension> が DisplayDimension として返る。
 using System.Linq;
 using System.Xml.Linq;
 using SolidWorks.Interop.swconst;
@@ -20,6 +20,11 @@ namespace SolidWorks.Interop.sldworks
             return Index >= 1 && Index <= doc.selected.Count ? doc.selected[Index - 1] : null;
         }
 
+        public int GetSelectedObjectCount()
+        {
+            return doc.selected.Count;
+        }
+
         public int GetSelectedObjectCount2(int Mark)
         {
             return doc.selected.Count;
@@ -33,6 +38,7 @@ namespace SolidWorks.Interop.sldworks
                 case "edge": return (int)swSelectType_e.swSelEDGES;
                 case "silhouette": return (int)swSelectType_e.swSelSILHOUETTES;
                 case "line": return (int)swSelectType_e.swSelSKETCHSEGS;
+                case "dimension": return (int)swSelectType_e.swSelDIMENSIONS;
                 default: return (int)swSelectType_e.swSelNOTHING;
             }
         }
@@ -45,6 +51,7 @@ namespace SolidWorks.Interop.sldworks
                 case "edge": return Edge.Of(doc, el);
                 case "silhouette": return SilhouetteEdge.Of(doc, el);
                 case "line": return SketchLine.Of(doc, el);
+                case "dimension": return DisplayDimension.Of(doc, el);
                 default: return null;
             }
         }

@@ -21,6 +21,7 @@ namespace SolidWorks.Interop.sldworks
         public SldWorks()
         {
             Stubs.Windows.Install();
+            Stubs.ActiveObject.Register("SldWorks.Application", this);
         }
 
         /// <summary>アクティブな文書(なければ null)</summary>
@@ -109,6 +110,13 @@ namespace SolidWorks.Interop.sldworks
                 refs.Add(doc);
             }
             return doc;
+        }
+
+        /// <summary>プロパティマネージャーページを作る(オプションは使わない)</summary>
+        public object CreatePropertyManagerPage(string Title, int Options, object Handler, ref int Errors)
+        {
+            Errors = 0;
+            return new PropertyManagerPage2(Title, (SolidWorks.Interop.swpublished.IPropertyManagerPage2Handler9)Handler);
         }
     }
 }

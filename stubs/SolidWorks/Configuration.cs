@@ -1,0 +1,48 @@
+// スタンドイン: CADホストの構成 Configuration。モデルファイルの <configuration> 要素で、
+// 入れ子の <configuration> が派生構成(子)。
+using System.Linq;
+using System.Xml.Linq;
+
+namespace SolidWorks.Interop.sldworks
+{
+    public class Configuration
+    {
+        private readonly ModelDoc2 doc;
+        private readonly XElement el;
+
+        private Configuration(ModelDoc2 doc, XElement el)
+        {
+            this.doc = doc;
+            this.el = el;
+        }
+
+        /// <summary>要素ごとに同じオブジェクトを返す</summary>
+        internal static Configuration Of(ModelDoc2 doc, XElement el)
+        {
+            Configuration c = el.Annotation<Configuration>();
+            if (c == null)
+            {
+                c = new Configuration(doc, el);
+                el.AddAnnotation(c);
+            }
+            return c;
+        }
+
+        public string Name
+        {
+            get { return (string)el.Attribute("name") ?? string.Empty; }
+        }
+
+        public int GetChildrenCount()
+        {
+            return el.Elements("configuration").Count();
+        }
+
+        /// <summary>派生構成(object[])。なければ null</summary>
+        public object GetChildren()
+        {
+            object[] children = el.Elements("configuration").Select(e => (object)Of(doc, e)).ToArray();
+            return children.Length == 0 ? null : children;
+        }
+    }
+}
