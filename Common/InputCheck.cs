@@ -65,5 +65,27 @@ namespace BRIVIMEX.ES.SWAT.Common
             return text.Length > (isPath ? 248 : 255) ? 2 : 0;
         }
         #endregion
+
+        #region 単位変換
+        /// <summary>
+        /// 角度の単位変換
+        /// </summary>
+        /// <param name="inUnit">変換前の単位(1:度 4:ラジアン)</param>
+        /// <param name="value">変換前の値</param>
+        /// <param name="outUnit">変換後の単位(1:度 4:ラジアン)</param>
+        /// <param name="result">変換後の値</param>
+        /// <returns>true:変換した false:知らない単位</returns>
+        public static bool DataConvertAngle(int inUnit, double value, int outUnit, out double result)
+        {
+            result = 0;
+            if ((inUnit != 1 && inUnit != 4) || (outUnit != 1 && outUnit != 4))
+            {
+                return false;
+            }
+            double deg = inUnit == 4 ? value * 180 / Math.PI : value;
+            result = outUnit == 4 ? deg * Math.PI / 180 : deg;
+            return true;
+        }
+        #endregion
     }
 }

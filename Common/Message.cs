@@ -13,6 +13,9 @@ namespace BRIVIMEX.ES.SWAT.Common
 
         /// <summary>アクティブ文書が図面でないとき</summary>
         public const string NOT_DRAW_DOCUMENT = "図面ドキュメントを開いてから実行してください。";
+
+        /// <summary>処理が終わったとき</summary>
+        public const string END_PROCESS = "処理が終了しました。";
         #endregion
 
         #region メッセージ表示

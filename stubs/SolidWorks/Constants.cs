@@ -117,5 +117,12 @@ namespace SolidWorks.Interop.swconst
     public enum swSketchSegments_e
     {
         swSketchLINE = 0,
+        swSketchARC = 1,
+        swSketchSPLINE = 2,
+    }
+
+    public enum swLengthUnit_e
+    {
+        swMM = 0,
     }
 }

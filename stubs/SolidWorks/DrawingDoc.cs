@@ -24,6 +24,12 @@ namespace SolidWorks.Interop.sldworks
             get { return activeView == null ? null : View.Of(this, activeView); }
         }
 
+        /// <summary>現在のシート(アクティブなビューのシート、なければ最初のシート)</summary>
+        public Sheet GetCurrentSheet()
+        {
+            return Sheet.Of(this, (activeView ?? Root.Element("sheet")).AncestorsAndSelf("sheet").First());
+        }
+
         /// <summary>スケッチ操作の行き先: アクティブなビューのスケッチ、なければ最初のシートのスケッチ</summary>
         internal Sketch ActiveSketch()
         {

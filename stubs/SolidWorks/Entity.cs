@@ -20,5 +20,10 @@ namespace SolidWorks.Interop.sldworks
             doc.Select(el, Append);
             return true;
         }
+
+        public bool Select4(bool Append, SelectData Data)
+        {
+            return Select(Append);
+        }
     }
 }

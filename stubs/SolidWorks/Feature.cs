@@ -99,6 +99,12 @@ namespace SolidWorks.Interop.sldworks
             return next == null ? null : DisplayDimension.Of(doc, next);
         }
 
+        /// <summary>フィーチャーの実体。スケッチ(ProfileFeature)なら Sketch、ほかは null</summary>
+        public dynamic GetSpecificFeature2()
+        {
+            return GetTypeName() == "ProfileFeature" ? Sketch.Of(doc, el) : null;
+        }
+
         /// <summary>抑制(swSuppressFeature)/抑制解除。構成の指定は見ない(構成はひとつ)</summary>
         public bool SetSuppression2(int SuppressionState, int Config_opt, object Config_names)
         {

@@ -172,10 +172,10 @@ namespace SolidWorks.Interop.sldworks
             return new LayerMgr(this);
         }
 
-        /// <summary>選択中のスケッチ線(&lt;line&gt;)を削除する</summary>
+        /// <summary>選択中のスケッチ線/円弧(&lt;line&gt; / &lt;arc&gt;)を削除する</summary>
         public void EditDelete()
         {
-            foreach (XElement el in selected.Where(e => e.Name == "line"))
+            foreach (XElement el in selected.Where(e => e.Name == "line" || e.Name == "arc"))
             {
                 el.Remove();
                 SetDirty();
@@ -183,6 +183,37 @@ namespace SolidWorks.Interop.sldworks
             selected.Clear();
         }
 
+
+        public void ClearSelection2(bool All)
+        {
+            selected.Clear();
+        }
+
+        public void SetAddToDB(bool Flag)
+        {
+            SketchManager.AddToDB = Flag;
+        }
+
+        /// <summary>選択中のエッジを変換してスケッチに加える(SketchManager.SketchUseEdge と同じ)</summary>
+        public bool SketchUseEdge2(bool Chain)
+        {
+            return SketchManager.SketchUseEdge(Chain);
+        }
+
+        private readonly Dictionary<int, int> preferences = new Dictionary<int, int>();
+
+        /// <summary>文書の設定(整数)。設定していなければ 0</summary>
+        public int GetUserPreferenceIntegerValue(int UserPreferenceValue)
+        {
+            int value;
+            return preferences.TryGetValue(UserPreferenceValue, out value) ? value : 0;
+        }
+
+        public bool SetUserPreferenceIntegerValue(int UserPreferenceValue, int Value)
+        {
+            preferences[UserPreferenceValue] = Value;
+            return true;
+        }
 
         public void GraphicsRedraw2()
         {

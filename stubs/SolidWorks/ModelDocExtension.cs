@@ -18,6 +18,12 @@ namespace SolidWorks.Interop.sldworks
         /// Append=false なら選択し直す。
         /// 座標・マーク・吹き出しは使わない
         /// </summary>
+        /// <summary>別名で保存する(ModelDoc2.SaveAs4 と同じ。エクスポートデータは使わない)</summary>
+        public bool SaveAs(string Name, int Version, int Options, object ExportData, ref int Errors, ref int Warnings)
+        {
+            return doc.SaveAs4(Name, Version, Options, ref Errors, ref Warnings);
+        }
+
         public bool SelectByID2(string Name, string Type, double X, double Y, double Z, bool Append, int Mark, object Callout, int SelectOption)
         {
             XElement el = doc.Root.Descendants(Type.ToLowerInvariant()).FirstOrDefault(e => (string)e.Attribute("name") == Name

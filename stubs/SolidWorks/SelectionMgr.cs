@@ -56,6 +56,16 @@ namespace SolidWorks.Interop.sldworks
             }
         }
 
+        public dynamic GetSelectedObject5(int Index)
+        {
+            return GetSelectedObject6(Index, -1);
+        }
+
+        public SelectData CreateSelectData()
+        {
+            return new SelectData();
+        }
+
         /// <summary>選択したものを含む図面ビュー(なければ null)</summary>
         public object GetSelectedObjectsDrawingView2(int Index, int Mark)
         {

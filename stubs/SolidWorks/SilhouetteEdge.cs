@@ -12,5 +12,16 @@ namespace SolidWorks.Interop.sldworks
         {
             return Held.Of(el, () => new SilhouetteEdge(doc, el));
         }
+
+        public bool Select(bool Append, SelectData Data)
+        {
+            return Select(Append);
+        }
+
+        /// <summary>曲線(形状は持たない)</summary>
+        public Curve GetCurve()
+        {
+            return Held.Of(el, () => new Curve());
+        }
     }
 }

@@ -1,4 +1,4 @@
-// スタンドイン: CADホストのスケッチ Sketch。図面ビュー/シートのスケッチで、その直下の <line> を線として持つ。
+// スタンドイン: CADホストのスケッチ Sketch。図面ビュー/シートのスケッチで、その直下の <line> を線、<arc> を円弧として持つ。
 using System.Linq;
 using System.Xml.Linq;
 
@@ -21,10 +21,17 @@ namespace SolidWorks.Interop.sldworks
         }
 
         /// <summary>スケッチセグメント(object[])。なければ null</summary>
-        public object GetSketchSegments()
+        public dynamic GetSketchSegments()
         {
-            object[] segs = el.Elements("line").Select(e => (object)SketchLine.Of(doc, e)).ToArray();
+            object[] segs = el.Elements().Where(e => e.Name == "line" || e.Name == "arc")
+                .Select(e => e.Name == "line" ? (object)SketchLine.Of(doc, e) : SketchArc.Of(doc, e)).ToArray();
             return segs.Length == 0 ? null : segs;
+        }
+
+        /// <summary>スプラインのパラメーター。スプラインは保持しないので null</summary>
+        public object GetSplineParams2()
+        {
+            return null;
         }
 
         /// <summary>点の結合。点は線ごとの座標で持つので、一致する端点はすでに同じ座標にある</summary>

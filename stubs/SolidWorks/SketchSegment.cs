@@ -1,4 +1,5 @@
-// スタンドイン: CADホストのスケッチセグメント SketchSegment。ビュー/シートの <line> 要素を包む。
+// スタンドイン: CADホストのスケッチセグメント SketchSegment。ビュー/シートの <line> / <arc> 要素を包む。
+// 線種と色は style / color 属性(数値)。
 using System.Xml.Linq;
 using SolidWorks.Interop.swconst;
 
@@ -34,7 +35,22 @@ namespace SolidWorks.Interop.sldworks
         /// <summary>セグメントの種類(swSketchSegments_e)</summary>
         public new int GetType()
         {
-            return (int)swSketchSegments_e.swSketchLINE;
+            return (int)(el.Name == "arc" ? swSketchSegments_e.swSketchARC : swSketchSegments_e.swSketchLINE);
+        }
+
+        public int Style
+        {
+            get { return (int?)el.Attribute("style") ?? 0; }
+        }
+
+        public int Color
+        {
+            get { return (int?)el.Attribute("color") ?? 0; }
+        }
+
+        public bool Select4(bool Append, SelectData Data)
+        {
+            return Select(Append);
         }
 
         public bool Select(bool Append)

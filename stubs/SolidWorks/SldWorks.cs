@@ -112,6 +112,27 @@ namespace SolidWorks.Interop.sldworks
             return doc;
         }
 
+        private readonly Dictionary<int, int> preferences = new Dictionary<int, int>();
+
+        /// <summary>システムの設定(整数)。設定していなければ 0</summary>
+        public int GetUserPreferenceIntegerValue(int UserPreferenceValue)
+        {
+            int value;
+            return preferences.TryGetValue(UserPreferenceValue, out value) ? value : 0;
+        }
+
+        public bool SetUserPreferenceIntegerValue(int UserPreferenceValue, int Value)
+        {
+            preferences[UserPreferenceValue] = Value;
+            return true;
+        }
+
+        /// <summary>システムの設定(実数)。実数の設定は持たない(設定する操作がない)ので 0</summary>
+        public double GetUserPreferenceDoubleValue(int UserPreferenceValue)
+        {
+            return 0;
+        }
+
         /// <summary>プロパティマネージャーページを作る(オプションは使わない)</summary>
         public object CreatePropertyManagerPage(string Title, int Options, object Handler, ref int Errors)
         {

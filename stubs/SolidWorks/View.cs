@@ -76,7 +76,7 @@ namespace SolidWorks.Interop.sldworks
         }
 
         /// <summary>ビューの外形 [minX, minY, maxX, maxY](m、outline 属性)</summary>
-        public object GetOutline()
+        public dynamic GetOutline()
         {
             return ((string)el.Attribute("outline") ?? "0 0 0 0").Split(' ').Select(s => double.Parse(s, CultureInfo.InvariantCulture)).ToArray();
         }
@@ -102,11 +102,11 @@ namespace SolidWorks.Interop.sldworks
 
         public Sheet Sheet
         {
-            get { return Sheet.Of(el.AncestorsAndSelf("sheet").First()); }
+            get { return Sheet.Of(doc, el.AncestorsAndSelf("sheet").First()); }
         }
 
         /// <summary>シート上の位置(double[] { x, y })</summary>
-        public object Position
+        public dynamic Position
         {
             get { return new double[] { Held.Num(el, "x"), Held.Num(el, "y") }; }
         }
@@ -114,6 +114,19 @@ namespace SolidWorks.Interop.sldworks
         public double ScaleDecimal
         {
             get { return Held.Num(el, "scale", 1); }
+        }
+
+        /// <summary>尺度(double[] { ScaleDecimal, 1 })</summary>
+        public dynamic ScaleRatio
+        {
+            get { return new double[] { ScaleDecimal, 1 }; }
+        }
+
+        /// <summary>ビューのフォーカスのロック(focusLocked 属性)</summary>
+        public bool FocusLocked
+        {
+            get { return (bool?)el.Attribute("focusLocked") ?? false; }
+            set { el.SetAttributeValue("focusLocked", value ? "true" : null); }
         }
 
         public int GetDisplayMode2()

@@ -108,5 +108,11 @@ namespace BRIVIMEX.ES.SWAT.SuitableDXF
 
         #endregion
 
+        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.ComboBox cmbNumPos;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Button btnChange;
+        private System.Windows.Forms.Button btnEnd;
     }
 }

@@ -47,14 +47,6 @@ namespace BRIVIMEX.ES.SWAT.SuitableDXF
 
         private void btnChange_Click(object sender, EventArgs e)
         {
-            // The current export options are read before SetDxfOption overwrites them, so the
-            // originals can be restored after the output is written.
-            GetDxfOption();
-
-            SetNumberPosition();
-
-            SetDxfOption();
-
             string fileName = "";
             string fileDir = "";
             // A drawing that was never saved has no path and therefore no folder to write into, so
@@ -95,6 +87,14 @@ namespace BRIVIMEX.ES.SWAT.SuitableDXF
                 Message.ShowWarningMessage(SuitableDXF.APP_NAME, Properties.Resources.MSG_002);
                 return;
             }
+
+            // The current export options are read before SetDxfOption overwrites them, so the
+            // originals can be restored after the output is written.
+            GetDxfOption();
+
+            SetNumberPosition();
+
+            SetDxfOption();
 
             // Preference 47 is set to millimetres for the export. Load saved the earlier value in
             // lenUnit, and it is put back on close.

@@ -48,7 +48,7 @@ namespace BRIVIMEX.ES.SWAT.SuitableDXF.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Suitable DXF.
+        ///   Looks up a localized string similar to DXF補正出力.
         /// </summary>
         internal static string APP_NAME {
             get {
@@ -57,7 +57,7 @@ namespace BRIVIMEX.ES.SWAT.SuitableDXF.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Please create &apos;UISelection&apos; symbol or make UISelection 1 to &apos;qty&apos;.
+        ///   Looks up a localized string similar to 図面を保存してから実行してください。.
         /// </summary>
         internal static string MSG_001 {
             get {
@@ -66,7 +66,7 @@ namespace BRIVIMEX.ES.SWAT.SuitableDXF.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Have no sketch in the file, create at least 1 sketch in this drawing file before call this macro.
+        ///   Looks up a localized string similar to 同じ名前の DXF ファイルがあります。しばらくしてから実行してください。.
         /// </summary>
         internal static string MSG_002 {
             get {
@@ -75,7 +75,7 @@ namespace BRIVIMEX.ES.SWAT.SuitableDXF.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to No views found.
+        ///   Looks up a localized string similar to シートにビューがありません。.
         /// </summary>
         internal static string MSG_003 {
             get {
