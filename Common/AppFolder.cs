@@ -15,6 +15,7 @@ namespace BRIVIMEX.ES.SWAT.Common
         public enum SWATCommand
         {
             ConditionalSuppress,
+            CaptureImage,
         };
 
         /// <summary>メニュー項目(プロパティページの UI インスタンスのキー)</summary>

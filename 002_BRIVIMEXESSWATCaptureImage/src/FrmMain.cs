@@ -168,8 +168,9 @@ namespace BRIVIMEX.ES.SWAT.CaptureImage
                 }
             }
 
-            // With preview off, saving proceeds directly through a null sender.
-            if (CaptureImage.Preview)
+            // With preview off, saving proceeds directly through a null sender. A failed full-view
+            // grab leaves no bitmap, so there is nothing to preview.
+            if (CaptureImage.Preview && bmpCapture != null)
             {
                 FrmPreview objPreview = new FrmPreview();
                 objPreview.FormClosed += new FormClosedEventHandler(objPreview_FormClosed);
@@ -183,11 +184,12 @@ namespace BRIVIMEX.ES.SWAT.CaptureImage
         }
 
         /// <summary>
-        /// Saves unless the preview closed without OK. A null sender means no preview was shown.
+        /// Saves unless the preview closed without OK or the grab gave no bitmap. A null sender
+        /// means no preview was shown.
         /// </summary>
         private void objPreview_FormClosed(object sender, FormClosedEventArgs e)
         {
-            if (sender != null && !(sender as FrmPreview).DialogResult.Equals(DialogResult.OK))
+            if (bmpCapture == null || (sender != null && !(sender as FrmPreview).DialogResult.Equals(DialogResult.OK)))
             {
                 SpeedyHide(this, true);
                 SpeedyHide(objRect, true);

@@ -23,8 +23,8 @@ namespace Stubs
             ComRelease.Install();
             IoMap.Install();
             ComActivation.Install();
-            // RTLD_NOW | RTLD_GLOBAL
-            dlopen(Path.Combine(Path.GetDirectoryName(typeof(Windows).Assembly.Location), "libkernel32.so"), 0x2 | 0x100);
+            // RTLD_NOW | RTLD_GLOBAL。テストの影コピーでも元のフォルダー(CodeBase)から読む
+            dlopen(Path.Combine(Path.GetDirectoryName(new Uri(typeof(Windows).Assembly.CodeBase).LocalPath), "libkernel32.so"), 0x2 | 0x100);
         }
     }
 }

@@ -125,4 +125,9 @@ namespace SolidWorks.Interop.swconst
     {
         swMM = 0,
     }
+
+    public enum swColorsBackgroundAppearance_e
+    {
+        swColorsBackgroundAppearance_Plain = 0,
+    }
 }

@@ -2,6 +2,8 @@
 // 文書は XML のモデルファイル(書式は stubs/README.md)で、開くときに読み、Save3 で書き戻す。
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -257,6 +259,35 @@ namespace SolidWorks.Interop.sldworks
             path = full;
             dirty = false;
             return true;
+        }
+
+        /// <summary>
+        /// 別名で保存する。拡張子 .TIF ならグラフィックス領域(800×600)の画像を書く:
+        /// 描画はしないので、背景色(ユーザー設定 99)一色の画像。0:保存した 1:書けない
+        /// </summary>
+        public int SaveAs(string NewName)
+        {
+            if (Path.GetExtension(NewName).ToUpperInvariant() != ".TIF")
+            {
+                int e = 0, w = 0;
+                return SaveAs4(NewName, 0, 0, ref e, ref w) ? 0 : 1;
+            }
+            try
+            {
+                using (Bitmap bmp = new Bitmap(800, 600))
+                {
+                    using (Graphics g = Graphics.FromImage(bmp))
+                    {
+                        g.Clear(ColorTranslator.FromOle(app.GetUserPreferenceIntegerValue(99)));
+                    }
+                    bmp.Save(Path.GetFullPath(NewName), ImageFormat.Tiff);
+                }
+            }
+            catch (Exception)
+            {
+                return 1;
+            }
+            return 0;
         }
 
         /// <summary>文書が参照するパス(文書のフォルダーからの相対でもよい)を絶対パスにする</summary>
