@@ -69,6 +69,16 @@ namespace BRIVIMEX.ES.SWAT.Common
         {
             return MessageBox.Show(text, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
         }
+
+        /// <summary>
+        /// 確認メッセージ表示(OK/キャンセル)
+        /// </summary>
+        /// <param name="caption">タイトル</param>
+        /// <param name="text">メッセージ</param>
+        public static DialogResult ShowOKCancelMessage(string caption, string text)
+        {
+            return MessageBox.Show(text, caption, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+        }
         #endregion
     }
 }

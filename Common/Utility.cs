@@ -4,7 +4,7 @@ using System.Text;
 namespace BRIVIMEX.ES.SWAT.Common
 {
     /// <summary>
-    /// 共通処理(INIファイルの読み書き)
+    /// 共通処理(INIファイルの読み書き、文字列の検索)
     /// </summary>
     public class Utility
     {
@@ -50,5 +50,16 @@ namespace BRIVIMEX.ES.SWAT.Common
             WritePrivateProfileString(section, key, value, path);
         }
         #endregion
+
+        /// <summary>
+        /// 文字列を含むか
+        /// </summary>
+        /// <param name="text">調べる文字列</param>
+        /// <param name="part">含まれるか調べる文字列</param>
+        /// <returns>true:含む false:含まない</returns>
+        public static bool HasString(string text, string part)
+        {
+            return text.IndexOf(part) >= 0;
+        }
     }
 }

@@ -234,7 +234,7 @@ namespace BRIVIMEX.ES.SWAT.FeatureVariableEdit {
                                                 if ( 0 < FeatNameList.Count ) {
                                                     //リストからスケッチにあるだけのフィーチャ名を取得する　追加分から除く
                                                     foreach ( object SetFeatName in FeatNameList ) {
-                                                        if ( ( string )SetFeatName == swSubFeat.Name ) {
+                                                        if ( ( string )SetFeatName == swFeat.Name ) {
                                                             exists = true;
                                                         }
                                                     }
@@ -437,7 +437,7 @@ namespace BRIVIMEX.ES.SWAT.FeatureVariableEdit {
                         while ( swSubFeat != null ) {
 
                             // 寸法を取得する
-                            swSubDispDim = ( DisplayDimension )swSubFeat.GetFirstDisplayDimension();
+                            swSubDispDim = swSubFeat.IsSuppressed() ? null : ( DisplayDimension )swSubFeat.GetFirstDisplayDimension();
                             if ( swSubDispDim != null ) {
                                 //すべての寸法を確認する
                                 while ( swSubDispDim != null ) {
@@ -549,6 +549,8 @@ namespace BRIVIMEX.ES.SWAT.FeatureVariableEdit {
             swModel = ( ModelDoc2 )swApp.ActiveDoc;
             if ( swModel.GetType() != ( int )swDocumentTypes_e.swDocPART ) {
                 Message.ShowErrorMessage( DLL_NAME, Properties.Resources.MSG_001 );
+                this.Close();
+                return;
             }
 
             // With a sketch open, only dimensions whose full name contains "@<sketch name>@" are
@@ -1146,7 +1148,8 @@ namespace BRIVIMEX.ES.SWAT.FeatureVariableEdit {
                         // swRadialDimension. Other rows keep their current setting.
                         for ( int i = 0; i < AllDisDimObjSave.GetLength( 0 ); i++ ) {
                             for ( int j = 0; j < AllDisDimObjSave.GetLength( 1 ); j++ ) {
-                                if ( AllDispDimTypeEdit[i, j] == ( int )swDimensionType_e.swRadialDimension ) {
+                                //矢印の向きはコンフィグレーション共通なので、変更した列の設定を残す
+                                if ( AllDispDimTypeEdit[i, j] == ( int )swDimensionType_e.swRadialDimension && ( j == 0 || AllCheckedArcEdit[i, j] != AllCheckedArcSave[i, j] ) ) {
                                     AllDisDimObjSave[i, j].DimensionToInside = AllCheckedArcEdit[i, j];
                                 }
                             }
@@ -1167,8 +1170,13 @@ namespace BRIVIMEX.ES.SWAT.FeatureVariableEdit {
                         // Dimension objects captured for that column. The model is rebuilt after
                         // each column.
                         for ( int i = 0; i < AllConfigName.Length; i++ ) {
+                            //その列のコンフィグレーションを表示してから値を設定する
+                            swModel.ShowConfiguration2( AllConfigName[i] );
                             for ( int j = 0; j < AllDimCountSave; j++ ) {
-                                AllDimObjSave[j, i].Name = AllDimNameEdit[j, i];
+                                //寸法名はコンフィグレーション共通なので、変更した列の名前を残す
+                                if ( i == 0 || AllDimNameEdit[j, i] != AllDimNameSave[j, i] ) {
+                                    AllDimObjSave[j, i].Name = AllDimNameEdit[j, i];
+                                }
                                 AllDimObjSave[j, i].SetValue3( AllDimValEdit[j, i], ( int )swSetValueInConfiguration_e.swSetValue_InThisConfiguration, "" );
                             }
                             swModel.ForceRebuild3( false );
@@ -1197,7 +1205,8 @@ namespace BRIVIMEX.ES.SWAT.FeatureVariableEdit {
 
                     for ( int i = 0; i < AllDisDimObjSave.GetLength( 0 ); i++ ) {
                         for ( int j = 0; j < AllDisDimObjSave.GetLength( 1 ); j++ ) {
-                            if ( AllDispDimTypeEdit[i, j] == ( int )swDimensionType_e.swRadialDimension ) {
+                            //矢印の向きはコンフィグレーション共通なので、変更した列の設定を残す
+                            if ( AllDispDimTypeEdit[i, j] == ( int )swDimensionType_e.swRadialDimension && ( j == 0 || AllCheckedArcEdit[i, j] != AllCheckedArcSave[i, j] ) ) {
                                 AllDisDimObjSave[i, j].DimensionToInside = AllCheckedArcEdit[i, j];
                             }
                         }
@@ -1212,8 +1221,13 @@ namespace BRIVIMEX.ES.SWAT.FeatureVariableEdit {
                         }
                     }
                     for ( int i = 0; i < AllConfigName.Length; i++ ) {
+                        //その列のコンフィグレーションを表示してから値を設定する
+                        swModel.ShowConfiguration2( AllConfigName[i] );
                         for ( int j = 0; j < AllDimCountSave; j++ ) {
-                            AllDimObjSave[j, i].Name = AllDimNameEdit[j, i];
+                            //寸法名はコンフィグレーション共通なので、変更した列の名前を残す
+                            if ( i == 0 || AllDimNameEdit[j, i] != AllDimNameSave[j, i] ) {
+                                AllDimObjSave[j, i].Name = AllDimNameEdit[j, i];
+                            }
                             AllDimObjSave[j, i].SetValue3( AllDimValEdit[j, i], ( int )swSetValueInConfiguration_e.swSetValue_InThisConfiguration, "" );
                         }
                         swModel.ForceRebuild3( false );
@@ -1290,12 +1304,15 @@ namespace BRIVIMEX.ES.SWAT.FeatureVariableEdit {
             }
 
             for ( int i = 0; i < AllConfigName.Length; i++ ) {
+                //その列のコンフィグレーションを表示してから値を設定する
+                swModel.ShowConfiguration2( AllConfigName[i] );
                 for ( int j = 0; j < AllDimCountSave; j++ ) {
                     AllDimObjSave[j, i].Name = AllDimNameRet[j, i];
                     AllDimObjSave[j, i].SetValue3( AllDimValRet[j, i], ( int )swSetValueInConfiguration_e.swSetValue_InThisConfiguration, "" );
                 }
                 swModel.ForceRebuild3( false );
             }
+            swModel.ShowConfiguration2( cmbConfigName.Text );
 
             index = 0;
             for ( int i = 0; i < AllConfigName.Length; i++ ) {
@@ -1491,6 +1508,13 @@ namespace BRIVIMEX.ES.SWAT.FeatureVariableEdit {
                         break;
                 }
             }
+        }
+
+        /// <summary>
+        /// セルに入った時の処理
+        /// </summary>
+        private void dataGridView1_CellEnter( object sender, DataGridViewCellEventArgs e ) {
+            // 編集できるセルは MakeDataGrid で ReadOnly と Enabled に設定済みなので、ここでする処理はない
         }
         /// <summary>
         /// 表示中のコンフィグレーションの寸法オブジェクトを取り直す

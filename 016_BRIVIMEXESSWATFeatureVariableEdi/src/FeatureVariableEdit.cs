@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using BRIVIMEX.ES.SWAT.Common;
+using Message = BRIVIMEX.ES.SWAT.Common.Message;
 using SolidWorks.Interop.sldworks;
 using BRIVIMEX.ES.SWAT.FeatureVariableEdit.Properties;
 

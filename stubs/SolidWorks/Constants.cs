@@ -112,6 +112,16 @@ namespace SolidWorks.Interop.swconst
         swSelSKETCHSEGS = 3,
         swSelDATUMPOINTS = 4,
         swSelDIMENSIONS = 5,
+        swSelSKETCHES = 9,
+        swSelBODYFEATURES = 22,
+    }
+
+    /// <summary>寸法の種類(5 = 半径寸法は 016 のコードの数値どおり)</summary>
+    public enum swDimensionType_e
+    {
+        swAngularDimension = 3,
+        swRadialDimension = 5,
+        swScalarDimension = 13,
     }
 
     public enum swSketchSegments_e

@@ -50,6 +50,31 @@ namespace SolidWorks.Interop.sldworks
             }
         }
 
+        /// <summary>アクティブな構成での値(構成名の引数は見ない)</summary>
+        public double GetValue2(string ConfigName)
+        {
+            return Value;
+        }
+
+        /// <summary>寸法名。空の名前や同じフィーチャーの別の寸法が持つ名前は受け付けない(例外は出さない)</summary>
+        public string Name
+        {
+            get { return (string)el.Attribute("name"); }
+            set
+            {
+                if (string.IsNullOrEmpty(value) || value == Name) return;
+                if (el.Parent.Elements("dimension").Any(e => (string)e.Attribute("name") == value)) return;
+                el.SetAttributeValue("name", value);
+                doc.SetDirty();
+            }
+        }
+
+        /// <summary>1 = 従動寸法(driven="true")、2 = 駆動寸法</summary>
+        public int DrivenState
+        {
+            get { return (string)el.Attribute("driven") == "true" ? 1 : 2; }
+        }
+
         /// <summary>値(double[])。アクティブな構成の値ひとつ(構成の引数は見ない)</summary>
         public object GetValue3(int WhichConfigurations, object Config_names)
         {

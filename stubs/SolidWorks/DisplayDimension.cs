@@ -1,5 +1,6 @@
 // スタンドイン: CADホストの表示寸法 DisplayDimension。寸法と同じ <dimension> 要素を包む。
 using System.Xml.Linq;
+using SolidWorks.Interop.swconst;
 
 namespace SolidWorks.Interop.sldworks
 {
@@ -29,6 +30,43 @@ namespace SolidWorks.Interop.sldworks
         public Dimension GetDimension()
         {
             return Dimension.Of(doc, el);
+        }
+
+        public Dimension GetDimension2(int Index)
+        {
+            return Dimension.Of(doc, el);
+        }
+
+        /// <summary>寸法の種類(swDimensionType_e)。type の angular / radial / scalar、ほかは 2(直線寸法)</summary>
+        public int Type2
+        {
+            get
+            {
+                switch ((string)el.Attribute("type"))
+                {
+                    case "angular": return (int)swDimensionType_e.swAngularDimension;
+                    case "radial": return (int)swDimensionType_e.swRadialDimension;
+                    case "scalar": return (int)swDimensionType_e.swScalarDimension;
+                    default: return 2;
+                }
+            }
+        }
+
+        /// <summary>寸法の種類(swDimensionType_e)。Type2 と同じ</summary>
+        public new int GetType()
+        {
+            return Type2;
+        }
+
+        /// <summary>矢印を内側に描くか(inside="true")</summary>
+        public bool DimensionToInside
+        {
+            get { return (string)el.Attribute("inside") == "true"; }
+            set
+            {
+                el.SetAttributeValue("inside", value ? "true" : null);
+                doc.SetDirty();
+            }
         }
     }
 }

@@ -78,6 +78,19 @@ namespace SolidWorks.Interop.sldworks
             return next == null ? null : Of(doc, next);
         }
 
+        /// <summary>入れ子のフィーチャー(プロファイルのスケッチなど)の最初。なければ null</summary>
+        public object GetFirstSubFeature()
+        {
+            XElement sub = el.Element("feature");
+            return sub == null ? null : Of(doc, sub);
+        }
+
+        /// <summary>同じ親の次のサブフィーチャー。なければ null</summary>
+        public object GetNextSubFeature()
+        {
+            return GetNextFeature();
+        }
+
         /// <summary>入れ子のフィーチャー(object[])。なければ null</summary>
         public object GetChildren()
         {

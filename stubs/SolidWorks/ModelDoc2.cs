@@ -95,6 +95,25 @@ namespace SolidWorks.Interop.sldworks
             get { return new ConfigurationManager(this); }
         }
 
+        public int GetConfigurationCount()
+        {
+            return Root.Descendants("configuration").Count();
+        }
+
+        /// <summary>構成名(string[])</summary>
+        public object GetConfigurationNames()
+        {
+            return Root.Descendants("configuration").Select(c => (string)c.Attribute("name")).ToArray();
+        }
+
+        /// <summary>編集中のスケッチ(スケッチを開く操作が設定する。なければ null)</summary>
+        internal Feature activeSketch;
+
+        public object GetActiveSketch2()
+        {
+            return activeSketch;
+        }
+
         /// <summary>構成をアクティブにする(ない名前では false)</summary>
         public bool ShowConfiguration2(string ConfigurationName)
         {

@@ -14,7 +14,7 @@ namespace SolidWorks.Interop.sldworks
         }
 
         /// <summary>
-        /// 種類 Type(小文字にした要素名)で名前が Name(または "名前@親の名前"、寸法なら "D1@Sketch1")の要素を選択する。
+        /// 種類 Type(小文字にした要素名。SKETCH と BODYFEATURE は feature)で名前が Name(または "名前@親の名前"、寸法なら "D1@Sketch1")の要素を選択する。
         /// Append=false なら選択し直す。
         /// 座標・マーク・吹き出しは使わない
         /// </summary>
@@ -26,7 +26,9 @@ namespace SolidWorks.Interop.sldworks
 
         public bool SelectByID2(string Name, string Type, double X, double Y, double Z, bool Append, int Mark, object Callout, int SelectOption)
         {
-            XElement el = doc.Root.Descendants(Type.ToLowerInvariant()).FirstOrDefault(e => (string)e.Attribute("name") == Name
+            // スケッチとボディフィーチャーは <feature> 要素
+            string tag = Type == "SKETCH" || Type == "BODYFEATURE" ? "feature" : Type.ToLowerInvariant();
+            XElement el = doc.Root.Descendants(tag).FirstOrDefault(e => (string)e.Attribute("name") == Name
                 || (string)e.Attribute("name") + "@" + (string)e.Parent.Attribute("name") == Name);
             if (!Append) doc.selected.Clear();
             if (el == null) return false;

@@ -1,5 +1,5 @@
 // スタンドイン: CADホストの選択マネージャー SelectionMgr。文書の選択リストを読む(番号は 1 から、マークは問わない)。
-// 選択中の要素は、<edge> が Edge、<silhouette> が SilhouetteEdge、<line> が SketchLine、<dimension> が DisplayDimension として返る。
+// 選択中の要素は、<edge> が Edge、<silhouette> が SilhouetteEdge、<line> が SketchLine、<dimension> が DisplayDimension、<feature> が Feature として返る。
 using System.Linq;
 using System.Xml.Linq;
 using SolidWorks.Interop.swconst;
@@ -39,6 +39,7 @@ namespace SolidWorks.Interop.sldworks
                 case "silhouette": return (int)swSelectType_e.swSelSILHOUETTES;
                 case "line": return (int)swSelectType_e.swSelSKETCHSEGS;
                 case "dimension": return (int)swSelectType_e.swSelDIMENSIONS;
+                case "feature": return (string)At(Index).Attribute("type") == "ProfileFeature" ? (int)swSelectType_e.swSelSKETCHES : (int)swSelectType_e.swSelBODYFEATURES;
                 default: return (int)swSelectType_e.swSelNOTHING;
             }
         }
@@ -52,6 +53,7 @@ namespace SolidWorks.Interop.sldworks
                 case "silhouette": return SilhouetteEdge.Of(doc, el);
                 case "line": return SketchLine.Of(doc, el);
                 case "dimension": return DisplayDimension.Of(doc, el);
+                case "feature": return Feature.Of(doc, el);
                 default: return null;
             }
         }

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using SolidWorks.Interop.swconst;
 
 namespace SolidWorks.Interop.sldworks
@@ -28,6 +29,20 @@ namespace SolidWorks.Interop.sldworks
         public dynamic ActiveDoc
         {
             get { return active; }
+        }
+
+        /// <summary>開いている文書(object[])</summary>
+        public object GetDocuments()
+        {
+            return docs.ToArray<object>();
+        }
+
+        /// <summary>パスの文書のアクティブな構成名(文書が開いていないか構成がなければ null)</summary>
+        public string GetActiveConfigurationName(string FilePathName)
+        {
+            ModelDoc2 doc = docs.FirstOrDefault(d => d.Matches(FilePathName));
+            XElement conf = doc == null ? null : doc.ConfigurationManager.Active;
+            return conf == null ? null : (string)conf.Attribute("name");
         }
 
         /// <summary>モデルファイルを開いてアクティブにする。開いていればその文書を返す</summary>
