@@ -33,6 +33,43 @@ namespace BRIVIMEX.ES.SWAT.Convert2Dto3D
             }
         }
 
+        /// <summary>
+        /// Shows the part choice, then the convert menu (modeless). CommandFinished is raised when
+        /// the menu closes, or at once when nothing is started.
+        /// </summary>
+        /// <returns>true when the menu is shown</returns>
+        public bool Run()
+        {
+            SW.ModelDoc2 swModel = swApp.ActiveDoc;
+            if (swModel == null || swModel.GetType() != (int)SolidWorks.Interop.swconst.swDocumentTypes_e.swDocDRAWING)
+            {
+                BRIVIMEX.ES.SWAT.Common.Message.ShowErrorMessage(APP_NAME, BRIVIMEX.ES.SWAT.Common.Message.NOT_DRAW_DOCUMENT);
+                OnCommandFinished(EventArgs.Empty);
+                return false;
+            }
+
+            using (SelectPartDoc select = new SelectPartDoc())
+            {
+                if (select.ShowDialog() != DialogResult.OK)
+                {
+                    OnCommandFinished(EventArgs.Empty);
+                    return false;
+                }
+                menu = new ConvertMenu(swApp, select.PartDocKbn, select.OpenFileName);
+            }
+
+            // The menu disposes itself when the part file is in use.
+            if (menu.IsDisposed)
+            {
+                menu = null;
+                OnCommandFinished(EventArgs.Empty);
+                return false;
+            }
+            menu.CommandFinished += new CommandFinishedEventHandler(menu_CommandFinished);
+            menu.Show();
+            return true;
+        }
+
         void menu_CommandFinished(object sender, EventArgs e)
         {
             OnCommandFinished(e);

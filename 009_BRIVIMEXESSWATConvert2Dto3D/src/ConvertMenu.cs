@@ -6,6 +6,8 @@ using SolidWorks.Interop.sldworks;
 using SolidWorks.Interop.swconst;
 using BRIVIMEX.ES.SWAT.Common;
 using BRIVIMEX.ES.SWAT.Convert2Dto3D.Properties;
+using Message = BRIVIMEX.ES.SWAT.Common.Message;
+using View = SolidWorks.Interop.sldworks.View;
 
 namespace BRIVIMEX.ES.SWAT.Convert2Dto3D
 {

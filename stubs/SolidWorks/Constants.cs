@@ -114,6 +114,13 @@ namespace SolidWorks.Interop.swconst
         swSelDIMENSIONS = 5,
         swSelSKETCHES = 9,
         swSelBODYFEATURES = 22,
+        swSelFACES = 10,
+        swSelVERTICES = 11,
+        swSelDATUMPLANES = 12,
+        swSelDATUMAXES = 13,
+        swSelSKETCHPOINTS = 14,
+        swSelEXTSKETCHPOINTS = 15,
+        swSelEXTSKETCHSEGS = 16,
     }
 
     /// <summary>寸法の種類(5 = 半径寸法は 016 のコードの数値どおり)</summary>
@@ -129,6 +136,8 @@ namespace SolidWorks.Interop.swconst
         swSketchLINE = 0,
         swSketchARC = 1,
         swSketchSPLINE = 2,
+        swSketchELLIPSE = 3,
+        swSketchPARABOLA = 5,
     }
 
     public enum swLengthUnit_e
@@ -139,5 +148,39 @@ namespace SolidWorks.Interop.swconst
     public enum swColorsBackgroundAppearance_e
     {
         swColorsBackgroundAppearance_Plain = 0,
+    }
+
+    // 以下、図面ソリッド化(009)が使う定数。値はコードが示すもの(等角投影 7)のほかは互いに異なる値
+    public enum swFileLoadWarning_e { swFileLoadWarning_SharingViolation = 1024 }
+    public enum swUserPreferenceStringValue_e { swDefaultTemplatePart = 8 }
+    public enum swUserPreferenceToggle_e { swInputDimValOnCreate = 10, swSketchInference = 11 }
+    public enum swUserPreferenceDoubleValue_e { swDetailingObjectToDimOffset = 20 }
+    public enum swDwgPaperSizes_e { swDwgPaperAsize = 0 }
+    public enum swStandardViews_e { swIsometricView = 7 }
+    public enum swArrangeWindowsStyle_e { swArrangeWindowsTileVertically = 2 }
+    public enum swRefPlaneType_e { swRefPlaneDistance = 1, swRefPlaneAngle = 2 }
+    public enum swFeatureTreeFolderType_e { swFeatureTreeFolder_Containing = 2 }
+
+    public enum swConstraintType_e { swConstraintType_DISTANCE = 1, swConstraintType_DIAMETER = 2, swConstraintType_RADIUS = 3 }
+    public enum swSketchRelationEntityTypes_e { swSketchRelationEntityType_Point = 1 }
+    public enum swBodyType_e { swSolidBody = 0 }
+    public enum swBodyOperationType_e { SWBODYINTERSECT = 1, SWBODYCUT = 2, SWBODYADD = 3 }
+    public enum swEndConditions_e { swEndCondBlind = 0 }
+    public enum swStartConditions_e { swStartSketchPlane = 0 }
+    public enum swRevolveType_e { swRevolveTypeOneDirection = 0 }
+    public enum swSelectionMarkAction_e { swSelectionMarkSet = 0 }
+    public enum swDeleteSelectionOptions_e { swDelete_Absorbed = 1 }
+    public enum swSketchCheckFeatureProfileUsage_e { swSketchCheckFeature_BASEEXTRUDE = 1 }
+    public enum swManipulatorType_e { swDragArrow = 1, swTriadManipulator = 2 }
+
+    public enum swTriadManipulatorDoNotShow_e
+    {
+        swTriadManipulatorDoNotShowXYPlane = 1,
+        swTriadManipulatorDoNotShowYZPlane = 2,
+        swTriadManipulatorDoNotShowZXPlane = 4,
+        swTriadManipulatorDoNotShowXAxisRing = 8,
+        swTriadManipulatorDoNotShowYAxisRing = 16,
+        swTriadManipulatorDoNotShowZAxisRing = 32,
+        swTriadManipulatorDoNotShowOrigin = 64,
     }
 }

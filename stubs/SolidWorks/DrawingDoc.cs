@@ -8,6 +8,8 @@ using System.Xml.Linq;
 namespace SolidWorks.Interop.sldworks
 {
     public delegate int DDrawingDocEvents_NewSelectionNotifyEventHandler();
+    /// <summary>図面文書が閉じられるときの通知</summary>
+    public delegate int DDrawingDocEvents_DestroyNotifyEventHandler();
 
     public class DrawingDoc : ModelDoc2
     {
@@ -17,6 +19,14 @@ namespace SolidWorks.Interop.sldworks
 
         /// <summary>選択が変わったとき</summary>
         public event DDrawingDocEvents_NewSelectionNotifyEventHandler NewSelectionNotify;
+
+        /// <summary>SldWorks.CloseDoc でこの文書を閉じたときに起きる</summary>
+        public event DDrawingDocEvents_DestroyNotifyEventHandler DestroyNotify;
+
+        internal override void Destroy()
+        {
+            DestroyNotify?.Invoke();
+        }
 
         /// <summary>アクティブなビュー(なければ null)</summary>
         public View ActiveDrawingView

@@ -1,4 +1,4 @@
-// スタンドイン: CADホストのエンティティ Entity(Edge と SilhouetteEdge の基底)。モデル要素を包み、選択できる。
+// スタンドイン: CADホストのエンティティ Entity(エッジ、面、頂点、フィーチャー、スケッチ線分の基底)。モデル要素を包み、選択できる。
 using System.Xml.Linq;
 
 namespace SolidWorks.Interop.sldworks
@@ -14,10 +14,26 @@ namespace SolidWorks.Interop.sldworks
             this.el = el;
         }
 
+        /// <summary>要素の name 属性(なければ空)</summary>
+        internal string ElName { get { return (string)el.Attribute("name") ?? string.Empty; } }
+
+        /// <summary>選択の種類(swSelectType_e)</summary>
+        public new int GetType()
+        {
+            return SelectionMgr.TypeOf(doc, el);
+        }
+
         /// <summary>選択する(Append=false なら選択し直す)。図面ではそのビューがアクティブになる</summary>
         public bool Select(bool Append)
         {
             doc.Select(el, Append);
+            return true;
+        }
+
+        /// <summary>マークを付けて選択する</summary>
+        public bool Select2(bool Append, int Mark)
+        {
+            doc.Select(el, Append, Mark);
             return true;
         }
 

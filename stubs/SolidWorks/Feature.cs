@@ -1,5 +1,5 @@
 // スタンドイン: CADホストのフィーチャーとフィーチャーマネージャー。
-// モデルファイルの <feature> 要素をそのまま読み書きする。
+// モデルファイルの <feature> 要素をそのまま読み書きする。実体の型は FeatureClass / RefPlane / Sketch。
 using System;
 using System.Linq;
 using System.Xml.Linq;
@@ -23,29 +23,89 @@ namespace SolidWorks.Interop.sldworks
             object[] feats = els.Select(e => (object)Feature.Of(doc, e)).ToArray();
             return feats.Length == 0 ? null : feats;
         }
-    }
 
-    public class Feature
-    {
-        internal readonly ModelDoc2 doc;
-        internal readonly XElement el;
-
-        private Feature(ModelDoc2 doc, XElement el)
+        /// <summary>選択中のフィーチャーを入れるフォルダー(contains に名前を | で区切る)を、最初のものの前(最上位)に作る</summary>
+        public object InsertFeatureTreeFolder2(int Type)
         {
-            this.doc = doc;
-            this.el = el;
+            var feats = doc.Selected().OfType<Feature>().ToList();
+            if (feats.Count == 0) return null;
+            XElement el = new XElement("feature", new XAttribute("name", doc.NextFeatureName("Folder")), new XAttribute("type", "FtrFolder"),
+                new XAttribute("contains", string.Join("|", feats.Select(f => f.Name))));
+            // 吸収されたフィーチャー(プロファイルのスケッチ)は、それを持つ最上位のフィーチャーの位置で数える
+            feats[0].el.AncestorsAndSelf("feature").Last().AddBeforeSelf(el);
+            doc.SetDirty();
+            return Feature.Of(doc, el);
         }
 
-        /// <summary>要素ごとに同じオブジェクトを返す</summary>
+        /// <summary>
+        /// 選択中のスケッチを押し出す(ブラインド、深さ D1 m、Dir で反対向き)。スケッチはフィーチャーに入り、
+        /// 線分ごとの面がフィーチャー名のボディになる
+        /// </summary>
+        public Feature FeatureExtrusion2(bool Sd, bool Flip, bool Dir, int T1, int T2, double D1, double D2, bool Dchk1, bool Dchk2, bool Ddir1, bool Ddir2,
+            double Dang1, double Dang2, bool OffsetReverse1, bool OffsetReverse2, bool TranslateSurface1, bool TranslateSurface2,
+            bool Merge, bool UseFeatScope, bool UseAutoSelect, int T0, double StartOffset, bool FlipStartOffset)
+        {
+            Sketch sk = doc.Selected().OfType<Sketch>().FirstOrDefault();
+            if (sk == null || D1 <= 0) return null;
+            return Solid(sk, "Boss-Extrude", "Extrusion", new XAttribute("depth", Xyz.Num(D1)), new XAttribute("reverse", Dir));
+        }
+
+        /// <summary>選択中のスケッチ(マーク 0)を、マーク 4 の軸・エッジ・スケッチ直線の回りに Angle(rad)回す</summary>
+        public Feature FeatureRevolve(double Angle, bool ReverseDir, double Angle2, int RevType, int Options, bool Merge, bool UseFeatScope, bool UseAutoSelect)
+        {
+            Sketch sk = doc.Selected(0).OfType<Sketch>().FirstOrDefault();
+            object axis = doc.Selected(4).FirstOrDefault();
+            if (sk == null || RefPlane.Line(axis) == null) return null;
+            return Solid(sk, "Revolve", "Revolution", new XAttribute("angle", Xyz.Num(Angle)), new XAttribute("axis", doc.NameOf(axis)));
+        }
+
+        private Feature Solid(Sketch sk, string prefix, string type, params XAttribute[] attrs)
+        {
+            string name = doc.NextFeatureName(prefix);
+            XElement el = new XElement("feature", new XAttribute("name", name), new XAttribute("type", type), attrs);
+            sk.el.AddBeforeSelf(el);
+            sk.el.Remove();
+            el.Add(sk.el);
+            el.Add(sk.Segments.Select(s => new XElement("face", new XAttribute("body", name))));
+            doc.selected.Clear();
+            doc.SetDirty();
+            return Feature.Of(doc, el);
+        }
+
+        /// <summary>
+        /// ボディを組み合わせる(swBodyOperationType_e)。足す・共通は Tools のうち最初が残り、ほかは無くなる。
+        /// 削るは MainBody が残り、Tools が無くなる(consumed)
+        /// </summary>
+        public object InsertCombineFeature(int OperationType, object MainBody, object ToolsBodies)
+        {
+            Body2[] tools = ((Array)ToolsBodies).Cast<Body2>().ToArray();
+            Body2 main = MainBody as Body2;
+            if (tools.Length == 0) return null;
+            string op = OperationType == (int)swBodyOperationType_e.SWBODYADD ? "add" : OperationType == (int)swBodyOperationType_e.SWBODYCUT ? "cut" : "intersect";
+            var consumed = main != null ? tools : tools.Skip(1);
+            XElement el = new XElement("feature", new XAttribute("name", doc.NextFeatureName("Combine")), new XAttribute("type", "CombineBodies"),
+                new XAttribute("operation", op), new XAttribute("main", (main ?? tools[0]).name),
+                new XAttribute("consumed", string.Join("|", consumed.Select(b => b.name))));
+            doc.Root.Add(el);
+            doc.SetDirty();
+            return Feature.Of(doc, el);
+        }
+    }
+
+    public class Feature : Entity
+    {
+        internal Feature(ModelDoc2 doc, XElement el) : base(doc, el) { }
+
+        /// <summary>要素ごとに同じオブジェクトを返す(平面は RefPlane、スケッチは Sketch、ほかは FeatureClass)</summary>
         internal static Feature Of(ModelDoc2 doc, XElement el)
         {
-            Feature f = el.Annotation<Feature>();
-            if (f == null)
+            return Held.Of<Feature>(el, () =>
             {
-                f = new Feature(doc, el);
-                el.AddAnnotation(f);
-            }
-            return f;
+                string type = (string)el.Attribute("type");
+                if (type == "RefPlane") return new RefPlane(doc, el);
+                if (type == "ProfileFeature" || type == "OriginProfileFeature") return new Sketch(doc, el);
+                return new FeatureClass(doc, el);
+            });
         }
 
         /// <summary>フィーチャー名。空の名前や文書内で使用中の名前は受け付けない(例外は出さない)</summary>
@@ -112,10 +172,10 @@ namespace SolidWorks.Interop.sldworks
             return next == null ? null : DisplayDimension.Of(doc, next);
         }
 
-        /// <summary>フィーチャーの実体。スケッチ(ProfileFeature)なら Sketch、ほかは null</summary>
+        /// <summary>フィーチャーの実体。スケッチ(ProfileFeature)なら Sketch、平面なら RefPlane(同じオブジェクトが兼ねる)、ほかは null</summary>
         public dynamic GetSpecificFeature2()
         {
-            return GetTypeName() == "ProfileFeature" ? Sketch.Of(doc, el) : null;
+            return GetTypeName() == "ProfileFeature" ? Sketch.Of(doc, el) : (Feature)(this as RefPlane);
         }
 
         /// <summary>抑制(swSuppressFeature)/抑制解除。構成の指定は見ない(構成はひとつ)</summary>
@@ -124,6 +184,33 @@ namespace SolidWorks.Interop.sldworks
             el.SetAttributeValue("suppressed", SuppressionState == (int)swFeatureSuppressionAction_e.swSuppressFeature ? "true" : null);
             doc.SetDirty();
             return true;
+        }
+
+        /// <summary>文書の既定のフィーチャー(base="true")か</summary>
+        public bool IsBase2()
+        {
+            return (bool?)el.Attribute("base") ?? false;
+        }
+
+        /// <summary>フィーチャーの定義(平面は RefPlaneFeatureData)</summary>
+        public object GetDefinition()
+        {
+            return this is RefPlane ? new RefPlaneFeatureData((RefPlane)this) : null;
+        }
+
+        /// <summary>定義を書き戻す</summary>
+        public bool ModifyDefinition(object Definition, object TopDoc, object Component)
+        {
+            RefPlaneFeatureData data = Definition as RefPlaneFeatureData;
+            if (data == null || data.plane != this) return false;
+            return data.plane.Define(data.Type, data.Distance, data.Angle, data.ReverseDirection, (object[])data.Selections);
+        }
+
+        /// <summary>フィーチャーが作った面(object[]、なければ null)</summary>
+        public object GetFaces()
+        {
+            object[] faces = el.Elements("face").Select(e => (object)Face2.Of(doc, e)).ToArray();
+            return faces.Length == 0 ? null : faces;
         }
     }
 }

@@ -16,7 +16,13 @@ namespace SolidWorks.Interop.sldworks
         internal readonly SldWorks app;
         internal readonly XDocument xml;
         internal string path;
+        internal string title;
         internal bool dirty;
+        /// <summary>選択のマークと選択した位置</summary>
+        internal readonly Dictionary<XElement, int> selMarks = new Dictionary<XElement, int>();
+        internal readonly Dictionary<XElement, double[]> selPoints = new Dictionary<XElement, double[]>();
+        private ModelViewManager viewManager;
+        private readonly Dictionary<string, Body2> bodies = new Dictionary<string, Body2>();
         private ModelView view;
         /// <summary>選択中の要素(選択順)</summary>
         internal readonly List<XElement> selected = new List<XElement>();
@@ -26,6 +32,7 @@ namespace SolidWorks.Interop.sldworks
             this.app = app;
             this.xml = xml;
             this.path = path;
+            this.title = Path.GetFileName(path);
         }
 
         internal XElement Root { get { return xml.Root; } }
@@ -43,7 +50,8 @@ namespace SolidWorks.Interop.sldworks
 
         internal bool Matches(string name)
         {
-            return string.Equals(path, name, StringComparison.OrdinalIgnoreCase)
+            return string.Equals(title, name, StringComparison.OrdinalIgnoreCase)
+                || string.Equals(path, name, StringComparison.OrdinalIgnoreCase)
                 || string.Equals(Path.GetFileName(path), name, StringComparison.OrdinalIgnoreCase)
                 || string.Equals(Path.GetFileNameWithoutExtension(path), name, StringComparison.OrdinalIgnoreCase);
         }
@@ -52,6 +60,46 @@ namespace SolidWorks.Interop.sldworks
         internal void SetDirty()
         {
             dirty = true;
+        }
+
+        /// <summary>接頭辞に番号を付けた、未使用のフィーチャー名</summary>
+        internal string NextFeatureName(string prefix)
+        {
+            int i = 1;
+            while (Root.Descendants("feature").Any(e => (string)e.Attribute("name") == prefix + i)) i++;
+            return prefix + i;
+        }
+
+        /// <summary>名前から探す: フィーチャー、面・エッジ・頂点、"線分@スケッチ"</summary>
+        internal object Find(string name)
+        {
+            string[] n = name.Split('@');
+            XElement f = Root.Descendants().FirstOrDefault(e => (string)e.Attribute("name") == n[0]
+                && (n.Length > 1 ? (string)e.Parent.Attribute("name") == n[1] : e.Name == "feature" || e.Name == "face" || e.Name == "edge" || e.Name == "vertex"));
+            return f == null ? null : SelectionMgr.Wrap(this, f);
+        }
+
+        /// <summary>Find で探せる名前(スケッチ線分は "Line1@Sketch1"。名前がなければ付ける)</summary>
+        internal string NameOf(object o)
+        {
+            SketchSegment seg = o as SketchSegment;
+            if (seg == null) return ((Entity)o).ElName;
+            if (seg.el.Attribute("name") == null)
+            {
+                seg.el.SetAttributeValue("name", seg.GetSketch().NextName(char.ToUpperInvariant(seg.el.Name.LocalName[0]) + seg.el.Name.LocalName.Substring(1)));
+            }
+            return seg.ElName + "@" + (string)seg.el.Parent.Attribute("name");
+        }
+
+        /// <summary>名前ごとに同じボディ</summary>
+        internal Body2 Body(string name)
+        {
+            if (!bodies.TryGetValue(name, out Body2 b))
+            {
+                b = new Body2(name);
+                bodies[name] = b;
+            }
+            return b;
         }
 
         /// <summary>文書の種類(swDocumentTypes_e)</summary>
@@ -107,7 +155,7 @@ namespace SolidWorks.Interop.sldworks
         }
 
         /// <summary>編集中のスケッチ(スケッチを開く操作が設定する。なければ null)</summary>
-        internal Feature activeSketch;
+        internal Sketch activeSketch;
 
         public object GetActiveSketch2()
         {
@@ -166,12 +214,20 @@ namespace SolidWorks.Interop.sldworks
         private SketchManager sketchManager;
         private SelectionMgr selectionMgr;
 
-        /// <summary>要素を選択に加える(Append=false なら選択し直す)</summary>
-        internal void Select(XElement el, bool Append)
+        /// <summary>要素を選択に加える(Append=false なら選択し直す)。マークと選択した位置も持つ</summary>
+        internal void Select(XElement el, bool Append, int Mark = 0, double[] Point = null)
         {
             if (!Append) selected.Clear();
             if (!selected.Contains(el)) selected.Add(el);
+            selMarks[el] = Mark;
+            selPoints[el] = Point;
             OnSelect(el);
+        }
+
+        /// <summary>選択中のもの(マーク -1 はすべて)</summary>
+        internal IEnumerable<object> Selected(int Mark = -1)
+        {
+            return selected.Where(e => Mark == -1 || (selMarks.TryGetValue(e, out int m) ? m : 0) == Mark).Select(e => SelectionMgr.Wrap(this, e)).ToList();
         }
 
         internal virtual void OnSelect(XElement el)
@@ -193,10 +249,10 @@ namespace SolidWorks.Interop.sldworks
             return new LayerMgr(this);
         }
 
-        /// <summary>選択中のスケッチ線/円弧(&lt;line&gt; / &lt;arc&gt;)を削除する</summary>
+        /// <summary>選択中のスケッチ線分(&lt;line&gt; など。付けた寸法も)を削除する</summary>
         public void EditDelete()
         {
-            foreach (XElement el in selected.Where(e => e.Name == "line" || e.Name == "arc"))
+            foreach (XElement el in selected.Where(e => Sketch.Kinds.Contains(e.Name.LocalName)))
             {
                 el.Remove();
                 SetDirty();
@@ -238,6 +294,100 @@ namespace SolidWorks.Interop.sldworks
 
         public void GraphicsRedraw2()
         {
+        }
+
+        public ModelViewManager ModelViewManager
+        {
+            get { return viewManager ?? (viewManager = new ModelViewManager()); }
+        }
+
+        /// <summary>ウィンドウのタイトル(ファイル名。新規文書は Part1 など)</summary>
+        public string GetTitle()
+        {
+            return title;
+        }
+
+        /// <summary>文書の設定値(持たないものは 0)</summary>
+        public double GetUserPreferenceDoubleValue(int UserPreferenceValue)
+        {
+            return 0;
+        }
+
+        /// <summary>選択中のスケッチを編集する</summary>
+        public int EditSketch()
+        {
+            Sketch sk = Selected().OfType<Sketch>().FirstOrDefault();
+            if (sk == null) return 0;
+            activeSketch = sk;
+            return 1;
+        }
+
+        /// <summary>選択中の平面(または面)から Val(m)離れた平面を作る。FlipDir で反対側</summary>
+        public object CreatePlaneAtOffset3(double Val, bool FlipDir, bool AutoSize)
+        {
+            return RefPlane.Create(this, (int)swRefPlaneType_e.swRefPlaneDistance, Val, 0, FlipDir);
+        }
+
+        /// <summary>選択中の平面(または面)を、続けて選択した軸・エッジ・スケッチ直線の回りに Val(rad)回した平面を作る</summary>
+        public object CreatePlaneAtAngle3(double Val, bool FlipDir, bool AutoSize)
+        {
+            return RefPlane.Create(this, (int)swRefPlaneType_e.swRefPlaneAngle, 0, Val, FlipDir);
+        }
+
+        /// <summary>選択中の参照ジオメトリを隠す(hidden="true")</summary>
+        public void BlankRefGeom()
+        {
+            foreach (Feature f in Selected().OfType<Feature>())
+            {
+                f.el.SetAttributeValue("hidden", true);
+            }
+            SetDirty();
+        }
+
+        public SketchSegment CreateLine2(double X1, double Y1, double Z1, double X2, double Y2, double Z2)
+        {
+            return SketchManager.Create("line", "x1 y1 x2 y2", X1, Y1, X2, Y2);
+        }
+
+        /// <summary>円(始点と終点は円周上の同じ点)</summary>
+        public SketchSegment CreateCircle2(double XC, double YC, double Zc, double XP, double YP, double Zp)
+        {
+            return SketchManager.Create("arc", "xc yc x1 y1 x2 y2", XC, YC, XP, YP, XP, YP);
+        }
+
+        /// <summary>円弧(Direction 1: 反時計回り、-1: 時計回り)</summary>
+        public SketchSegment CreateArc2(double XC, double YC, double ZC, double XP1, double YP1, double ZP1, double XP2, double YP2, double ZP2, short Direction)
+        {
+            return SketchManager.Create("arc", "xc yc x1 y1 x2 y2 dir", XC, YC, XP1, YP1, XP2, YP2, Direction);
+        }
+
+        /// <summary>選択中の直線に長さの寸法を付ける(両端点の距離)</summary>
+        public void AddDimension2(double X, double Y, double Z)
+        {
+            SketchLine line = Selected().FirstOrDefault() as SketchLine;
+            if (line != null) AddDim(line, "distance", Xyz.Distance(line.GetStartPoint2().Xyz, line.GetEndPoint2().Xyz));
+        }
+
+        /// <summary>選択中の円に直径の寸法を付ける</summary>
+        public void AddDiameterDimension2(double X, double Y, double Z)
+        {
+            SketchArc arc = Selected().FirstOrDefault() as SketchArc;
+            if (arc != null) AddDim(arc, "diameter", arc.GetRadius() * 2);
+        }
+
+        /// <summary>選択中の円弧に半径の寸法を付ける</summary>
+        public void AddRadialDimension2(double X, double Y, double Z)
+        {
+            SketchArc arc = Selected().FirstOrDefault() as SketchArc;
+            if (arc != null) AddDim(arc, "radius", arc.GetRadius());
+        }
+
+        /// <summary>線分に寸法 &lt;dimension name="D1" value(mm) kind&gt; を付ける</summary>
+        private void AddDim(SketchSegment seg, string kind, double value)
+        {
+            int n = seg.el.Parent.Descendants("dimension").Count() + 1;
+            seg.el.Add(new XElement("dimension", new XAttribute("name", "D" + n), new XAttribute("value", Xyz.Num(value * 1000)), new XAttribute("kind", kind)));
+            SetDirty();
         }
 
         public ModelDocExtension Extension

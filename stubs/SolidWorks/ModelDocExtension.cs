@@ -1,4 +1,6 @@
-// スタンドイン: CADホストの ModelDocExtension。選択はモデルファイルの要素を名前で選ぶ。
+// スタンドイン: CADホストの ModelDocExtension。選択はモデルファイルの要素を名前で選ぶ(選択のたびに文書の NewSelectionNotify)。
+// ほかに、まとめての選択、スケッチ線分の回転、フィーチャーの削除。
+using System;
 using System.Linq;
 using System.Xml.Linq;
 
@@ -14,9 +16,9 @@ namespace SolidWorks.Interop.sldworks
         }
 
         /// <summary>
-        /// 種類 Type(小文字にした要素名。SKETCH と BODYFEATURE は feature)で名前が Name(または "名前@親の名前"、寸法なら "D1@Sketch1")の要素を選択する。
-        /// Append=false なら選択し直す。
-        /// 座標・マーク・吹き出しは使わない
+        /// 種類 Type(小文字にした要素名。SKETCH、BODYFEATURE、PLANE、AXIS は feature)で名前が Name(または "名前@親の名前"、寸法なら "D1@Sketch1")の
+        /// 要素を選択する。Append=false なら選択し直す。名前が空の "AXIS" は、位置(X, Y, Z)を通る軸を選ぶ。
+        /// マークと位置は選択に残す(GetSelectionPoint2)。吹き出しは使わない
         /// </summary>
         /// <summary>別名で保存する(ModelDoc2.SaveAs4 と同じ。エクスポートデータは使わない)</summary>
         public bool SaveAs(string Name, int Version, int Options, object ExportData, ref int Errors, ref int Warnings)
@@ -26,14 +28,74 @@ namespace SolidWorks.Interop.sldworks
 
         public bool SelectByID2(string Name, string Type, double X, double Y, double Z, bool Append, int Mark, object Callout, int SelectOption)
         {
-            // スケッチとボディフィーチャーは <feature> 要素
-            string tag = Type == "SKETCH" || Type == "BODYFEATURE" ? "feature" : Type.ToLowerInvariant();
-            XElement el = doc.Root.Descendants(tag).FirstOrDefault(e => (string)e.Attribute("name") == Name
-                || (string)e.Attribute("name") + "@" + (string)e.Parent.Attribute("name") == Name);
+            double[] pt = { X, Y, Z };
+            // スケッチ、ボディフィーチャー、平面、軸は <feature> 要素
+            string tag = Type == "SKETCH" || Type == "BODYFEATURE" || Type == "PLANE" || Type == "AXIS" ? "feature" : Type.ToLowerInvariant();
+            XElement el = string.IsNullOrEmpty(Name) && Type == "AXIS"
+                ? doc.Root.Descendants("feature").FirstOrDefault(e => (string)e.Attribute("type") == "RefAxis" && OnLine(pt, RefPlane.Line(Feature.Of(doc, e))))
+                : doc.Root.Descendants(tag).FirstOrDefault(e => (string)e.Attribute("name") == Name
+                    || (string)e.Attribute("name") + "@" + (string)e.Parent.Attribute("name") == Name);
             if (!Append) doc.selected.Clear();
             if (el == null) return false;
-            if (!doc.selected.Contains(el)) doc.selected.Add(el);
+            doc.Select(el, true, Mark, pt);
             return true;
+        }
+
+        private static bool OnLine(double[] p, double[][] line)
+        {
+            double[] d = Xyz.Unit(Xyz.Add(line[1], line[0], -1)), c = Xyz.Cross(d, Xyz.Add(p, line[0], -1));
+            return Math.Sqrt(Xyz.Dot(c, c)) < 1e-8;
+        }
+
+        /// <summary>まとめて選択する</summary>
+        public int MultiSelect(object Objects, bool AppendFlag, object Data)
+        {
+            if (!AppendFlag) doc.selected.Clear();
+            int n = 0;
+            foreach (Entity o in (Array)Objects)
+            {
+                doc.Select(o.el, true);
+                n++;
+            }
+            return n;
+        }
+
+        /// <summary>
+        /// 選択中のスケッチ線分を、基点(BasePoint)を通る向き(DestPoint)の軸回りに Angle(rad)回す(Copy=false)
+        /// </summary>
+        public bool RotateOrCopy(bool Copy, int NumCopies, bool KeepRelations, double BasePointX, double BasePointY, double BasePointZ,
+            double DestPointX, double DestPointY, double DestPointZ, double Angle)
+        {
+            var segs = doc.selected.Where(e => Sketch.Kinds.Contains(e.Name.LocalName)).ToList();
+            foreach (XElement s in segs)
+            {
+                foreach (XAttribute ax in s.Attributes().Where(a => a.Name.LocalName.StartsWith("x")).ToList())
+                {
+                    string p = ax.Name.LocalName.Substring(1);
+                    double[] r = Xyz.Rotate(new[] { Held.Num(s, "x" + p), Held.Num(s, "y" + p), 0 }, new[] { BasePointX, BasePointY, BasePointZ },
+                        new[] { DestPointX, DestPointY, DestPointZ }, Angle);
+                    s.SetAttributeValue("x" + p, Xyz.Num(r[0]));
+                    s.SetAttributeValue("y" + p, Xyz.Num(r[1]));
+                }
+            }
+            doc.SetDirty();
+            return segs.Count > 0;
+        }
+
+        /// <summary>選択中のフィーチャーを消す。吸収していたフィーチャー(プロファイルのスケッチ)は残り、消したものの位置へ上がる。消した数を返す</summary>
+        public int DeleteSelection2(int Options)
+        {
+            var feats = doc.selected.Where(e => e.Name == "feature").ToList();
+            foreach (XElement f in feats)
+            {
+                var subs = f.Elements("feature").ToList();
+                subs.ForEach(e => e.Remove());
+                f.AddBeforeSelf(subs);
+                f.Remove();
+            }
+            doc.selected.Clear();
+            doc.SetDirty();
+            return feats.Count;
         }
     }
 }

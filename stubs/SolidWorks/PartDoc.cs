@@ -6,6 +6,8 @@ namespace SolidWorks.Interop.sldworks
 {
     /// <summary>部品文書が閉じられるときの通知</summary>
     public delegate int DPartDocEvents_DestroyNotifyEventHandler();
+    /// <summary>部品文書で選択が増えたときの通知</summary>
+    public delegate int DPartDocEvents_NewSelectionNotifyEventHandler();
 
     public class PartDoc : ModelDoc2
     {
@@ -17,6 +19,45 @@ namespace SolidWorks.Interop.sldworks
         internal override void Destroy()
         {
             DestroyNotify?.Invoke();
+        }
+
+        /// <summary>選択が増えたとき</summary>
+        public event DPartDocEvents_NewSelectionNotifyEventHandler NewSelectionNotify;
+
+        internal override void OnSelect(XElement el)
+        {
+            NewSelectionNotify?.Invoke();
+        }
+
+        /// <summary>最初のフィーチャー</summary>
+        public object FirstFeature()
+        {
+            XElement f = Root.Element("feature");
+            return f == null ? null : Feature.Of(this, f);
+        }
+
+        /// <summary>
+        /// ボディ(object[] の Body2、なければ null): 面の body 属性の名前のうち、組み合わせ(CombineBodies の consumed)で
+        /// 無くなったもの以外
+        /// </summary>
+        public object GetBodies2(int BodyType, bool BVisibleOnly)
+        {
+            var consumed = Root.Descendants("feature").SelectMany(e => ((string)e.Attribute("consumed") ?? string.Empty).Split('|'));
+            object[] found = Root.Descendants("face").Select(e => (string)e.Attribute("body")).Where(n => n != null)
+                .Distinct().Except(consumed).Select(n => (object)Body(n)).ToArray();
+            return found.Length == 0 ? null : found;
+        }
+
+        /// <summary>再構築(形状を計算しないので何もしない)</summary>
+        public bool EditRebuild()
+        {
+            return true;
+        }
+
+        /// <summary>面・エッジ・頂点の名前(なければ空)</summary>
+        public string GetEntityName(Entity entity)
+        {
+            return entity.ElName;
         }
 
         /// <summary>名前でフィーチャーを探す(なければ null)</summary>

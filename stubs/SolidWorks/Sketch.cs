@@ -1,30 +1,32 @@
-// スタンドイン: CADホストのスケッチ Sketch。図面ビュー/シートのスケッチで、その直下の <line> を線、<arc> を円弧として持つ。
+// スタンドイン: CADホストのスケッチ Sketch。図面ビュー/シートのスケッチ(その直下の線分)と、部品のスケッチ
+// (<feature type="ProfileFeature" plane="平面の名前">)。線分は座標を属性で持つ(スケッチ座標、m):
+// <line x1 y1 x2 y2>、<arc xc yc x1 y1 x2 y2 dir>(始点と終点が同じなら円)、<ellipse xc yc xmaj ymaj xmin ymin x1 y1 x2 y2>
+// (同じなら閉じた楕円)、<parabola xf yf xa ya x1 y1 x2 y2>、<spline x1 y1 x2 y2>。点は <point name x y>。
+using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
 
 namespace SolidWorks.Interop.sldworks
 {
-    public class Sketch
+    public class Sketch : Feature
     {
-        internal readonly ModelDoc2 doc;
-        internal readonly XElement el;
+        /// <summary>線分の要素名</summary>
+        internal static readonly string[] Kinds = { "line", "arc", "ellipse", "parabola", "spline" };
 
-        private Sketch(ModelDoc2 doc, XElement el)
-        {
-            this.doc = doc;
-            this.el = el;
-        }
+        internal Sketch(ModelDoc2 doc, XElement el) : base(doc, el) { }
 
-        internal static Sketch Of(ModelDoc2 doc, XElement el)
+        internal static new Sketch Of(ModelDoc2 doc, XElement el)
         {
             return Held.Of(el, () => new Sketch(doc, el));
         }
 
+        internal IEnumerable<XElement> Segments { get { return el.Elements().Where(e => Kinds.Contains(e.Name.LocalName)); } }
+
         /// <summary>スケッチセグメント(object[])。なければ null</summary>
         public dynamic GetSketchSegments()
         {
-            object[] segs = el.Elements().Where(e => e.Name == "line" || e.Name == "arc")
-                .Select(e => e.Name == "line" ? (object)SketchLine.Of(doc, e) : SketchArc.Of(doc, e)).ToArray();
+            object[] segs = Segments.Select(e => (object)SketchSegment.Of(doc, e)).ToArray();
             return segs.Length == 0 ? null : segs;
         }
 
@@ -38,6 +40,60 @@ namespace SolidWorks.Interop.sldworks
         public bool MergePoints(double Distance)
         {
             return true;
+        }
+
+        /// <summary>モデル座標からスケッチ座標への変換(スケッチ平面の原点、X 方向、法線から。平面がなければそのまま)</summary>
+        public MathTransform ModelToSketchTransform
+        {
+            get
+            {
+                double[][] f = Plane != null ? RefPlane.Frame(Plane) : null;
+                return f == null ? MathTransform.ModelToPlane(new double[3], new[] { 1.0, 0, 0 }, new[] { 0, 0, 1.0 })
+                    : MathTransform.ModelToPlane(f[0], f[1], f[2]);
+            }
+        }
+
+        /// <summary>スケッチ平面(平面または面。なければ null)</summary>
+        internal Entity Plane
+        {
+            get { return el.Attribute("plane") == null ? null : doc.Find((string)el.Attribute("plane")) as Entity; }
+        }
+
+        /// <summary>スケッチ平面と、その選択の種類</summary>
+        public object GetReferenceEntity(ref int Type)
+        {
+            Entity plane = Plane;
+            Type = plane == null ? 0 : plane.GetType();
+            return plane;
+        }
+
+        /// <summary>プロファイルに使えるか: 開いた線分の端点がどれもちょうど2本の線分に使われていれば 0、でなければ 1</summary>
+        public int CheckFeatureUse(int Type, ref int NSelected, ref int NReferenced)
+        {
+            var ends = new Dictionary<string, int>();
+            int n = 0;
+            foreach (XElement s in Segments)
+            {
+                n++;
+                string a = Key(s, "1"), b = Key(s, "2");
+                if (a == b) continue;
+                ends[a] = ends.TryGetValue(a, out int i) ? i + 1 : 1;
+                ends[b] = ends.TryGetValue(b, out int j) ? j + 1 : 1;
+            }
+            return n > 0 && ends.Values.All(c => c == 2) ? 0 : 1;
+        }
+
+        private static string Key(XElement s, string p)
+        {
+            return Held.Num(s, "x" + p).ToString("F8", CultureInfo.InvariantCulture) + "," + Held.Num(s, "y" + p).ToString("F8", CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>要素名に番号を付けた、スケッチ内で未使用の名前</summary>
+        internal string NextName(string prefix)
+        {
+            int i = 1;
+            while (el.Elements().Any(e => (string)e.Attribute("name") == prefix + i)) i++;
+            return prefix + i;
         }
     }
 }

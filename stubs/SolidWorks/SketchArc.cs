@@ -9,7 +9,7 @@ namespace SolidWorks.Interop.sldworks
     {
         private SketchArc(ModelDoc2 doc, XElement el) : base(doc, el) { }
 
-        internal static SketchArc Of(ModelDoc2 doc, XElement el)
+        internal static new SketchArc Of(ModelDoc2 doc, XElement el)
         {
             return Held.Of(el, () => new SketchArc(doc, el));
         }

@@ -1,16 +1,46 @@
-// スタンドイン: CADホストのスケッチ点 SketchPoint(線の端点の座標)。
+// スタンドイン: CADホストのスケッチ点 SketchPoint。線分の端点などの座標と、スケッチの点 <point name x y>。
+using System;
+using System.Linq;
+using System.Xml.Linq;
+
 namespace SolidWorks.Interop.sldworks
 {
     public class SketchPoint
     {
-        internal SketchPoint(double x, double y)
+        private readonly Sketch sketch;
+
+        internal SketchPoint(double x, double y, Sketch sketch = null)
         {
             X = x;
             Y = y;
+            this.sketch = sketch;
+        }
+
+        /// <summary>スケッチの点要素ごとに同じオブジェクトを返す</summary>
+        internal static SketchPoint Of(Sketch sketch, XElement el)
+        {
+            return Held.Of(el, () => new SketchPoint(Held.Num(el, "x"), Held.Num(el, "y"), sketch));
         }
 
         public double X { get; private set; }
         public double Y { get; private set; }
         public double Z { get { return 0; } }
+
+        internal double[] Xyz { get { return new[] { X, Y, 0 }; } }
+
+        /// <summary>この点を端点とする直線の長さ寸法(object[])。なければ null</summary>
+        public object GetRelations()
+        {
+            if (sketch == null) return null;
+            object[] rels = sketch.el.Elements("line").Where(l => At(l, "1") || At(l, "2"))
+                .SelectMany(l => l.Elements("dimension")).Where(d => (string)d.Attribute("kind") == "distance")
+                .Select(d => (object)SketchRelation.Of(sketch.doc, d)).ToArray();
+            return rels.Length == 0 ? null : rels;
+        }
+
+        private bool At(XElement seg, string p)
+        {
+            return Math.Abs(Held.Num(seg, "x" + p) - X) < 1e-10 && Math.Abs(Held.Num(seg, "y" + p) - Y) < 1e-10;
+        }
     }
 }

@@ -1,19 +1,28 @@
-// スタンドイン: CADホストのスケッチセグメント SketchSegment。ビュー/シートの <line> / <arc> 要素を包む。
-// 線種と色は style / color 属性(数値)。
+// スタンドイン: CADホストのスケッチセグメント SketchSegment。スケッチの線分要素(書式は Sketch)を包み、
+// 種類ごとに SketchLine / SketchArc / SketchEllipse / SketchParabola が受け持つ。寸法は線分の子の <dimension>。
+using System.Linq;
 using System.Xml.Linq;
 using SolidWorks.Interop.swconst;
 
 namespace SolidWorks.Interop.sldworks
 {
-    public class SketchSegment
+    public class SketchSegment : Entity
     {
-        internal readonly ModelDoc2 doc;
-        internal readonly XElement el;
+        internal SketchSegment(ModelDoc2 doc, XElement el) : base(doc, el) { }
 
-        internal SketchSegment(ModelDoc2 doc, XElement el)
+        internal static SketchSegment Of(ModelDoc2 doc, XElement el)
         {
-            this.doc = doc;
-            this.el = el;
+            return Held.Of<SketchSegment>(el, () =>
+            {
+                switch (el.Name.LocalName)
+                {
+                    case "line": return SketchLine.Of(doc, el);
+                    case "arc": return SketchArc.Of(doc, el);
+                    case "ellipse": return new SketchEllipse(doc, el);
+                    case "parabola": return new SketchParabola(doc, el);
+                }
+                return new SketchSegment(doc, el);
+            });
         }
 
         /// <summary>画層名(layer 属性)</summary>
@@ -35,7 +44,14 @@ namespace SolidWorks.Interop.sldworks
         /// <summary>セグメントの種類(swSketchSegments_e)</summary>
         public new int GetType()
         {
-            return (int)(el.Name == "arc" ? swSketchSegments_e.swSketchARC : swSketchSegments_e.swSketchLINE);
+            switch (el.Name.LocalName)
+            {
+                case "line": return (int)swSketchSegments_e.swSketchLINE;
+                case "arc": return (int)swSketchSegments_e.swSketchARC;
+                case "ellipse": return (int)swSketchSegments_e.swSketchELLIPSE;
+                case "parabola": return (int)swSketchSegments_e.swSketchPARABOLA;
+            }
+            return (int)swSketchSegments_e.swSketchSPLINE;
         }
 
         public int Style
@@ -48,15 +64,27 @@ namespace SolidWorks.Interop.sldworks
             get { return (int?)el.Attribute("color") ?? 0; }
         }
 
-        public bool Select4(bool Append, SelectData Data)
+        /// <summary>座標属性 x〈p〉 y〈p〉 の点</summary>
+        internal SketchPoint P(string p)
         {
-            return Select(Append);
+            return new SketchPoint(Held.Num(el, "x" + p), Held.Num(el, "y" + p), GetSketch());
         }
 
-        public bool Select(bool Append)
+        public SketchPoint GetStartPoint2()
         {
-            doc.Select(el, Append);
-            return true;
+            return P("1");
+        }
+
+        public SketchPoint GetEndPoint2()
+        {
+            return P("2");
+        }
+
+        /// <summary>この線分に付けた寸法(object[])。なければ null</summary>
+        public object GetRelations()
+        {
+            object[] rels = el.Elements("dimension").Select(d => (object)SketchRelation.Of(doc, d)).ToArray();
+            return rels.Length == 0 ? null : rels;
         }
     }
 }

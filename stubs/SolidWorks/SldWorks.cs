@@ -18,6 +18,8 @@ namespace SolidWorks.Interop.sldworks
         /// <summary>開いた文書が参照して読み込んだ文書(アクティブにはならない)</summary>
         internal readonly List<ModelDoc2> refs = new List<ModelDoc2>();
         internal readonly UserProgressBar progressBar = new UserProgressBar();
+        private readonly Dictionary<int, bool> toggles = new Dictionary<int, bool>();
+        private int untitled;
 
         public SldWorks()
         {
@@ -65,6 +67,65 @@ namespace SolidWorks.Interop.sldworks
             }
             active = doc;
             return doc;
+        }
+
+        /// <summary>新しい文書をテンプレート(モデルファイル)から作ってアクティブにする。名前は Part1 など、ファイルはまだ無い</summary>
+        public object NewDocument(string TemplateName, int PaperSize, double Width, double Height)
+        {
+            if (!File.Exists(TemplateName)) return null;
+            ModelDoc2 doc = ModelDoc2.Load(this, TemplateName);
+            doc.path = null;
+            doc.title = (doc is DrawingDoc ? "Draw" : doc is AssemblyDoc ? "Assem" : "Part") + (++untitled);
+            docs.Add(doc);
+            active = doc;
+            return doc;
+        }
+
+        /// <summary>文字列の設定値。既定の部品テンプレートはスタンドインに同梱の SolidWorks/Part.PRTDOT</summary>
+        public string GetUserPreferenceStringValue(int UserPreferenceValue)
+        {
+            if (UserPreferenceValue == (int)swUserPreferenceStringValue_e.swDefaultTemplatePart)
+            {
+                // テストの実行で複製されても、元のフォルダーを指す CodeBase から探す
+                return Path.Combine(Path.GetDirectoryName(new Uri(typeof(SldWorks).Assembly.CodeBase).LocalPath), "SolidWorks", "Part.PRTDOT");
+            }
+            return string.Empty;
+        }
+
+        /// <summary>オン/オフの設定値(設定していなければ false)</summary>
+        public bool GetUserPreferenceToggle(int UserPreferenceValue)
+        {
+            return toggles.TryGetValue(UserPreferenceValue, out bool v) && v;
+        }
+
+        public void SetUserPreferenceToggle(int UserPreferenceValue, bool OnFlag)
+        {
+            toggles[UserPreferenceValue] = OnFlag;
+        }
+
+        /// <summary>ウィンドウを並べる(ウィンドウを持たないので何もしない)</summary>
+        public void ArrangeWindows(int Style)
+        {
+        }
+
+        /// <summary>開いている文書を名前(タイトル)でアクティブにする</summary>
+        public object ActivateDoc2(string Name, bool Silent, ref int Errors)
+        {
+            ModelDoc2 doc = docs.FirstOrDefault(d => d.Matches(Name));
+            Errors = doc == null ? (int)swFileLoadError_e.swGenericError : 0;
+            if (doc != null) active = doc;
+            return doc;
+        }
+
+        public object ActivateDoc(string Name)
+        {
+            int err = 0;
+            return ActivateDoc2(Name, true, ref err);
+        }
+
+        public object GetMathUtility()
+        {
+            return new MathUtility();
         }
 
         /// <summary>文書を閉じる(保存はしない)。文書の DestroyNotify が起きる</summary>
