@@ -102,6 +102,7 @@ namespace BRIVIMEX.ES.SWAT.PDMWGPropertyEdit
             this.Name = "frmPDMWGPropertyEdit";
             this.ShowIcon = true;
             this.Load += new System.EventHandler(this.frmPDMWGPropertyEdit_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmPDMWGPropertyEdit_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.dgvPropertyList)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

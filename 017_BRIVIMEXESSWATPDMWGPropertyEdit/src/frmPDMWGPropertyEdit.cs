@@ -73,9 +73,9 @@ namespace BRIVIMEX.ES.SWAT.PDMWGPropertyEdit
 
         private void frmPDMWGPropertyEdit_Load(object sender, EventArgs e)
         {
-            cboProjectName.DataSource = new List<KeyValuePair<string, int>>(prjList);
             cboProjectName.DisplayMember = "Key";
             cboProjectName.ValueMember = "Value";
+            cboProjectName.DataSource = new List<KeyValuePair<string, int>>(prjList);
 
             // This is set only after the DataSource assignment, because that assignment raises
             // SelectedIndexChanged for the first item. That first event must load without closing,
@@ -214,6 +214,12 @@ namespace BRIVIMEX.ES.SWAT.PDMWGPropertyEdit
             //入力画面を閉じる
             this.DialogResult = DialogResult.Cancel;
             this.Close();
+        }
+
+        private void frmPDMWGPropertyEdit_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // ×ボタンで閉じた場合もLoadFileで取得した所有権を解放する(btnClose_Clickの後は一覧が空で何もしない)
+            CloseFile(cboProjectName.Text);
         }
 
         #region プロパティの入力処理
