@@ -83,6 +83,54 @@ namespace BRIVIMEX.ES.SWAT.SketchFillet
             public int Color;
         }
 
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        /// <param name="_swApp">SWオブジェクト</param>
+        /// <param name="_swModel">ドキュメント</param>
+        public CreateSketchFillet(SldWorks _swApp, ModelDoc2 _swModel)
+        {
+            InitializeComponent();
+            swApp = _swApp;
+            swModel = _swModel;
+            //ドキュメントの選択・破棄イベントを登録する
+            if (swModel.GetType() == (int)swDocumentTypes_e.swDocPART)
+            {
+                swPart = (PartDoc)swModel;
+                swPart.NewSelectionNotify += swPart_NewSelectionNotify;
+                swPart.DestroyNotify += swPart_DestroyNotify;
+            }
+            else
+            {
+                swAssem = (AssemblyDoc)swModel;
+                swAssem.NewSelectionNotify += swAssem_NewSelectionNotify;
+                swAssem.DestroyNotify += swAssem_DestroyNotify;
+            }
+        }
+
+        /// <summary>
+        /// FormClosedイベント
+        /// </summary>
+        /// <param name="sender">sender</param>
+        /// <param name="e">event</param>
+        private void CreateSketchFillet_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
+        {
+            //ドキュメントのイベントを解除する
+            if (swPart != null)
+            {
+                swPart.NewSelectionNotify -= swPart_NewSelectionNotify;
+                swPart.DestroyNotify -= swPart_DestroyNotify;
+            }
+            if (swAssem != null)
+            {
+                swAssem.NewSelectionNotify -= swAssem_NewSelectionNotify;
+                swAssem.DestroyNotify -= swAssem_DestroyNotify;
+            }
+            //Loadで無効にした寸法値入力を戻す
+            SetInputDialogEnable(true);
+            OnCommandFinished(e);
+        }
+
         private int swPart_DestroyNotify() //DocDestroy
         {
             // The panel works on this document only, so it closes when the document is destroyed.
@@ -160,6 +208,74 @@ namespace BRIVIMEX.ES.SWAT.SketchFillet
             EndX = EndPoint.X;
             EndY = EndPoint.Y;
             EndZ = EndPoint.Z;
+        }
+
+        /// <summary>
+        /// 楕円の始点・終点座標を取得する
+        /// </summary>
+        /// <param name="swSketchSeg">SketchSegment</param>
+        /// <param name="StartX">始点X座標</param>
+        /// <param name="StartY">始点Y座標</param>
+        /// <param name="StartZ">始点Z座標</param>
+        /// <param name="EndX">終点X座標</param>
+        /// <param name="EndY">終点Y座標</param>
+        /// <param name="EndZ">終点Z座標</param>
+        private void GetEllipseStartEndPointXYZ(SketchSegment swSketchSeg,
+            ref double StartX, ref double StartY, ref double StartZ,
+            ref double EndX, ref double EndY, ref double EndZ)
+        {
+            SketchEllipse sketchEllipse = (SketchEllipse)swSketchSeg;
+            GetStartEndPointXYZ((SketchPoint)sketchEllipse.GetStartPoint2(), (SketchPoint)sketchEllipse.GetEndPoint2(),
+                ref StartX, ref StartY, ref StartZ, ref EndX, ref EndY, ref EndZ);
+        }
+
+        /// <summary>
+        /// 放物線の始点・終点座標を取得する
+        /// </summary>
+        /// <param name="swSketchSeg">SketchSegment</param>
+        /// <param name="StartX">始点X座標</param>
+        /// <param name="StartY">始点Y座標</param>
+        /// <param name="StartZ">始点Z座標</param>
+        /// <param name="EndX">終点X座標</param>
+        /// <param name="EndY">終点Y座標</param>
+        /// <param name="EndZ">終点Z座標</param>
+        private void GetParabolaStartEndPointXYZ(SketchSegment swSketchSeg,
+            ref double StartX, ref double StartY, ref double StartZ,
+            ref double EndX, ref double EndY, ref double EndZ)
+        {
+            SketchParabola sketchParabola = (SketchParabola)swSketchSeg;
+            GetStartEndPointXYZ((SketchPoint)sketchParabola.GetStartPoint2(), (SketchPoint)sketchParabola.GetEndPoint2(),
+                ref StartX, ref StartY, ref StartZ, ref EndX, ref EndY, ref EndZ);
+        }
+
+        /// <summary>
+        /// スプラインの始点・終点(最初と最後の通過点)座標を取得する
+        /// </summary>
+        /// <param name="swSketchSeg">SketchSegment</param>
+        /// <param name="StartX">始点X座標</param>
+        /// <param name="StartY">始点Y座標</param>
+        /// <param name="StartZ">始点Z座標</param>
+        /// <param name="EndX">終点X座標</param>
+        /// <param name="EndY">終点Y座標</param>
+        /// <param name="EndZ">終点Z座標</param>
+        private void GetSplineStartEndPointXYZ(SketchSegment swSketchSeg,
+            ref double StartX, ref double StartY, ref double StartZ,
+            ref double EndX, ref double EndY, ref double EndZ)
+        {
+            object[] points = (object[])((SketchSpline)swSketchSeg).GetPoints2();
+            GetStartEndPointXYZ((SketchPoint)points[0], (SketchPoint)points[points.Length - 1],
+                ref StartX, ref StartY, ref StartZ, ref EndX, ref EndY, ref EndZ);
+        }
+
+        /// <summary>
+        /// 始点・終点の座標を取得する
+        /// </summary>
+        private void GetStartEndPointXYZ(SketchPoint StartPoint, SketchPoint EndPoint,
+            ref double StartX, ref double StartY, ref double StartZ,
+            ref double EndX, ref double EndY, ref double EndZ)
+        {
+            GetPointXYZ(StartPoint, out StartX, out StartY, out StartZ);
+            GetPointXYZ(EndPoint, out EndX, out EndY, out EndZ);
         }
 
         /// <summary>
@@ -842,14 +958,14 @@ namespace BRIVIMEX.ES.SWAT.SketchFillet
             if (textVal < 0.0001 || textVal > 100000)
             {
                 // The message and DeSelect happen only while textErrorFlg is clear, so one bad
-                // entry is reported once.
+                // entry is reported once; the radius is refused every time.
                 if (!this.textErrorFlg)
                 {
                     Message.ShowErrorMessage(SketchFillet.DLL_NAME, Properties.Resources.MSG_004);
                     textErrorFlg = true;
                     swSelMgr.DeSelect(1);
-                    return false;
                 }
+                return false;
             }
             if (!ret && !this.textErrorFlg)
             {
@@ -1285,6 +1401,87 @@ namespace BRIVIMEX.ES.SWAT.SketchFillet
             }
 
             return false;
+        }
+
+        /// <summary>
+        /// 点指定接点によるフィレット作成
+        /// </summary>
+        /// <param name="swPartModel">swPartModel</param>
+        /// <param name="swObjects">選択物(頂点、線1、線2)</param>
+        private void CreateFilletByPointingTanten(ModelDoc2 swPartModel, object[] swObjects)
+        {
+            SketchPoint swSketchPoint = (SketchPoint)swObjects[0];
+            SketchSegment swLineSketchSegment1 = (SketchSegment)swObjects[1];
+            SketchSegment swLineSketchSegment2 = (SketchSegment)swObjects[2];
+            Axes filletBeginAxes = new Axes();
+            Axes linesMergeAxes = new Axes();
+            Axes lineEndAxes = new Axes();
+
+            //頂点が線1の端点で、線2が線1の他端につながること
+            if (!Check1stTanten(swSketchPoint, swLineSketchSegment1, swLineSketchSegment2, ref filletBeginAxes, ref linesMergeAxes, ref lineEndAxes))
+            {
+                Message.ShowWarningMessage(SketchFillet.DLL_NAME, TANTEN_SELECT_ORDER_WARNING);
+                ClearswObjectByPointingTanten();
+                swPartModel.ClearSelection2(true);
+                return;
+            }
+            short rotationDirection = GetDirection(filletBeginAxes, linesMergeAxes, lineEndAxes);
+            //線が一直線の場合はフィレットできない
+            if (rotationDirection == 0)
+            {
+                Message.ShowErrorMessage(SketchFillet.DLL_NAME, Properties.Resources.MSG_001);
+                ClearswObjectByPointingTanten();
+                swPartModel.ClearSelection2(true);
+                return;
+            }
+
+            //頂点から交点までの長さと、線1・線2の単位ベクトル
+            double length = Math.Sqrt(Math.Pow(linesMergeAxes.X - filletBeginAxes.X, 2) + Math.Pow(linesMergeAxes.Y - filletBeginAxes.Y, 2));
+            double length2 = Math.Sqrt(Math.Pow(lineEndAxes.X - linesMergeAxes.X, 2) + Math.Pow(lineEndAxes.Y - linesMergeAxes.Y, 2));
+            double u1X = (linesMergeAxes.X - filletBeginAxes.X) / length;
+            double u1Y = (linesMergeAxes.Y - filletBeginAxes.Y) / length;
+            double u2X = (lineEndAxes.X - linesMergeAxes.X) / length2;
+            double u2Y = (lineEndAxes.Y - linesMergeAxes.Y) / length2;
+            //半径 = 交点までの長さ × tan(曲がる角度 / 2)
+            double radius = length * Math.Abs(u1X * u2Y - u1Y * u2X) / (1 + u1X * u2X + u1Y * u2Y);
+            //中心は頂点から線1の法線方向(回転方向の側)、弧の終点は交点から線2の方向へ同じ長さの点
+            Axes centerAxes = filletBeginAxes;
+            centerAxes.X = filletBeginAxes.X - rotationDirection * radius * u1Y;
+            centerAxes.Y = filletBeginAxes.Y + rotationDirection * radius * u1X;
+            Axes arcEndAxes = linesMergeAxes;
+            arcEndAxes.X = linesMergeAxes.X + length * u2X;
+            arcEndAxes.Y = linesMergeAxes.Y + length * u2Y;
+
+            //マクロに選択のイベントを終了する
+            EventStopFlg = true;
+            swSketchMgr = swPartModel.SketchManager;
+            SelectData swSelData = (SelectData)swSelMgr.CreateSelectData();
+            swSketchMgr.AddToDB = true;
+            SketchSegment swSketchSegment = (SketchSegment)swSketchMgr.CreateArc(centerAxes.X, centerAxes.Y, centerAxes.Z,
+                filletBeginAxes.X, filletBeginAxes.Y, filletBeginAxes.Z, arcEndAxes.X, arcEndAxes.Y, arcEndAxes.Z, rotationDirection);
+            LineAttribute lineAttribute = GetLineAttribute(swLineSketchSegment1);
+            swSketchSegment.Style = lineAttribute.Style;
+            swSketchSegment.Width = lineAttribute.Width;
+            swSketchSegment.Color = lineAttribute.Color;
+
+            //弧を頂点と線2に一致させ、両線に接させる
+            swSketchPoint.Select4(false, swSelData);
+            swSketchSegment.Select4(true, swSelData);
+            swPartModel.SketchAddConstraints("sgCOINCIDENT");
+            swLineSketchSegment2.Select4(false, swSelData);
+            GetArcEndSketchPoint(swSketchSegment, filletBeginAxes).Select4(true, swSelData);
+            swPartModel.SketchAddConstraints("sgCOINCIDENT");
+            swLineSketchSegment1.Select4(false, swSelData);
+            swSketchSegment.Select4(true, swSelData);
+            swPartModel.SketchAddConstraints("sgTANGENT");
+            swLineSketchSegment2.Select4(false, swSelData);
+            swSketchSegment.Select4(true, swSelData);
+            swPartModel.SketchAddConstraints("sgTANGENT");
+            swSketchMgr.AddToDB = false;
+
+            EventStopFlg = false;
+            ClearswObjectByPointingTanten();
+            swPartModel.ClearSelection2(true);
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 using SolidWorks.Interop.sldworks;
+using BRIVIMEX.ES.SWAT.Common;
 
 namespace BRIVIMEX.ES.SWAT.SketchFillet
 {
@@ -85,6 +86,7 @@ namespace BRIVIMEX.ES.SWAT.SketchFillet
             this.Name = "TaskPanelForm";
             ShowIcon = false;
             ShowInTaskbar = false;
+            FormClosed += new System.Windows.Forms.FormClosedEventHandler(TaskPanelForm_FormClosed);
             ResumeLayout(false);
         }
     }

@@ -6,6 +6,8 @@ namespace SolidWorks.Interop.sldworks
 {
     /// <summary>アセンブリ文書が閉じられるときの通知</summary>
     public delegate int DAssemblyDocEvents_DestroyNotifyEventHandler();
+    /// <summary>アセンブリ文書で選択が増えたときの通知</summary>
+    public delegate int DAssemblyDocEvents_NewSelectionNotifyEventHandler();
 
     public class AssemblyDoc : ModelDoc2
     {
@@ -17,6 +19,14 @@ namespace SolidWorks.Interop.sldworks
         internal override void Destroy()
         {
             DestroyNotify?.Invoke();
+        }
+
+        /// <summary>選択が増えたとき</summary>
+        public event DAssemblyDocEvents_NewSelectionNotifyEventHandler NewSelectionNotify;
+
+        internal override void OnSelect(XElement el)
+        {
+            NewSelectionNotify?.Invoke();
         }
 
         /// <summary>構成部品(object[])。ToplevelOnly=false ならこのファイルに入れ子で書かれたものも含む。なければ null</summary>

@@ -59,6 +59,31 @@ namespace SolidWorks.Interop.swconst
     public enum swLineStyles_e
     {
         swLineCONTINUOUS = 0,
+        swLineHIDDEN = 1,
+        swLinePHANTOM = 2,
+        swLineCHAIN = 3,
+        swLineCENTER = 4,
+        swLineSTITCH = 5,
+        swLineCHAINTHICK = 6,
+        swLineDEFAULT = 7,
+    }
+
+    public enum swLineWeights_e
+    {
+        swLW_THIN = 0,
+        swLW_NORMAL = 1,
+        swLW_THICK = 2,
+        swLW_THICK2 = 3,
+        swLW_THICK3 = 4,
+        swLW_THICK4 = 5,
+        swLW_THICK5 = 6,
+        swLW_THICK6 = 7,
+        swLW_NONE = 8,
+    }
+
+    public enum swConstrainedCornerAction_e
+    {
+        swConstrainedCornerInteract = 0,
     }
 
     public enum swDisplayMode_e

@@ -103,7 +103,7 @@ namespace SolidWorks.Interop.sldworks
             {
                 string type = (string)el.Attribute("type");
                 if (type == "RefPlane") return new RefPlane(doc, el);
-                if (type == "ProfileFeature" || type == "OriginProfileFeature") return new Sketch(doc, el);
+                if (type == "ProfileFeature" || type == "3DProfileFeature" || type == "OriginProfileFeature") return new Sketch(doc, el);
                 return new FeatureClass(doc, el);
             });
         }
@@ -124,6 +124,24 @@ namespace SolidWorks.Interop.sldworks
         public string GetTypeName()
         {
             return (string)el.Attribute("type") ?? string.Empty;
+        }
+
+        public string GetTypeName2()
+        {
+            return GetTypeName();
+        }
+
+        /// <summary>親: スケッチではスケッチ平面(plane 属性の平面または面。object[])。なければ null</summary>
+        public object GetParents()
+        {
+            object plane = el.Attribute("plane") == null ? null : doc.Find((string)el.Attribute("plane"));
+            return plane == null ? null : new[] { plane };
+        }
+
+        /// <summary>このフィーチャーを持つフィーチャー(入れ子の外側の &lt;feature&gt;)。トップレベルなら null</summary>
+        public object GetOwnerFeature()
+        {
+            return el.Parent.Name == "feature" ? Of(doc, el.Parent) : null;
         }
 
         public bool IsSuppressed()

@@ -26,6 +26,8 @@ namespace SolidWorks.Interop.sldworks
         private ModelView view;
         /// <summary>選択中の要素(選択順)</summary>
         internal readonly List<XElement> selected = new List<XElement>();
+        /// <summary>EditUndo2 で戻す作図(新しいものが後ろ)</summary>
+        internal readonly List<Action> undo = new List<Action>();
 
         internal ModelDoc2(SldWorks app, XDocument xml, string path)
         {
@@ -361,11 +363,36 @@ namespace SolidWorks.Interop.sldworks
             return SketchManager.Create("arc", "xc yc x1 y1 x2 y2 dir", XC, YC, XP1, YP1, XP2, YP2, Direction);
         }
 
-        /// <summary>選択中の直線に長さの寸法を付ける(両端点の距離)</summary>
-        public void AddDimension2(double X, double Y, double Z)
+        /// <summary>選択中の直線に長さ(両端点の距離)、円弧に半径の寸法を付ける(DisplayDimension。どちらでもなければ null)</summary>
+        public object AddDimension2(double X, double Y, double Z)
         {
-            SketchLine line = Selected().FirstOrDefault() as SketchLine;
-            if (line != null) AddDim(line, "distance", Xyz.Distance(line.GetStartPoint2().Xyz, line.GetEndPoint2().Xyz));
+            object sel = Selected().FirstOrDefault();
+            SketchLine line = sel as SketchLine;
+            SketchArc arc = sel as SketchArc;
+            if (line != null) return AddDim(line, "distance", Xyz.Distance(line.GetStartPoint2().Xyz, line.GetEndPoint2().Xyz));
+            return arc == null ? null : AddDim(arc, "radius", arc.GetRadius());
+        }
+
+        /// <summary>最後の Steps 回の作図(SketchManager の CreateLine / CreateArc / CreateFillet)を元に戻す</summary>
+        public void EditUndo2(int Steps)
+        {
+            for (int i = 0; i < Steps && undo.Count > 0; i++)
+            {
+                undo[undo.Count - 1]();
+                undo.RemoveAt(undo.Count - 1);
+            }
+        }
+
+        /// <summary>
+        /// 選択中のスケッチ要素に拘束(sgCOINCIDENT など)を付ける: 編集中のスケッチの &lt;relation type entities&gt;
+        /// (要素の名前、名前のない点は "x,y")
+        /// </summary>
+        public void SketchAddConstraints(string IdStr)
+        {
+            if (activeSketch == null || selected.Count == 0) return;
+            activeSketch.el.Add(new XElement("relation", new XAttribute("type", IdStr), new XAttribute("entities",
+                string.Join(" ", selected.Select(e => (string)e.Attribute("name") ?? (string)e.Attribute("x") + "," + (string)e.Attribute("y"))))));
+            SetDirty();
         }
 
         /// <summary>選択中の円に直径の寸法を付ける</summary>
@@ -383,11 +410,13 @@ namespace SolidWorks.Interop.sldworks
         }
 
         /// <summary>線分に寸法 &lt;dimension name="D1" value(mm) kind&gt; を付ける</summary>
-        private void AddDim(SketchSegment seg, string kind, double value)
+        private DisplayDimension AddDim(SketchSegment seg, string kind, double value)
         {
             int n = seg.el.Parent.Descendants("dimension").Count() + 1;
-            seg.el.Add(new XElement("dimension", new XAttribute("name", "D" + n), new XAttribute("value", Xyz.Num(value * 1000)), new XAttribute("kind", kind)));
+            XElement dim = new XElement("dimension", new XAttribute("name", "D" + n), new XAttribute("value", Xyz.Num(value * 1000)), new XAttribute("kind", kind));
+            seg.el.Add(dim);
             SetDirty();
+            return DisplayDimension.Of(this, dim);
         }
 
         public ModelDocExtension Extension

@@ -30,10 +30,12 @@ namespace SolidWorks.Interop.sldworks
         {
             double[] pt = { X, Y, Z };
             // スケッチ、ボディフィーチャー、平面、軸は <feature> 要素
-            string tag = Type == "SKETCH" || Type == "BODYFEATURE" || Type == "PLANE" || Type == "AXIS" ? "feature" : Type.ToLowerInvariant();
+            // スケッチ点は <point>、スケッチセグメントは <sketchsegment> か線分の要素(<line> など)
+            string tag = Type == "SKETCH" || Type == "BODYFEATURE" || Type == "PLANE" || Type == "AXIS" ? "feature" : Type == "SKETCHPOINT" ? "point" : Type.ToLowerInvariant();
             XElement el = string.IsNullOrEmpty(Name) && Type == "AXIS"
                 ? doc.Root.Descendants("feature").FirstOrDefault(e => (string)e.Attribute("type") == "RefAxis" && OnLine(pt, RefPlane.Line(Feature.Of(doc, e))))
-                : doc.Root.Descendants(tag).FirstOrDefault(e => (string)e.Attribute("name") == Name
+                : doc.Root.Descendants().Where(e => e.Name == tag || tag == "sketchsegment" && Sketch.Kinds.Contains(e.Name.LocalName))
+                    .FirstOrDefault(e => (string)e.Attribute("name") == Name
                     || (string)e.Attribute("name") + "@" + (string)e.Parent.Attribute("name") == Name);
             if (!Append) doc.selected.Clear();
             if (el == null) return false;

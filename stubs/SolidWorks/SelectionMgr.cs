@@ -108,9 +108,16 @@ namespace SolidWorks.Interop.sldworks
                 case "face": return Face2.Of(doc, el);
                 case "vertex": return Vertex.Of(doc, el);
                 case "feature": return Feature.Of(doc, el);
-                case "point": return SketchPoint.Of(Sketch.Of(doc, el.Parent), el);
+                case "point": return el.Parent == null ? el.Annotation<SketchPoint>() : SketchPoint.Of(Sketch.Of(doc, el.Parent), el);
             }
             return Sketch.Kinds.Contains(el.Name.LocalName) ? SketchSegment.Of(doc, el) : null;
+        }
+
+        /// <summary>AtIndex 番目(1 から)の選択を外す</summary>
+        public bool DeSelect(int AtIndex)
+        {
+            XElement el = At(AtIndex);
+            return el != null && doc.selected.Remove(el);
         }
 
         public dynamic GetSelectedObject5(int Index)

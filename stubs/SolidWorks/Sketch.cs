@@ -36,6 +36,17 @@ namespace SolidWorks.Interop.sldworks
             return null;
         }
 
+        /// <summary>スケッチ点(&lt;point&gt;)の数</summary>
+        public int GetSketchPointsCount2()
+        {
+            return el.Elements("point").Count();
+        }
+
+        public SketchRelationManager RelationManager
+        {
+            get { return new SketchRelationManager(); }
+        }
+
         /// <summary>点の結合。点は線ごとの座標で持つので、一致する端点はすでに同じ座標にある</summary>
         public bool MergePoints(double Distance)
         {

@@ -22,7 +22,7 @@ namespace SolidWorks.Interop.sldworks
 
         public SketchPoint GetCenterPoint2()
         {
-            return new SketchPoint(Held.Num(el, "xc"), Held.Num(el, "yc"));
+            return P("c");
         }
 
         /// <summary>半径(中心から始点まで)</summary>
@@ -34,12 +34,25 @@ namespace SolidWorks.Interop.sldworks
 
         public SketchPoint GetStartPoint2()
         {
-            return new SketchPoint(Held.Num(el, "x1"), Held.Num(el, "y1"));
+            return P("1");
         }
 
         public SketchPoint GetEndPoint2()
         {
-            return new SketchPoint(Held.Num(el, "x2"), Held.Num(el, "y2"));
+            return P("2");
+        }
+
+        /// <summary>半径を変える(始点・終点を中心から伸び縮みさせる)</summary>
+        public bool SetRadius(double Radius)
+        {
+            double k = Radius / GetRadius(), xc = Held.Num(el, "xc"), yc = Held.Num(el, "yc");
+            foreach (string p in new[] { "1", "2" })
+            {
+                el.SetAttributeValue("x" + p, Xyz.Num(xc + (Held.Num(el, "x" + p) - xc) * k));
+                el.SetAttributeValue("y" + p, Xyz.Num(yc + (Held.Num(el, "y" + p) - yc) * k));
+            }
+            doc.SetDirty();
+            return true;
         }
 
         public int GetRotationDir()

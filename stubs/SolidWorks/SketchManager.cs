@@ -1,6 +1,7 @@
 // スタンドイン: CADホストのスケッチマネージャー SketchManager。
 // 図面: 線はアクティブなビューのスケッチ(なければシートのスケッチ)へ、現在の画層で加える。
 // 部品: InsertSketch でスケッチを始めて(終えて)、線分は編集中のスケッチへスケッチ座標で加える(編集中でなければ null)。
+using System;
 using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
@@ -19,13 +20,93 @@ namespace SolidWorks.Interop.sldworks
 
         public bool AddToDB { get; set; }
 
+        /// <summary>編集中のスケッチ(なければ null)</summary>
+        public Sketch ActiveSketch
+        {
+            get { return doc.activeSketch; }
+        }
+
         public bool DisplayWhenAdded { get; set; }
 
         /// <summary>線を加える。長さ 0 の線は作らず null</summary>
         public SketchSegment CreateLine(double X1, double Y1, double Z1, double X2, double Y2, double Z2)
         {
             if (X1 == X2 && Y1 == Y2) return null;
+            if (!(doc is DrawingDoc)) return Created(Create("line", "x1 y1 x2 y2", X1, Y1, X2, Y2), "Line");
             return SketchLine.Of(doc, Add("line", X1, Y1, X2, Y2));
+        }
+
+        /// <summary>円弧(Direction 1: 反時計回り、-1: 時計回り)</summary>
+        public SketchSegment CreateArc(double XC, double YC, double Zc, double Xp1, double Yp1, double Zp1, double Xp2, double Yp2, double Zp2, short Direction)
+        {
+            return Created(Create("arc", "xc yc x1 y1 x2 y2 dir", XC, YC, Xp1, Yp1, Xp2, Yp2, Direction), "Arc");
+        }
+
+        /// <summary>
+        /// 選択中の、端点を共有する2本の直線の角を半径 Radius の円弧で丸める。直線の端点は円弧との接点へ動く。
+        /// 直線が2本でない、端点を共有しない、平行、または半径が大きすぎて直線に収まらないときは null
+        /// </summary>
+        public SketchSegment CreateFillet(double Radius, short ConstrainedCorners)
+        {
+            XElement[] lines = doc.Selected().OfType<SketchLine>().Select(l => l.el).ToArray();
+            if (lines.Length != 2) return null;
+            XElement a = lines[0], b = lines[1];
+            string pa = null, pb = null;
+            foreach (string i in new[] { "1", "2" })
+            {
+                foreach (string j in new[] { "1", "2" })
+                {
+                    if (pa == null && Held.Num(a, "x" + i) == Held.Num(b, "x" + j) && Held.Num(a, "y" + i) == Held.Num(b, "y" + j))
+                    {
+                        pa = i;
+                        pb = j;
+                    }
+                }
+            }
+            if (pa == null) return null;
+            // 角と、角から各直線の他端へ向かう単位ベクトル
+            double px = Held.Num(a, "x" + pa), py = Held.Num(a, "y" + pa);
+            string qa = pa == "1" ? "2" : "1", qb = pb == "1" ? "2" : "1";
+            double[] ua = { Held.Num(a, "x" + qa) - px, Held.Num(a, "y" + qa) - py, 0 }, ub = { Held.Num(b, "x" + qb) - px, Held.Num(b, "y" + qb) - py, 0 };
+            double la = Math.Sqrt(Xyz.Dot(ua, ua)), lb = Math.Sqrt(Xyz.Dot(ub, ub));
+            ua = Xyz.Add(new double[3], ua, 1 / la);
+            ub = Xyz.Add(new double[3], ub, 1 / lb);
+            double cos = Xyz.Dot(ua, ub), sin = Math.Abs(Xyz.Cross(ua, ub)[2]);
+            if (sin == 0) return null;
+            // 角から接点までの距離
+            double d = Radius * (1 + cos) / sin;
+            if (d > la || d > lb) return null;
+            double t0x = px + d * ua[0], t0y = py + d * ua[1], t1x = px + d * ub[0], t1y = py + d * ub[1];
+            double cx = t0x + Radius * (ub[0] - cos * ua[0]) / sin, cy = t0y + Radius * (ub[1] - cos * ua[1]) / sin;
+            short dir = (short)((t0x - cx) * (t1y - cy) - (t0y - cy) * (t1x - cx) > 0 ? 1 : -1);
+            SketchSegment arc = Create("arc", "xc yc x1 y1 x2 y2 dir", cx, cy, t0x, t0y, t1x, t1y, dir);
+            if (arc == null) return null;
+            arc.el.SetAttributeValue("name", doc.activeSketch.NextName("Arc"));
+            MoveEnd(a, pa, t0x, t0y);
+            MoveEnd(b, pb, t1x, t1y);
+            doc.undo.Add(() =>
+            {
+                arc.el.Remove();
+                MoveEnd(a, pa, px, py);
+                MoveEnd(b, pb, px, py);
+            });
+            return arc;
+        }
+
+        private void MoveEnd(XElement line, string p, double x, double y)
+        {
+            line.SetAttributeValue("x" + p, Xyz.Num(x));
+            line.SetAttributeValue("y" + p, Xyz.Num(y));
+            doc.SetDirty();
+        }
+
+        /// <summary>作った線分に名前(接頭辞+番号)を付け、EditUndo2 で戻せるようにする</summary>
+        private SketchSegment Created(SketchSegment seg, string prefix)
+        {
+            if (seg == null) return null;
+            seg.el.SetAttributeValue("name", doc.activeSketch.NextName(prefix));
+            doc.undo.Add(() => seg.el.Remove());
+            return seg;
         }
 
         /// <summary>選択中のエッジ/シルエットエッジをそれぞれ同じ端点の線(中心 xc yc のあるものは同じ円弧)にする</summary>

@@ -19,12 +19,27 @@ namespace SolidWorks.Interop.sldworks
         /// <summary>スケッチの点要素ごとに同じオブジェクトを返す</summary>
         internal static SketchPoint Of(Sketch sketch, XElement el)
         {
-            return Held.Of(el, () => new SketchPoint(Held.Num(el, "x"), Held.Num(el, "y"), sketch));
+            return Held.Of(el, () => new SketchPoint(Held.Num(el, "x"), Held.Num(el, "y"), sketch) { point = el });
         }
 
         public double X { get; private set; }
         public double Y { get; private set; }
         public double Z { get { return 0; } }
+
+        /// <summary>選択する。線分の端点は、その座標の(スケッチの外の)&lt;point x y&gt; として選ぶ</summary>
+        public bool Select4(bool Append, SelectData Data)
+        {
+            if (point == null)
+            {
+                point = new XElement("point", new XAttribute("x", sldworks.Xyz.Num(X)), new XAttribute("y", sldworks.Xyz.Num(Y)));
+                point.AddAnnotation(this);
+            }
+            sketch.doc.Select(point, Append);
+            return true;
+        }
+
+        /// <summary>選択するときの要素(スケッチの点はその要素)</summary>
+        private XElement point;
 
         internal double[] Xyz { get { return new[] { X, Y, 0 }; } }
 

@@ -20,6 +20,7 @@ namespace SolidWorks.Interop.sldworks
                     case "arc": return SketchArc.Of(doc, el);
                     case "ellipse": return new SketchEllipse(doc, el);
                     case "parabola": return new SketchParabola(doc, el);
+                    case "spline": return new SketchSpline(doc, el);
                 }
                 return new SketchSegment(doc, el);
             });
@@ -57,11 +58,33 @@ namespace SolidWorks.Interop.sldworks
         public int Style
         {
             get { return (int?)el.Attribute("style") ?? 0; }
+            set { Set("style", value); }
+        }
+
+        /// <summary>線幅(swLineWeights_e)</summary>
+        public int Width
+        {
+            get { return (int?)el.Attribute("width") ?? 0; }
+            set { Set("width", value); }
         }
 
         public int Color
         {
             get { return (int?)el.Attribute("color") ?? 0; }
+            set { Set("color", value); }
+        }
+
+        /// <summary>補助線か(construction="true")</summary>
+        public bool ConstructionGeometry
+        {
+            get { return (bool?)el.Attribute("construction") ?? false; }
+            set { Set("construction", value ? "true" : null); }
+        }
+
+        private void Set(string name, object value)
+        {
+            el.SetAttributeValue(name, value);
+            doc.SetDirty();
         }
 
         /// <summary>座標属性 x〈p〉 y〈p〉 の点</summary>
