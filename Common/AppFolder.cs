@@ -16,6 +16,7 @@ namespace BRIVIMEX.ES.SWAT.Common
         {
             ConditionalSuppress,
             CaptureImage,
+            PropertyCheck,
         };
 
         /// <summary>メニュー項目(プロパティページの UI インスタンスのキー)</summary>

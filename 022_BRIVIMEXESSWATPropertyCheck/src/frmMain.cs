@@ -74,6 +74,63 @@ namespace BRIVIMEX.ES.SWAT.PropertyCheck
             this.Close();
         }
 
+        /// <summary>
+        /// Reads the rules, asks for the output folder, checks each listed file and writes the
+        /// violations to a new workbook in that folder. The settings are saved afterwards.
+        /// </summary>
+        private void btn_Execute_Click(object sender, EventArgs e)
+        {
+            if (this.lst_FilePath.Items.Count == 0)
+            {
+                Common.Message.ShowWarningMessage(Resources.DLL_NAME, Resources.MSG_001);
+                return;
+            }
+            this.checkRuleInfoList.Clear();
+            this.checkResultInfoList.Clear();
+            object[,] ruleValue;
+            if (!this.func_GetRuleFileInfo(this.txt_RuleFilePath.Text, out ruleValue))
+            {
+                Common.Message.ShowErrorMessage(Resources.DLL_NAME, Resources.MSG_002);
+                return;
+            }
+            string savePath;
+            if (!this.func_GetOutPutFldrName(out savePath))
+                return;
+            this.saveResultFldr = savePath;
+            foreach (string filePath in this.lst_FilePath.Items)
+            {
+                // The command runs with no document open, so each file is opened silently by its
+                // extension and closed again after the check.
+                string ext = Path.GetExtension(filePath).ToLower();
+                int docType = ext == ".sldasm" ? (int)SolidWorks.Interop.swconst.swDocumentTypes_e.swDocASSEMBLY : ext == ".slddrw" ? (int)SolidWorks.Interop.swconst.swDocumentTypes_e.swDocDRAWING : (int)SolidWorks.Interop.swconst.swDocumentTypes_e.swDocPART;
+                int errors = 0;
+                int warnings = 0;
+                ModelDoc2 swModel = this.swApp.OpenDoc6(filePath, docType, (int)SolidWorks.Interop.swconst.swOpenDocOptions_e.swOpenDocOptions_Silent, string.Empty, ref errors, ref warnings);
+                if (swModel == null)
+                    continue;
+                this.func_checkProperties(swModel);
+                this.swApp.CloseDoc(swModel.GetPathName());
+            }
+            // Row 0 is the header; the columns follow the fields of checkResultInfo.
+            string[,] setValue = new string[this.checkResultInfoList.Count + 1, 7];
+            string[] header = { Resources.RESULT_HeaderName1, Resources.TEMP_HeaderName1, Resources.TEMP_HeaderName2, Resources.TEMP_HeaderName3, Resources.RESULT_HeaderName5, Resources.TEMP_HeaderName4, Resources.RESULT_HeaderName7 };
+            for (int col = 0; col < 7; ++col)
+                setValue[0, col] = header[col];
+            for (int row = 0; row < this.checkResultInfoList.Count; ++row)
+            {
+                checkResultInfo info = this.checkResultInfoList[row];
+                string[] values = { info.targetFileName, info.propertyType, info.configurationName, info.propertyName, info.propertyValue, info.ruleName, info.checkResult };
+                for (int col = 0; col < 7; ++col)
+                    setValue[row + 1, col] = values[col];
+            }
+            string resultFile = savePath + @"\PropertyCheck_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xlsx";
+            if (this.func_SetResultInfo(setValue, resultFile))
+                Common.Message.ShowOKMessage(Resources.DLL_NAME, string.Format(Resources.MSG_003, resultFile));
+            else
+                Common.Message.ShowErrorMessage(Resources.DLL_NAME, Resources.MSG_004);
+            this.WriteIniInf(this.iniPath);
+        }
+
         private void btn_Reference_Click(object sender, EventArgs e)
         {
             OpenFileDialog openFileDialog = new OpenFileDialog();

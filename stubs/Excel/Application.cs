@@ -22,6 +22,9 @@ namespace Microsoft.Office.Interop.Excel
 
         public bool DisplayAlerts { get; set; }
 
+        /// <summary>画面には出さない(値を持つだけ)</summary>
+        public bool Visible { get; set; }
+
         public Workbooks Workbooks { get; private set; }
 
         /// <summary>Copy で写したセル範囲(PasteSpecial の元)</summary>
@@ -32,9 +35,11 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
-    public class Workbooks
+    public class Workbooks : System.Collections.IEnumerable
     {
         private readonly Application app;
+        /// <summary>開いているブック(Close で外れる)</summary>
+        internal readonly List<Workbook> open = new List<Workbook>();
 
         internal Workbooks(Application app)
         {
@@ -46,16 +51,27 @@ namespace Microsoft.Office.Interop.Excel
         {
             var xl = new XLWorkbook();
             xl.Worksheets.Add("Sheet1");
-            return new Workbook(app, xl, null);
+            return Held(new Workbook(app, xl, null));
         }
 
         public Workbook Open(string Filename, params object[] options)
         {
-            return new Workbook(app, new XLWorkbook(Filename), Filename);
+            return Held(new Workbook(app, new XLWorkbook(Filename), Filename));
+        }
+
+        private Workbook Held(Workbook book)
+        {
+            open.Add(book);
+            return book;
+        }
+
+        public System.Collections.IEnumerator GetEnumerator()
+        {
+            return open.ToList().GetEnumerator();
         }
     }
 
-    public class Workbook
+    public class Workbook : _Workbook
     {
         private readonly Dictionary<IXLWorksheet, Worksheet> wrappers = new Dictionary<IXLWorksheet, Worksheet>();
         private string path;
@@ -84,7 +100,7 @@ namespace Microsoft.Office.Interop.Excel
             return w;
         }
 
-        public object ActiveSheet
+        public dynamic ActiveSheet
         {
             get { return Wrap(Active); }
         }
@@ -99,17 +115,23 @@ namespace Microsoft.Office.Interop.Excel
             get { return new Sheets(this); }
         }
 
+        /// <summary>ファイルのフルパス(保存していないブックは空)</summary>
+        public string FullName
+        {
+            get { return path ?? string.Empty; }
+        }
+
         public void Save()
         {
             SaveAs(path, XlFileFormat.xlOpenXMLWorkbook);
         }
 
-        /// <summary>.xlsx は ClosedXML で、CSV は作業中のシートをテキストで書く(既存ファイルは上書き)</summary>
-        public void SaveAs(string Filename, XlFileFormat FileFormat, params object[] options)
+        /// <summary>.xlsx は ClosedXML で、CSV は作業中のシートをテキストで書く(既存ファイルは上書き。形式の指定がなければ .xlsx)</summary>
+        public void SaveAs(object Filename, object FileFormat = null, params object[] options)
         {
-            if (FileFormat == XlFileFormat.xlCSV)
+            if (FileFormat is XlFileFormat && (XlFileFormat)FileFormat == XlFileFormat.xlCSV)
             {
-                File.WriteAllText(Filename, Csv(Active), Encoding.Default);
+                File.WriteAllText((string)Filename, Csv(Active), Encoding.Default);
             }
             else
             {
@@ -118,9 +140,15 @@ namespace Microsoft.Office.Interop.Excel
                     ws.TabActive = ws == Active;
                     ws.TabSelected = ws == Active;
                 }
-                Xl.SaveAs(Filename);
+                Xl.SaveAs((string)Filename);
             }
-            path = Filename;
+            path = (string)Filename;
+        }
+
+        /// <summary>ブックを閉じる(保存はしない)</summary>
+        public void Close(object SaveChanges = null, object Filename = null, object RouteWorkbook = null)
+        {
+            Application.Workbooks.open.Remove(this);
         }
 
         private static string Csv(IXLWorksheet ws)

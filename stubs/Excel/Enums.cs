@@ -7,6 +7,14 @@ namespace Microsoft.Office.Interop.Excel
         xlOpenXMLWorkbook = 51,
     }
 
+    public enum XlDirection
+    {
+        xlDown = -4121,
+        xlToLeft = -4159,
+        xlToRight = -4161,
+        xlUp = -4162,
+    }
+
     public enum XlSaveAsAccessMode
     {
         xlNoChange = 1,

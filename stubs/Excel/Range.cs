@@ -60,6 +60,90 @@ namespace Microsoft.Office.Interop.Excel
             Set(value);
         }
 
+        public object get_Value(object RangeValueDataType)
+        {
+            return Get(false);
+        }
+
+        /// <summary>左上のセルの行番号</summary>
+        public int Row
+        {
+            get { return Row1; }
+        }
+
+        /// <summary>左上のセルの列番号</summary>
+        public int Column
+        {
+            get { return Col1; }
+        }
+
+        /// <summary>Offset[行, 列]</summary>
+        public OffsetIndexer Offset
+        {
+            get { return new OffsetIndexer(this); }
+        }
+
+        internal Range Moved(int rows, int columns)
+        {
+            return new Range(sheet, Row1 + rows, Col1 + columns, Row2 + rows, Col2 + columns);
+        }
+
+        /// <summary>End[方向]</summary>
+        public EndIndexer End
+        {
+            get { return new EndIndexer(this); }
+        }
+
+        /// <summary>
+        /// 左上のセルから方向へ、値のあるセルが続けばその続きの端、続かなければ次の値のあるセル(なければシートの端)
+        /// </summary>
+        internal Range EndCell(XlDirection direction)
+        {
+            int dr = direction == XlDirection.xlDown ? 1 : direction == XlDirection.xlUp ? -1 : 0;
+            int dc = direction == XlDirection.xlToRight ? 1 : direction == XlDirection.xlToLeft ? -1 : 0;
+            IXLRow lastRow = sheet.Xl.LastRowUsed();
+            IXLColumn lastColumn = sheet.Xl.LastColumnUsed();
+            int lastR = lastRow == null ? 0 : lastRow.RowNumber();
+            int lastC = lastColumn == null ? 0 : lastColumn.ColumnNumber();
+            Func<int, int, bool> inside = (y, x) => y >= 1 && x >= 1 && y <= XLHelper.MaxRowNumber && x <= XLHelper.MaxColumnNumber;
+            Func<int, int, bool> filled = (y, x) => y <= lastR && x <= lastC && !sheet.Xl.Cell(y, x).Value.IsBlank;
+            int r = Row1, c = Col1;
+            if (inside(r + dr, c + dc) && filled(r, c) && filled(r + dr, c + dc))
+            {
+                while (inside(r + dr, c + dc) && filled(r + dr, c + dc))
+                {
+                    r += dr;
+                    c += dc;
+                }
+            }
+            else
+            {
+                while (inside(r + dr, c + dc))
+                {
+                    // 使われている範囲の外は空なので飛ばす
+                    if (dr > 0 && r >= lastR) { r = XLHelper.MaxRowNumber; break; }
+                    if (dc > 0 && c >= lastC) { c = XLHelper.MaxColumnNumber; break; }
+                    if (dr < 0 && r > lastR + 1) r = lastR + 1;
+                    if (dc < 0 && c > lastC + 1) c = lastC + 1;
+                    r += dr;
+                    c += dc;
+                    if (filled(r, c)) break;
+                }
+            }
+            return new Range(sheet, r, c, r, c);
+        }
+
+        /// <summary>再計算(数式は読むときに ClosedXML が計算する)</summary>
+        public void Calculate()
+        {
+        }
+
+        /// <summary>範囲の塗りつぶし</summary>
+        public Interior Interior
+        {
+            get { return new Interior(sheet.Xl.Range(Row1, Col1, Row2, Col2)); }
+        }
+
         public dynamic Text
         {
             get { return First.GetFormattedString(); }

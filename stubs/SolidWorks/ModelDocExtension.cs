@@ -26,6 +26,14 @@ namespace SolidWorks.Interop.sldworks
             return doc.SaveAs4(Name, Version, Options, ref Errors, ref Warnings);
         }
 
+        /// <summary>ユーザー定義プロパティ。構成名が空ならファイルの、そうでなければその構成の(ない構成は null)</summary>
+        public CustomPropertyManager get_CustomPropertyManager(string ConfigName)
+        {
+            XElement owner = ConfigName == "" ? doc.Root
+                : doc.Root.Descendants("configuration").FirstOrDefault(e => (string)e.Attribute("name") == ConfigName);
+            return owner == null ? null : new CustomPropertyManager(doc, owner);
+        }
+
         public bool SelectByID2(string Name, string Type, double X, double Y, double Z, bool Append, int Mark, object Callout, int SelectOption)
         {
             double[] pt = { X, Y, Z };
