@@ -52,6 +52,17 @@ namespace Tests
             return this;
         }
 
+        /// <summary>次のフォルダーの参照ダイアログでこのフォルダーを選んで OK する</summary>
+        public Dialogs Folder(string path)
+        {
+            Add(f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm" && Field(f, "owner") is FolderBrowserDialog, f =>
+            {
+                ((FolderBrowserDialog)Field(f, "owner")).SelectedPath = path;
+                f.DialogResult = DialogResult.OK;
+            });
+            return this;
+        }
+
         /// <summary>次の色の設定ダイアログでこの色を選んで OK する</summary>
         public Dialogs Color(System.Drawing.Color color)
         {
