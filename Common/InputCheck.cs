@@ -86,6 +86,28 @@ namespace BRIVIMEX.ES.SWAT.Common
             result = outUnit == 4 ? deg * Math.PI / 180 : deg;
             return true;
         }
+
+        /// <summary>長さの単位ごとの 1 単位のメートル(1:m 2:cm 3:mm 4:μm 5:nm 6:Å 7:フィート 8:フィート・インチ(インチで扱う) 9:インチ 10:ミル 11:マイクロインチ)</summary>
+        private static readonly double[] LengthUnitMeter = { 0, 1, 0.01, 0.001, 1e-6, 1e-9, 1e-10, 0.3048, 0.0254, 0.0254, 0.0000254, 0.0000000254 };
+
+        /// <summary>
+        /// 長さの単位変換
+        /// </summary>
+        /// <param name="inUnit">変換前の単位(1～11)</param>
+        /// <param name="value">変換前の値</param>
+        /// <param name="outUnit">変換後の単位(1～11)</param>
+        /// <param name="result">変換後の値</param>
+        /// <returns>true:変換した false:知らない単位</returns>
+        public static bool DataConvertLength(int inUnit, double value, int outUnit, out double result)
+        {
+            result = 0;
+            if (inUnit < 1 || inUnit > 11 || outUnit < 1 || outUnit > 11)
+            {
+                return false;
+            }
+            result = value * LengthUnitMeter[inUnit] / LengthUnitMeter[outUnit];
+            return true;
+        }
         #endregion
     }
 }

@@ -10,7 +10,7 @@ namespace BRIVIMEX.ES.SWAT.Common
     {
         #region INIファイル
         [DllImport("kernel32.dll")]
-        private static extern uint GetPrivateProfileString(
+        public static extern uint GetPrivateProfileString(
             string lpAppName,
             string lpKeyName,
             string lpDefault,

@@ -26,6 +26,33 @@ namespace BRIVIMEX.ES.SWAT.CreateHeightMap
             InitializeComponent();
         }
 
+        private void frmDimension_Load(object sender, EventArgs e)
+        {
+            sldDraw = (DrawingDoc)CreateHeightMap.sldApp.ActiveDoc;
+            swSelection = new SwSelectionFilter(CreateHeightMap.sldApp);
+
+            //モデルのあるビューを一覧に表示
+            View sldView = (View)sldDraw.GetFirstView();
+            while (sldView != null)
+            {
+                if (sldView.ReferencedDocument != null)
+                {
+                    dgvMain.Rows.Add(false, sldView.Name, ((ModelDoc2)sldView.ReferencedDocument).GetPathName());
+                }
+
+                sldView = (View)sldView.GetNextView();
+            }
+
+            //イベントハンドラ登録
+            sldDraw.DestroyNotify2 += sldDraw_DestroyNotify2;
+            sldDraw.NewSelectionNotify += sldDraw_NewSelectionNotify;
+
+            //基準点の選択から始める(ビューの選択と実行は基準点を選んでから)
+            rbTarget.Enabled = false;
+            btnRun.Enabled = false;
+            rbBase.Checked = true;
+        }
+
         private void frmDimension_FormClosed(object sender, FormClosedEventArgs e)
         {
             //フォーカスロック解除
@@ -33,6 +60,16 @@ namespace BRIVIMEX.ES.SWAT.CreateHeightMap
 
             //イベントハンドラ削除
             RemoveHandlers();
+        }
+
+        /// <summary>
+        /// 図面のイベントハンドラを外し、選択フィルターを戻す
+        /// </summary>
+        private void RemoveHandlers()
+        {
+            sldDraw.DestroyNotify2 -= sldDraw_DestroyNotify2;
+            sldDraw.NewSelectionNotify -= sldDraw_NewSelectionNotify;
+            swSelection.SetSelectionFilters(new int[0]);
         }
 
         private void btnRun_Click(object sender, EventArgs e)
@@ -55,7 +92,7 @@ namespace BRIVIMEX.ES.SWAT.CreateHeightMap
                     return;
                 }
 
-                Utility.Skippable(true);
+                BraranexLib.Utility.Skippable(true);
 
                 ((ModelDoc2)sldDraw).Extension.StartRecordingUndoObject();
                 // Marking runs between Start and FinishRecordingUndoObject, so everything it
@@ -81,7 +118,7 @@ namespace BRIVIMEX.ES.SWAT.CreateHeightMap
                 {
                     // Pairs with Skippable(true) before marking. Exceptions from processMarking
                     // also arrive here, since bErr is still false.
-                    Utility.Skippable(false);
+                    BraranexLib.Utility.Skippable(false);
 
                     ((ModelDoc2)sldDraw).Extension.FinishRecordingUndoObject(Properties.Resources.UndoObject);
                     // bDone false covers both "nothing marked" and an exception: the form stays
@@ -89,6 +126,8 @@ namespace BRIVIMEX.ES.SWAT.CreateHeightMap
                     if (bDone)
                     {
                         Message.ShowOKMessage(CreateHeightMap.DLL_NAME, Properties.Resources.MSG_001);
+                        // Mono は無効なフォームを閉じないため、有効に戻してから閉じる
+                        this.Enabled = true;
                         Close();
                     }
                     else
@@ -273,6 +312,82 @@ namespace BRIVIMEX.ES.SWAT.CreateHeightMap
             }
 
             return hr;
+        }
+
+        /// <summary>
+        /// 選択したビューに表示される水平な面に、基準点からの高さの色を付ける。
+        /// フィーチャーには、そのフィーチャーの最も高い面の色を付ける
+        /// </summary>
+        /// <param name="lstViewNames">ビュー名</param>
+        /// <returns>True(色を付けた)/False(色を付ける面がない)</returns>
+        private bool processMarking(List<string> lstViewNames)
+        {
+            bool bDone = false;
+            Dictionary<Feature, double> dicFeatureTop = new Dictionary<Feature, double>();
+
+            View sldView = (View)sldDraw.GetFirstView();
+            while (sldView != null)
+            {
+                object[] objFaces = lstViewNames.Contains(sldView.Name) ?
+                    (object[])sldView.GetVisibleEntities(null, (int)swViewEntityType_e.swViewEntityType_Face) : null;
+
+                foreach (object objFace in objFaces ?? new object[0])
+                {
+                    Face2 sldFace = (Face2)objFace;
+                    double[] dblBoxParam = (double[])sldFace.GetBox();
+
+                    // 高さの決まる水平な面(XY)だけ。細長すぎる面は除く
+                    if (GetFaceType(dblBoxParam) != CreateHeightMap.enmFaceType.XY ||
+                        CheckInvalidAspectRatio(dblBoxParam, CreateHeightMap.enmFaceType.XY))
+                    {
+                        continue;
+                    }
+
+                    double dblHeight = dblBoxParam[(int)enmBoundingBox.zMax] - mdblZLevel;
+                    if (cbxFace.Checked)
+                    {
+                        SetColor(sldFace, BraranexConfig.GetColorInfo(dblHeight));
+                    }
+                    if (cbxFeature.Checked)
+                    {
+                        Feature sldFeature = (Feature)sldFace.GetFeature();
+                        double dblTop;
+                        if (!dicFeatureTop.TryGetValue(sldFeature, out dblTop) || dblTop < dblHeight)
+                        {
+                            dicFeatureTop[sldFeature] = dblHeight;
+                        }
+                    }
+                    bDone = true;
+                }
+
+                sldView = (View)sldView.GetNextView();
+            }
+
+            foreach (KeyValuePair<Feature, double> pair in dicFeatureTop)
+            {
+                SetColor(pair.Key, BraranexConfig.GetColorInfo(pair.Value));
+            }
+
+            return bDone;
+        }
+
+        /// <summary>
+        /// Feature to change Material.
+        /// </summary>
+        private void SetColor(Feature sldFeature, BraranexConfig.sctColorInfo colorInfo)
+        {
+            double[] dblMatParam = (double[])sldFeature.GetMaterialPropertyValues2((int)swInConfigurationOpts_e.swThisConfiguration, null);
+
+            if (dblMatParam == null)
+            {
+                dblMatParam = new double[] { 0, 0, 0, 0.5, 0.5, 0.5, 0.5, 0, 0 };
+            }
+
+            dblMatParam[(int)BraranexDefaults.enmVVT.VVT_RED]   = colorInfo.RedPure;
+            dblMatParam[(int)BraranexDefaults.enmVVT.VVT_GREEN] = colorInfo.GreenPure;
+            dblMatParam[(int)BraranexDefaults.enmVVT.VVT_BLUE]  = colorInfo.BluePure;
+
+            sldFeature.SetMaterialPropertyValues2(dblMatParam, (int)swInConfigurationOpts_e.swThisConfiguration, null);
         }
 
         /// <summary>
@@ -463,17 +578,17 @@ namespace BRIVIMEX.ES.SWAT.CreateHeightMap
         {
             // A face is classed by the first axis along which its bounding box has no extent,
             // testing X, then Y, then Z. A face flat in none of them gets NONE.
-            if (Utility.CompareMeter(dblBoxParam[(int)enmBoundingBox.xMin], dblBoxParam[(int)enmBoundingBox.xMax]))
+            if (BraranexLib.Utility.CompareMeter(dblBoxParam[(int)enmBoundingBox.xMin], dblBoxParam[(int)enmBoundingBox.xMax]))
             {
                 // YZ
                 return CreateHeightMap.enmFaceType.YZ;
             }
-            else if (Utility.CompareMeter(dblBoxParam[(int)enmBoundingBox.yMin], dblBoxParam[(int)enmBoundingBox.yMax]))
+            else if (BraranexLib.Utility.CompareMeter(dblBoxParam[(int)enmBoundingBox.yMin], dblBoxParam[(int)enmBoundingBox.yMax]))
             {
                 // XZ
                 return CreateHeightMap.enmFaceType.XZ;
             }
-            else if (Utility.CompareMeter(dblBoxParam[(int)enmBoundingBox.zMin], dblBoxParam[(int)enmBoundingBox.zMax]))
+            else if (BraranexLib.Utility.CompareMeter(dblBoxParam[(int)enmBoundingBox.zMin], dblBoxParam[(int)enmBoundingBox.zMax]))
             {
                 // XY
                 return CreateHeightMap.enmFaceType.XY;
@@ -494,16 +609,16 @@ namespace BRIVIMEX.ES.SWAT.CreateHeightMap
             switch (eFaceType)
             {
                 case CreateHeightMap.enmFaceType.YZ:
-                    dblWidth = Math.Abs(Utility.ConvertMeter(dblBoxParam[(int)enmBoundingBox.yMin]) - Utility.ConvertMeter(dblBoxParam[(int)enmBoundingBox.yMax]));
-                    dblHeight = Math.Abs(Utility.ConvertMeter(dblBoxParam[(int)enmBoundingBox.zMin]) - Utility.ConvertMeter(dblBoxParam[(int)enmBoundingBox.zMax]));
+                    dblWidth = Math.Abs(BraranexLib.Utility.ConvertMeter(dblBoxParam[(int)enmBoundingBox.yMin]) - BraranexLib.Utility.ConvertMeter(dblBoxParam[(int)enmBoundingBox.yMax]));
+                    dblHeight = Math.Abs(BraranexLib.Utility.ConvertMeter(dblBoxParam[(int)enmBoundingBox.zMin]) - BraranexLib.Utility.ConvertMeter(dblBoxParam[(int)enmBoundingBox.zMax]));
                     break;
                 case CreateHeightMap.enmFaceType.XZ:
-                    dblWidth = Math.Abs(Utility.ConvertMeter(dblBoxParam[(int)enmBoundingBox.xMin]) - Utility.ConvertMeter(dblBoxParam[(int)enmBoundingBox.xMax]));
-                    dblHeight = Math.Abs(Utility.ConvertMeter(dblBoxParam[(int)enmBoundingBox.zMin]) - Utility.ConvertMeter(dblBoxParam[(int)enmBoundingBox.zMax]));
+                    dblWidth = Math.Abs(BraranexLib.Utility.ConvertMeter(dblBoxParam[(int)enmBoundingBox.xMin]) - BraranexLib.Utility.ConvertMeter(dblBoxParam[(int)enmBoundingBox.xMax]));
+                    dblHeight = Math.Abs(BraranexLib.Utility.ConvertMeter(dblBoxParam[(int)enmBoundingBox.zMin]) - BraranexLib.Utility.ConvertMeter(dblBoxParam[(int)enmBoundingBox.zMax]));
                     break;
                 default:
-                    dblWidth = Math.Abs(Utility.ConvertMeter(dblBoxParam[(int)enmBoundingBox.xMin]) - Utility.ConvertMeter(dblBoxParam[(int)enmBoundingBox.xMax]));
-                    dblHeight = Math.Abs(Utility.ConvertMeter(dblBoxParam[(int)enmBoundingBox.yMin]) - Utility.ConvertMeter(dblBoxParam[(int)enmBoundingBox.yMax]));
+                    dblWidth = Math.Abs(BraranexLib.Utility.ConvertMeter(dblBoxParam[(int)enmBoundingBox.xMin]) - BraranexLib.Utility.ConvertMeter(dblBoxParam[(int)enmBoundingBox.xMax]));
+                    dblHeight = Math.Abs(BraranexLib.Utility.ConvertMeter(dblBoxParam[(int)enmBoundingBox.yMin]) - BraranexLib.Utility.ConvertMeter(dblBoxParam[(int)enmBoundingBox.yMax]));
                     break;
             }
 

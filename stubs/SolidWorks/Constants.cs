@@ -95,6 +95,7 @@ namespace SolidWorks.Interop.swconst
     {
         swViewEntityType_Edge = 1,
         swViewEntityType_SilhouetteEdge = 2,
+        swViewEntityType_Face = 4,
     }
 
     public enum swPropertyManagerPageCloseReasons_e
@@ -146,6 +147,7 @@ namespace SolidWorks.Interop.swconst
         swSelSKETCHPOINTS = 14,
         swSelEXTSKETCHPOINTS = 15,
         swSelEXTSKETCHSEGS = 16,
+        swSelDRAWINGVIEWS = 17,
     }
 
     /// <summary>寸法の種類(5 = 半径寸法は 016 のコードの数値どおり)</summary>
@@ -168,6 +170,26 @@ namespace SolidWorks.Interop.swconst
     public enum swLengthUnit_e
     {
         swMM = 0,
+        swCM = 1,
+        swMETER = 2,
+        swINCHES = 3,
+        swFEET = 4,
+        swFEETINCHES = 5,
+        swANGSTROM = 6,
+        swNANOMETER = 7,
+        swMICRON = 8,
+        swMIL = 9,
+        swUIN = 10,
+    }
+
+    public enum swUserPreferenceIntegerValue_e
+    {
+        swUnitsLinear = 47,
+    }
+
+    public enum swDestroyNotifyType_e
+    {
+        swDestroyNotifyDestroy = 0,
     }
 
     public enum swColorsBackgroundAppearance_e

@@ -11,6 +11,8 @@ namespace SolidWorks.Interop.sldworks
     /// <summary>図面文書が閉じられるときの通知</summary>
     public delegate int DDrawingDocEvents_DestroyNotifyEventHandler();
 
+    public delegate int DDrawingDocEvents_DestroyNotify2EventHandler(int DestroyType);
+
     public class DrawingDoc : ModelDoc2
     {
         internal XElement activeView;
@@ -23,9 +25,13 @@ namespace SolidWorks.Interop.sldworks
         /// <summary>SldWorks.CloseDoc でこの文書を閉じたときに起きる</summary>
         public event DDrawingDocEvents_DestroyNotifyEventHandler DestroyNotify;
 
+        /// <summary>SldWorks.CloseDoc でこの文書を閉じたときに起きる(swDestroyNotifyDestroy)</summary>
+        public event DDrawingDocEvents_DestroyNotify2EventHandler DestroyNotify2;
+
         internal override void Destroy()
         {
             DestroyNotify?.Invoke();
+            DestroyNotify2?.Invoke((int)SolidWorks.Interop.swconst.swDestroyNotifyType_e.swDestroyNotifyDestroy);
         }
 
         /// <summary>アクティブなビュー(なければ null)</summary>

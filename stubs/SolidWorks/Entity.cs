@@ -41,5 +41,11 @@ namespace SolidWorks.Interop.sldworks
         {
             return Select(Append);
         }
+
+        /// <summary>選択から外す(選択していなければ false)</summary>
+        public bool DeSelect()
+        {
+            return doc.selected.Remove(el);
+        }
     }
 }

@@ -1,4 +1,6 @@
-// スタンドイン: CADホストの面 Face2(ソリッドフィーチャーの <face name body origin xdir normal>。位置と向きは持つときだけ)。
+// スタンドイン: CADホストの面 Face2(ソリッドフィーチャーの <face name body origin xdir normal points>。位置と向きと点は持つときだけ)。
+// 点(x y z …、m)から GetBox を計算する。色(MaterialPropertyValues)は material 属性(9 個の数)に残す。
+using System.Linq;
 using System.Xml.Linq;
 
 namespace SolidWorks.Interop.sldworks
@@ -17,6 +19,42 @@ namespace SolidWorks.Interop.sldworks
         public object Normal
         {
             get { return Xyz.Get(el, "normal"); }
+        }
+
+        /// <summary>面の点を囲む箱 [xMin, yMin, zMin, xMax, yMax, zMax]</summary>
+        public dynamic GetBox()
+        {
+            double[] p = Xyz.Get(el, "points");
+            double[] box = new double[6];
+            for (int i = 0; i < 3; i++)
+            {
+                var axis = p.Where((v, n) => n % 3 == i).ToArray();
+                box[i] = axis.Min();
+                box[i + 3] = axis.Max();
+            }
+            return box;
+        }
+
+        /// <summary>色と質感(double[9])。設定していなければ null</summary>
+        public dynamic MaterialPropertyValues
+        {
+            get { return Xyz.Get(el, "material"); }
+            set
+            {
+                Xyz.Set(el, "material", (double[])value);
+                doc.SetDirty();
+            }
+        }
+
+        public bool IsSame(object FaceIn)
+        {
+            return ReferenceEquals(this, FaceIn);
+        }
+
+        /// <summary>面を持つフィーチャー</summary>
+        public object GetFeature()
+        {
+            return Feature.Of(doc, el.Ancestors("feature").First());
         }
 
         /// <summary>面が属するボディ</summary>

@@ -224,6 +224,19 @@ namespace SolidWorks.Interop.sldworks
             return data.plane.Define(data.Type, data.Distance, data.Angle, data.ReverseDirection, (object[])data.Selections);
         }
 
+        /// <summary>色と質感(double[9]、material 属性)。設定していなければ null。構成の指定は見ない</summary>
+        public object GetMaterialPropertyValues2(int Config_opt, object Config_names)
+        {
+            return Xyz.Get(el, "material");
+        }
+
+        public bool SetMaterialPropertyValues2(object Material_property_values, int Config_opt, object Config_names)
+        {
+            Xyz.Set(el, "material", (double[])Material_property_values);
+            doc.SetDirty();
+            return true;
+        }
+
         /// <summary>フィーチャーが作った面(object[]、なければ null)</summary>
         public object GetFaces()
         {

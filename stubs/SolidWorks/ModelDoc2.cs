@@ -268,6 +268,50 @@ namespace SolidWorks.Interop.sldworks
             selected.Clear();
         }
 
+        /// <summary>名前で選択し直す(SelectByID2 と同じ。座標は使わない)</summary>
+        public bool SelectByID(string Name, string Type, double X, double Y, double Z)
+        {
+            return Extension.SelectByID2(Name, Type, X, Y, Z, false, 0, null, 0);
+        }
+
+        /// <summary>
+        /// 光線 { 始点 x, y, z, 向き x, y, z, 半径 } が通る面(面の点を囲む箱を半径だけ広げたもの)をすべて選択する。
+        /// 種類は面だけを扱う
+        /// </summary>
+        public bool MultiSelectByRay(object RayParams, int SelType, bool Append)
+        {
+            double[] r = (double[])RayParams;
+            if (!Append) selected.Clear();
+            bool any = false;
+            foreach (XElement face in Root.Descendants("face"))
+            {
+                double[] box = (double[])Face2.Of(this, face).GetBox();
+                double lo = 0, hi = double.PositiveInfinity;
+                for (int i = 0; i < 3 && lo <= hi; i++)
+                {
+                    double min = box[i] - r[6], max = box[i + 3] + r[6];
+                    if (r[3 + i] == 0)
+                    {
+                        if (r[i] < min || r[i] > max) hi = -1;
+                        continue;
+                    }
+                    double a = (min - r[i]) / r[3 + i], b = (max - r[i]) / r[3 + i];
+                    lo = Math.Max(lo, Math.Min(a, b));
+                    hi = Math.Min(hi, Math.Max(a, b));
+                }
+                if (lo <= hi)
+                {
+                    Select(face, true);
+                    any = true;
+                }
+            }
+            return any;
+        }
+
+        /// <summary>記録を終えた元に戻す操作の名前(StartRecordingUndoObject から FinishRecordingUndoObject まで)</summary>
+        internal readonly List<string> undoRecords = new List<string>();
+        internal bool recordingUndo;
+
         public void SetAddToDB(bool Flag)
         {
             SketchManager.AddToDB = Flag;

@@ -37,9 +37,10 @@ namespace SolidWorks.Interop.sldworks
         public bool SelectByID2(string Name, string Type, double X, double Y, double Z, bool Append, int Mark, object Callout, int SelectOption)
         {
             double[] pt = { X, Y, Z };
-            // スケッチ、ボディフィーチャー、平面、軸は <feature> 要素
+            // スケッチ、ボディフィーチャー、平面、軸は <feature> 要素、図面ビューは <view>
             // スケッチ点は <point>、スケッチセグメントは <sketchsegment> か線分の要素(<line> など)
-            string tag = Type == "SKETCH" || Type == "BODYFEATURE" || Type == "PLANE" || Type == "AXIS" ? "feature" : Type == "SKETCHPOINT" ? "point" : Type.ToLowerInvariant();
+            string tag = Type == "SKETCH" || Type == "BODYFEATURE" || Type == "PLANE" || Type == "AXIS" ? "feature" : Type == "SKETCHPOINT" ? "point"
+                : Type == "DRAWINGVIEW" ? "view" : Type.ToLowerInvariant();
             XElement el = string.IsNullOrEmpty(Name) && Type == "AXIS"
                 ? doc.Root.Descendants("feature").FirstOrDefault(e => (string)e.Attribute("type") == "RefAxis" && OnLine(pt, RefPlane.Line(Feature.Of(doc, e))))
                 : doc.Root.Descendants().Where(e => e.Name == tag || tag == "sketchsegment" && Sketch.Kinds.Contains(e.Name.LocalName))
@@ -48,6 +49,28 @@ namespace SolidWorks.Interop.sldworks
             if (!Append) doc.selected.Clear();
             if (el == null) return false;
             doc.Select(el, true, Mark, pt);
+            return true;
+        }
+
+        /// <summary>文書の設定(整数)。オプションは使わない(ModelDoc2.GetUserPreferenceIntegerValue と同じ値)</summary>
+        public int GetUserPreferenceInteger(int UserPreferenceValue, int UserPreferenceOption)
+        {
+            return doc.GetUserPreferenceIntegerValue(UserPreferenceValue);
+        }
+
+        /// <summary>元に戻す操作の記録を始める</summary>
+        public bool StartRecordingUndoObject()
+        {
+            doc.recordingUndo = true;
+            return true;
+        }
+
+        /// <summary>記録を終え、ひとつの元に戻す操作として名前を付けて残す(記録していなければ false)</summary>
+        public bool FinishRecordingUndoObject(string Name)
+        {
+            if (!doc.recordingUndo) return false;
+            doc.recordingUndo = false;
+            doc.undoRecords.Add(Name);
             return true;
         }
 

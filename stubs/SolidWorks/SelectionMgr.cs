@@ -1,5 +1,5 @@
 // スタンドイン: CADホストの選択マネージャー SelectionMgr。文書の選択リストを読む(番号は 1 から、マークは問わない)。
-// 選択中の要素は、<edge> が Edge、<silhouette> が SilhouetteEdge、<line> が SketchLine、<dimension> が DisplayDimension、<feature> が Feature として返る。
+// 選択中の要素は、<edge> が Edge、<silhouette> が SilhouetteEdge、<line> が SketchLine、<dimension> が DisplayDimension、<feature> が Feature、図面の <view> が View として返る。
 // 部品では <feature>(平面・軸など)、<face>、<vertex>、スケッチの <point> と線分(<arc> <ellipse> <parabola> <spline> も)を選べる。
 // スケッチの点と線分は、図面と編集中のスケッチでは SKETCH…、それ以外のスケッチでは EXTSKETCH… の種類になる。
 using System.Linq;
@@ -44,6 +44,16 @@ namespace SolidWorks.Interop.sldworks
             return el == null ? (int)swSelectType_e.swSelNOTHING : TypeOf(doc, el);
         }
 
+        public int GetSelectedObjectType2(int Index)
+        {
+            return GetSelectedObjectType3(Index, -1);
+        }
+
+        public int GetSelectedObjectType(int Index)
+        {
+            return GetSelectedObjectType3(Index, -1);
+        }
+
         public object GetSelectedObject6(int Index, int Mark)
         {
             XElement el = At(Index);
@@ -80,6 +90,7 @@ namespace SolidWorks.Interop.sldworks
                 case "dimension": return (int)swSelectType_e.swSelDIMENSIONS;
                 case "face": return (int)swSelectType_e.swSelFACES;
                 case "vertex": return (int)swSelectType_e.swSelVERTICES;
+                case "view": return (int)swSelectType_e.swSelDRAWINGVIEWS;
                 case "point": return own ? (int)swSelectType_e.swSelSKETCHPOINTS : (int)swSelectType_e.swSelEXTSKETCHPOINTS;
                 case "feature":
                     switch ((string)el.Attribute("type"))
@@ -107,6 +118,7 @@ namespace SolidWorks.Interop.sldworks
                 case "dimension": return DisplayDimension.Of(doc, el);
                 case "face": return Face2.Of(doc, el);
                 case "vertex": return Vertex.Of(doc, el);
+                case "view": return View.Of((DrawingDoc)doc, el);
                 case "feature": return Feature.Of(doc, el);
                 case "point": return el.Parent == null ? el.Annotation<SketchPoint>() : SketchPoint.Of(Sketch.Of(doc, el.Parent), el);
             }
@@ -130,12 +142,17 @@ namespace SolidWorks.Interop.sldworks
             return new SelectData();
         }
 
-        /// <summary>選択したものを含む図面ビュー(なければ null)</summary>
+        /// <summary>選択したもの(図面ビューならそれ自身)を含む図面ビュー(なければ null)</summary>
         public object GetSelectedObjectsDrawingView2(int Index, int Mark)
         {
             XElement el = At(Index);
-            XElement view = el == null ? null : el.Ancestors("view").FirstOrDefault();
+            XElement view = el == null ? null : el.AncestorsAndSelf("view").FirstOrDefault();
             return view == null ? null : View.Of((DrawingDoc)doc, view);
+        }
+
+        public View GetSelectedObjectsDrawingView(int Index)
+        {
+            return (View)GetSelectedObjectsDrawingView2(Index, -1);
         }
     }
 }

@@ -203,6 +203,21 @@ namespace SolidWorks.Interop.sldworks
             return true;
         }
 
+        /// <summary>API の処理中か(画面の更新を待たない)。画面を持たないので値を持つだけ</summary>
+        public bool CommandInProgress { get; set; }
+
+        /// <summary>選択フィルターの種類(swSelectType_e)。画面で選ぶときだけに効くので、API の選択には効かない</summary>
+        internal readonly HashSet<int> selectionFilters = new HashSet<int>();
+
+        /// <summary>選択フィルターの種類(int[])をオン/オフする</summary>
+        public void SetSelectionFilters(object SelType, bool State)
+        {
+            foreach (int type in (int[])SelType)
+            {
+                if (State) selectionFilters.Add(type); else selectionFilters.Remove(type);
+            }
+        }
+
         /// <summary>システムの設定(実数)。実数の設定は持たない(設定する操作がない)ので 0</summary>
         public double GetUserPreferenceDoubleValue(int UserPreferenceValue)
         {

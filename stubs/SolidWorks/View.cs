@@ -190,7 +190,7 @@ namespace SolidWorks.Interop.sldworks
             return Visible(EntityType).Count();
         }
 
-        /// <summary>表示エンティティ(object[] の Edge / SilhouetteEdge)。なければ null</summary>
+        /// <summary>表示エンティティ(object[] の Edge / SilhouetteEdge / Face2)。なければ null</summary>
         public object GetVisibleEntities(object Component, int EntityType)
         {
             object[] found = Visible(EntityType).ToArray();
@@ -205,6 +205,10 @@ namespace SolidWorks.Interop.sldworks
                     return el.Elements("edge").Select(e => (object)Edge.Of(doc, e));
                 case (int)swViewEntityType_e.swViewEntityType_SilhouetteEdge:
                     return el.Elements("silhouette").Select(e => (object)SilhouetteEdge.Of(doc, e));
+                case (int)swViewEntityType_e.swViewEntityType_Face:
+                    ModelDoc2 model = ReferencedDocument;
+                    return el.Elements("face").Select(f => model.Root.Descendants("face").First(e => (string)e.Attribute("name") == (string)f.Attribute("name")))
+                        .Select(e => (object)Face2.Of(model, e));
                 default:
                     return Enumerable.Empty<object>();
             }
