@@ -64,6 +64,17 @@ namespace BRIVIMEX.ES.SWAT.Common
             }
             return text.Length > (isPath ? 248 : 255) ? 2 : 0;
         }
+
+        /// <summary>
+        /// 数値チェック
+        /// </summary>
+        /// <param name="text">チェックする文字列</param>
+        /// <returns>true:数値 false:数値でない</returns>
+        public static bool IsNumeric(string text)
+        {
+            double value;
+            return double.TryParse(text, out value);
+        }
         #endregion
 
         #region 単位変換

@@ -196,6 +196,34 @@ namespace BRIVIMEX.ES.SWAT.PastePicture
         #endregion
 
         /// ******************************************
+        ///  コンストラクタ
+        /// ******************************************
+
+        #region "コンストラクタ"
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        /// <param name="_swApp">ソリッドワークス アプリケーションオブジェクト</param>
+        public FrmMain(SolidWorks.Interop.sldworks.SldWorks _swApp)
+        {
+            InitializeComponent();
+
+            swApp = _swApp;
+            swDoc = (ModelDoc2)swApp.ActiveDoc;
+            swDDoc = (DrawingDoc)swDoc;
+            // 図面を閉じたらフォームも閉じる
+            swDDoc.DestroyNotify += swDraw_DestroyNotify;
+
+            ListViewSketchInfo = new List<StructViewSketchInfo>();
+            rPastePictureInfoList = new List<PastePictureInfo>();
+            rDeletePictureList = new List<DeleteSketchPictureInfo>();
+            rOptionInfoList = new List<OptionInfo>();
+
+            EXTENSIONS_IMAGE = new string[] { "bmp", "gif", "jpg", "jpeg", "png", "tif", "tiff" };
+        }
+        #endregion
+
+        /// ******************************************
         ///  イベントハンドラ
         /// ******************************************
         #region "イベントハンドラ"
@@ -212,6 +240,18 @@ namespace BRIVIMEX.ES.SWAT.PastePicture
             this.CreateLayerComboList();
 
             this.SetNewRowValue(0);
+        }
+
+        /// <summary>
+        ///  画像貼り付けフォームクローズ時の処理
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void FrmMain_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            swDDoc.DestroyNotify -= swDraw_DestroyNotify;
+
+            this.OnCommandFinished(e);
         }
         #endregion
 
@@ -1416,6 +1456,18 @@ namespace BRIVIMEX.ES.SWAT.PastePicture
             {
                 Message.ShowOKMessage(PastePicture.DLL_NAME, Resources.MSG_023);
             }
+        }
+
+        /// <summary>
+        /// 図面シートの尺度を取得する。
+        /// </summary>
+        /// <returns>シート座標への倍率(尺度 1:2 なら 2)</returns>
+        private double GetSheetScale()
+        {
+            // [2]:尺度の分子 [3]:尺度の分母
+            double[] sheetProperties = (double[])((Sheet)swDDoc.GetCurrentSheet()).GetProperties();
+
+            return sheetProperties[3] / sheetProperties[2];
         }
 
         /// <summary>

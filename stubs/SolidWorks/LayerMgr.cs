@@ -25,6 +25,13 @@ namespace SolidWorks.Interop.sldworks
             return doc.Root.Elements("layer").Select(e => (string)e.Attribute("name")).ToArray();
         }
 
+        /// <summary>名前の画層(Layer)。なければ null</summary>
+        public object GetLayer(string Name)
+        {
+            XElement el = Find(Name);
+            return el == null ? null : Layer.Of(doc, el);
+        }
+
         /// <summary>画層を加える。1: 追加、0: 名前が空か使用中</summary>
         public int AddLayer(string Name, string Desc, int Color, int Style, int Width)
         {

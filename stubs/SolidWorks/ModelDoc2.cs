@@ -251,10 +251,10 @@ namespace SolidWorks.Interop.sldworks
             return new LayerMgr(this);
         }
 
-        /// <summary>選択中のスケッチ線分(&lt;line&gt; など。付けた寸法も)を削除する</summary>
+        /// <summary>選択中のスケッチ線分(&lt;line&gt; など。付けた寸法も)とスケッチ画像を削除する</summary>
         public void EditDelete()
         {
-            foreach (XElement el in selected.Where(e => Sketch.Kinds.Contains(e.Name.LocalName)))
+            foreach (XElement el in selected.Where(e => Sketch.Kinds.Contains(e.Name.LocalName) || (string)e.Attribute("type") == "SketchBitmap"))
             {
                 el.Remove();
                 SetDirty();
@@ -262,6 +262,20 @@ namespace SolidWorks.Interop.sldworks
             selected.Clear();
         }
 
+
+        /// <summary>名前のフィーチャーを選択に加える。なければ false</summary>
+        public bool SelectByName(int Mark, string Name)
+        {
+            XElement f = Root.Descendants("feature").FirstOrDefault(e => (string)e.Attribute("name") == Name);
+            if (f == null) return false;
+            Select(f, true, Mark);
+            return true;
+        }
+
+        /// <summary>選択モードにする(選択は保持しないので何もしない)</summary>
+        public void SetPickMode()
+        {
+        }
 
         public void ClearSelection2(bool All)
         {
@@ -478,7 +492,7 @@ namespace SolidWorks.Interop.sldworks
             return true;
         }
 
-        /// <summary>別名で保存する。拡張子 .DXF なら DXF に書き出す(文書はそのまま)。書けなければ false</summary>
+        /// <summary>別名で保存する。拡張子 .DXF なら DXF に、.TIF なら SaveAs と同じ画像に書き出す(文書はそのまま)。書けなければ false</summary>
         public bool SaveAs4(string Name, int Version, int Options, ref int Errors, ref int Warnings)
         {
             Errors = 0;
@@ -490,6 +504,10 @@ namespace SolidWorks.Interop.sldworks
                 {
                     Dxf.Write(this, full);
                     return true;
+                }
+                if (Path.GetExtension(full).ToUpperInvariant() == ".TIF")
+                {
+                    return SaveAs(full) == 0;
                 }
                 xml.Save(full);
             }

@@ -42,6 +42,13 @@ namespace SolidWorks.Interop.sldworks
             return el.Elements("point").Count();
         }
 
+        /// <summary>スケッチ点(object[] の SketchPoint)。なければ null</summary>
+        public object GetSketchPoints2()
+        {
+            object[] points = el.Elements("point").Select(e => (object)SketchPoint.Of(this, e)).ToArray();
+            return points.Length == 0 ? null : points;
+        }
+
         public SketchRelationManager RelationManager
         {
             get { return new SketchRelationManager(); }

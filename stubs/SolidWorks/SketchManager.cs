@@ -135,6 +135,32 @@ namespace SolidWorks.Interop.sldworks
             return seg;
         }
 
+        /// <summary>図面の点(&lt;point x y layer&gt;)を線と同じスケッチへ、現在の画層で加える</summary>
+        public SketchPoint CreatePoint(double X, double Y, double Z)
+        {
+            Sketch sk = ((DrawingDoc)doc).ActiveSketch();
+            var el = new XElement("point", new XAttribute("x", Xyz.Num(X)), new XAttribute("y", Xyz.Num(Y)),
+                new XAttribute("layer", (string)doc.Root.Attribute("currentLayer") ?? string.Empty));
+            sk.el.Add(el);
+            doc.SetDirty();
+            return SketchPoint.Of(sk, el);
+        }
+
+        /// <summary>
+        /// 画像ファイルをスケッチ画像として図面の現在のシートに置く(原点 0,0、大きさ 0、角度 0)。
+        /// ファイルがなければ null
+        /// </summary>
+        public SketchPicture InsertSketchPicture(string FileName)
+        {
+            if (!System.IO.File.Exists(FileName)) return null;
+            var el = new XElement("feature", new XAttribute("name", doc.NextFeatureName("Sketch Picture")),
+                new XAttribute("type", "SketchBitmap"), new XAttribute("file", FileName));
+            XElement sheet = ((DrawingDoc)doc).activeView ?? doc.Root.Element("sheet");
+            sheet.AncestorsAndSelf("sheet").First().Add(el);
+            doc.SetDirty();
+            return SketchPicture.Of(doc, el);
+        }
+
         /// <summary>
         /// 編集中のスケッチがあれば閉じる。なければ、選択中の平面(または面)に新しいスケッチを作るか、選択中のスケッチを編集する
         /// </summary>

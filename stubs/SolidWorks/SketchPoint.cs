@@ -26,6 +26,12 @@ namespace SolidWorks.Interop.sldworks
         public double Y { get; private set; }
         public double Z { get { return 0; } }
 
+        /// <summary>画層名(スケッチの点の layer 属性。なければ空)</summary>
+        public string Layer
+        {
+            get { return point == null ? string.Empty : (string)point.Attribute("layer") ?? string.Empty; }
+        }
+
         /// <summary>選択する。線分の端点は、その座標の(スケッチの外の)&lt;point x y&gt; として選ぶ</summary>
         public bool Select4(bool Append, SelectData Data)
         {

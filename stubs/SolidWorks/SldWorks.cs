@@ -9,7 +9,7 @@ using SolidWorks.Interop.swconst;
 
 namespace SolidWorks.Interop.sldworks
 {
-    public class SldWorks
+    public class SldWorks : ISldWorks
     {
         internal readonly List<ModelDoc2> docs = new List<ModelDoc2>();
         internal ModelDoc2 active;
