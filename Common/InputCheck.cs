@@ -20,6 +20,8 @@ namespace BRIVIMEX.ES.SWAT.Common
             FileName = ファイル名,
             /// <summary>ディレクトリパスの別名(InputCheckText2 では 248 文字まで)</summary>
             Path = ディレクトリパス,
+            /// <summary>ファイル名の別名</summary>
+            cttFileName = ファイル名,
         }
 
         #region 文字列チェック

@@ -710,9 +710,9 @@ namespace BRIVIMEX.ES.SWAT.RegistBomProperty
                 {
                     str = objBomTable.GetEntryText(i, posElementName).Trim();
 
-                    // Rows with a duplicated element name are passed over without advancing
-                    // dataCnt, so each later row moves one grid column to the left.
-                    if (deleteElementName.Contains(str) == false)
+                    // Rows with an empty or duplicated element name get no grid column and are
+                    // passed over without advancing dataCnt.
+                    if (str.Length > 0 && deleteElementName.Contains(str) == false)
                     {
                         dataCnt = dataCnt + 1;
                         k = 0;
@@ -855,12 +855,12 @@ namespace BRIVIMEX.ES.SWAT.RegistBomProperty
                     //Regular Expressionを利用して「<br>」「<FONT COLOR=BLUE>…</FONT>」のタグを削除
                     str = Regex.Replace(bomTable.get_Text(i, j), "<.*?>", string.Empty).Trim();
 
-                    // Columns whose title is empty get no entry, so rGetTableInfoList is indexed
-                    // by titled columns only. ConnectComponent reads entry l as grid row l + 1.
+                    // Columns whose title is empty or repeated get no entry, as they get no grid
+                    // row, so ConnectComponent reads entry l as grid row l + 1.
                     GetTableInfo rgetTableInfo = new GetTableInfo();
 
                     //BOM表の場合、項目名が空白の時もある。
-                    if (bomTable.GetColumnTitle(j) != "")
+                    if (bomTable.GetColumnTitle(j) != "" && titleList[str].Equals(1))
                     {
                         rgetTableInfo.columnTitle = bomTable.GetColumnTitle(j);
                         rgetTableInfo.columnDataType = bomTable.GetColumnType(j);
@@ -986,7 +986,7 @@ namespace BRIVIMEX.ES.SWAT.RegistBomProperty
                     //Regular Expressionを利用して「<br>」「<FONT COLOR=BLUE>…</FONT>」のタグを削除
                     str = Regex.Replace(bomTable.get_Text(i, posElementName), "<.*?>", string.Empty).Trim();
                     
-                    if (deleteElementName.Contains(str) == false)
+                    if (str.Length > 0 && deleteElementName.Contains(str) == false)
                     {
                         dataCnt = dataCnt + 1;
                         k = 0;
@@ -1254,6 +1254,35 @@ namespace BRIVIMEX.ES.SWAT.RegistBomProperty
                 {
                     return false;
                 }
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// アセンブリの全ての構成部品を収集する
+        /// </summary>
+        /// <param name="swModel">ビューが参照するアセンブリ</param>
+        /// <returns>false:構成部品の情報を取得できない</returns>
+        /// <remarks></remarks>
+        private bool GetComponents(ModelDoc2 swModel)
+        {
+            try
+            {
+                // 下位のアセンブリの構成部品も含めて全て
+                object[] swComps = (object[])((AssemblyDoc)swModel).GetComponents(false);
+                if (swComps != null)
+                {
+                    foreach (Component2 swComp in swComps)
+                    {
+                        dicComp.Add(new clsComponentInfo(swComp.GetPathName(), (ModelDoc2)swComp.GetModelDoc2()));
+                    }
+                }
+            }
+            catch
+            {
+                // 読み込まれていない構成部品など
+                return false;
             }
 
             return true;

@@ -44,5 +44,11 @@ namespace SolidWorks.Interop.sldworks
             object[] children = el.Elements("configuration").Select(e => (object)Of(doc, e)).ToArray();
             return children.Length == 0 ? null : children;
         }
+
+        /// <summary>この構成のユーザー定義プロパティ</summary>
+        public CustomPropertyManager CustomPropertyManager
+        {
+            get { return new CustomPropertyManager(doc, el); }
+        }
     }
 }

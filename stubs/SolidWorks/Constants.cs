@@ -43,12 +43,24 @@ namespace SolidWorks.Interop.swconst
     public enum swSaveAsOptions_e
     {
         swSaveAsOptions_Silent = 1,
+        swSaveAsOptions_SaveReferenced = 4,
     }
 
     public enum swDrawViewTypes_e
     {
         swDrawingSheet = 1,
         swDrawSheet = 1,
+    }
+
+    public enum swDrawingViewTypes_e
+    {
+        swDrawingSheet = 1,
+    }
+
+    public enum swCustomInfoType_e
+    {
+        swCustomInfoUnknown = 0,
+        swCustomInfoText = 30,
     }
 
     public enum swAnnotationType_e

@@ -3,6 +3,7 @@
 // swCustomInfoType_e、省略時は文字列)。
 using System.Linq;
 using System.Xml.Linq;
+using SolidWorks.Interop.swconst;
 
 namespace SolidWorks.Interop.sldworks
 {
@@ -41,6 +42,57 @@ namespace SolidWorks.Interop.sldworks
             ResolvedValOut = ValOut;
             WasResolved = p != null;
             return p == null ? 1 : 0;
+        }
+
+        /// <summary>名前・種類・値の配列(string[] / int[] / string[])を返し、件数を返す</summary>
+        public int GetAll(ref object PropNames, ref object PropTypes, ref object PropValues)
+        {
+            XElement[] props = owner.Elements("property").ToArray();
+            PropNames = props.Select(e => (string)e.Attribute("name")).ToArray();
+            PropTypes = props.Select(e => Type(e)).ToArray();
+            PropValues = props.Select(e => (string)e.Attribute("value") ?? string.Empty).ToArray();
+            return props.Length;
+        }
+
+        private static int Type(XElement e)
+        {
+            return (int?)e.Attribute("type") ?? (int)swCustomInfoType_e.swCustomInfoText;
+        }
+
+        /// <summary>種類(swCustomInfoType_e)。ない名前は swCustomInfoUnknown</summary>
+        public int GetType2(string FieldName)
+        {
+            XElement p = Find(FieldName);
+            return p == null ? (int)swCustomInfoType_e.swCustomInfoUnknown : Type(p);
+        }
+
+        /// <summary>値を変える。0:変えた 1:その名前がない</summary>
+        public int Set(string FieldName, string FieldValue)
+        {
+            XElement p = Find(FieldName);
+            if (p == null) return 1;
+            p.SetAttributeValue("value", FieldValue);
+            doc.SetDirty();
+            return 0;
+        }
+
+        /// <summary>削除する。0:削除した 1:その名前がない</summary>
+        public int Delete(string FieldName)
+        {
+            XElement p = Find(FieldName);
+            if (p == null) return 1;
+            p.Remove();
+            doc.SetDirty();
+            return 0;
+        }
+
+        /// <summary>追加する。既にある名前は変えない。1:追加した 0:既にある</summary>
+        public int Add2(string FieldName, int FieldType, string FieldValue)
+        {
+            if (Find(FieldName) != null) return 0;
+            owner.Add(new XElement("property", new XAttribute("name", FieldName), new XAttribute("type", FieldType), new XAttribute("value", FieldValue)));
+            doc.SetDirty();
+            return 1;
         }
     }
 }

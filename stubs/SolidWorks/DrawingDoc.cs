@@ -95,6 +95,20 @@ namespace SolidWorks.Interop.sldworks
             return sheet == null ? null : View.Of(this, sheet);
         }
 
+        /// <summary>名前でフィーチャーを探す(なければ null)</summary>
+        public object FeatureByName(string Name)
+        {
+            XElement f = Root.Descendants("feature").FirstOrDefault(e => (string)e.Attribute("name") == Name);
+            return f == null ? null : Feature.Of(this, f);
+        }
+
+        /// <summary>シートごとのビュー(object[] の object[])。各シートの配列はシート自身から始まる</summary>
+        public object GetViews()
+        {
+            return Root.Elements("sheet").Select(s => (object)new object[] { View.Of(this, s) }
+                .Concat(s.Elements("view").Select(v => (object)View.Of(this, v))).ToArray()).ToArray();
+        }
+
         /// <summary>レイヤーを作る。同名のレイヤーがあれば色を置き換える</summary>
         public bool CreateLayer(string Name, string Desc, int Color, int Style, int Width, bool Visible)
         {

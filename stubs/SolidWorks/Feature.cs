@@ -139,7 +139,7 @@ namespace SolidWorks.Interop.sldworks
         }
 
         /// <summary>このフィーチャーを持つフィーチャー(入れ子の外側の &lt;feature&gt;)。トップレベルなら null</summary>
-        public object GetOwnerFeature()
+        public dynamic GetOwnerFeature()
         {
             return el.Parent.Name == "feature" ? Of(doc, el.Parent) : null;
         }
@@ -190,9 +190,10 @@ namespace SolidWorks.Interop.sldworks
             return next == null ? null : DisplayDimension.Of(doc, next);
         }
 
-        /// <summary>フィーチャーの実体。スケッチ(ProfileFeature)なら Sketch、平面なら RefPlane(同じオブジェクトが兼ねる)、ほかは null</summary>
+        /// <summary>フィーチャーの実体。スケッチ(ProfileFeature)なら Sketch、平面なら RefPlane(同じオブジェクトが兼ねる)、部品表(BomFeat)なら BomFeature、ほかは null</summary>
         public dynamic GetSpecificFeature2()
         {
+            if (GetTypeName() == "BomFeat") return BomFeature.Of(doc, el);
             return GetTypeName() == "ProfileFeature" ? Sketch.Of(doc, el) : (Feature)(this as RefPlane);
         }
 

@@ -477,6 +477,12 @@ namespace SolidWorks.Interop.sldworks
             return DisplayDimension.Of(this, dim);
         }
 
+        /// <summary>アクティブな構成(構成がなければ null)</summary>
+        public object GetActiveConfiguration()
+        {
+            return ConfigurationManager.ActiveConfiguration;
+        }
+
         public ModelDocExtension Extension
         {
             get { return new ModelDocExtension(this); }

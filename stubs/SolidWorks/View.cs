@@ -75,6 +75,32 @@ namespace SolidWorks.Interop.sldworks
             }
         }
 
+        /// <summary>ビューが表すモデルのパス(model 属性を絶対パスにしたもの、なければ空)</summary>
+        public string GetReferencedModelName()
+        {
+            string model = (string)el.Attribute("model");
+            return model == null ? string.Empty : doc.Resolve(model);
+        }
+
+        /// <summary>部品表にリンクしているか(bom 属性がある)</summary>
+        public bool GetKeepLinkedToBOM()
+        {
+            return el.Attribute("bom") != null;
+        }
+
+        /// <summary>リンクしている部品表の名前(bom 属性、なければ空)</summary>
+        public string GetKeepLinkedToBOMName()
+        {
+            return (string)el.Attribute("bom") ?? string.Empty;
+        }
+
+        /// <summary>ビューの Excel 形式の部品表(&lt;bomtable&gt;、なければ null)</summary>
+        public object GetBomTable()
+        {
+            XElement table = el.Element("bomtable");
+            return table == null ? null : new BomTable(table);
+        }
+
         /// <summary>ビューの外形 [minX, minY, maxX, maxY](m、outline 属性)</summary>
         public dynamic GetOutline()
         {
