@@ -190,7 +190,7 @@ namespace BRIVIMEX.ES.SWAT.QRCodeGenerator
             {
                 return 0x120;
             }
-            bool flag2 = !System.Text.RegularExpressions.Regex.IsMatch(text, "^[a - zA - Z0 - 9! -/:-@¥[-`{-~]+$");
+            bool flag2 = System.Text.RegularExpressions.Regex.IsMatch(text, "^[a-zA-Z0-9!-/:-@¥[-`{-~]+$");
             System.Text.Encoding encoding = System.Text.Encoding.GetEncoding("Shift_JIS");
             bool flag3 = false;
             // The byte count can equal the character count only if every character takes one byte

@@ -39,6 +39,35 @@ namespace BRIVIMEX.ES.SWAT.QRCodeGenerator
             swApp = _swApp;
             allCompsPath = new List<string>();
         }
+
+        /// <summary>
+        /// 図面の選択変更を受け取り、一覧の列(0 列目は選択のチェックボックス)を用意します。
+        /// ビューが選択済みなら、そのコンポーネント一覧を表示します。
+        /// </summary>
+        private void FrmSelectComponent_Load(object sender, EventArgs e)
+        {
+            swModel = (ModelDoc2)swApp.ActiveDoc;
+            swDrawDocument = (DrawingDoc)swModel;
+            swDrawDocument.NewSelectionNotify += swDrawDocument_NewSelectionNotify;
+
+            dgv_Comp.AllowUserToAddRows = false;
+            dgv_Comp.Columns.Add(new DataGridViewCheckBoxColumn());
+            dgv_Comp.ColumnCount = 3;
+            dgv_Comp.Columns[0].HeaderText = "選択";
+            dgv_Comp.Columns[1].HeaderText = "名前";
+            dgv_Comp.Columns[2].HeaderText = "種類";
+            dgv_Comp.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+
+            if (swDrawDocument.ActiveDrawingView != null)
+            {
+                DrawView_Click();
+            }
+        }
+
+        private void FrmSelectComponent_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            swDrawDocument.NewSelectionNotify -= swDrawDocument_NewSelectionNotify;
+        }
         private void dgv_Comp_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             // Column 0 holds the selection flag. Clearing every other checked row makes it behave

@@ -160,6 +160,7 @@ namespace SolidWorks.Interop.swconst
         swSelEXTSKETCHPOINTS = 15,
         swSelEXTSKETCHSEGS = 16,
         swSelDRAWINGVIEWS = 17,
+        swSelCOMPONENTS = 20,
     }
 
     /// <summary>寸法の種類(5 = 半径寸法は 016 のコードの数値どおり)</summary>

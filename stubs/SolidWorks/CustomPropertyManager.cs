@@ -29,9 +29,23 @@ namespace SolidWorks.Interop.sldworks
         }
 
         /// <summary>名前(string[])。なければ null</summary>
-        public object GetNames()
+        public dynamic GetNames()
         {
             return Count == 0 ? null : owner.Elements("property").Select(e => (string)e.Attribute("name")).ToArray();
+        }
+
+        /// <summary>
+        /// すべてのプロパティ(名前 string[]、種類 int[]、値と評価後の値 object[]、構成へのリンク int[])。数を返す
+        /// </summary>
+        public int GetAll3(ref object PropNames, ref object PropTypes, ref object PropValues, ref object Resolved, ref object PropLink)
+        {
+            XElement[] props = owner.Elements("property").ToArray();
+            PropNames = props.Select(e => (string)e.Attribute("name")).ToArray();
+            PropTypes = props.Select(e => (int?)e.Attribute("type") ?? 30).ToArray();
+            PropValues = props.Select(e => (object)((string)e.Attribute("value") ?? string.Empty)).ToArray();
+            Resolved = PropValues;
+            PropLink = new int[props.Length];
+            return props.Length;
         }
 
         /// <summary>値と評価後の値(式は評価しないので同じ)。0:取得した 1:その名前がない</summary>

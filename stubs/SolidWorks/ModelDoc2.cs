@@ -246,6 +246,11 @@ namespace SolidWorks.Interop.sldworks
             get { return selectionMgr ?? (selectionMgr = new SelectionMgr(this)); }
         }
 
+        public SelectionMgr ISelectionManager
+        {
+            get { return SelectionManager; }
+        }
+
         public object GetLayerManager()
         {
             return new LayerMgr(this);

@@ -1,5 +1,5 @@
 // スタンドイン: CADホストの選択マネージャー SelectionMgr。文書の選択リストを読む(番号は 1 から、マークは問わない)。
-// 選択中の要素は、<edge> が Edge、<silhouette> が SilhouetteEdge、<line> が SketchLine、<dimension> が DisplayDimension、<feature> が Feature、図面の <view> が View として返る。
+// 選択中の要素は、<component> が図面では DrawingComponent(ほかでは Component2)、<edge> が Edge、<silhouette> が SilhouetteEdge、<line> が SketchLine、<dimension> が DisplayDimension、<feature> が Feature、図面の <view> が View として返る。
 // 部品では <feature>(平面・軸など)、<face>、<vertex>、スケッチの <point> と線分(<arc> <ellipse> <parabola> <spline> も)を選べる。
 // スケッチの点と線分は、図面と編集中のスケッチでは SKETCH…、それ以外のスケッチでは EXTSKETCH… の種類になる。
 using System.Linq;
@@ -91,6 +91,7 @@ namespace SolidWorks.Interop.sldworks
                 case "face": return (int)swSelectType_e.swSelFACES;
                 case "vertex": return (int)swSelectType_e.swSelVERTICES;
                 case "view": return (int)swSelectType_e.swSelDRAWINGVIEWS;
+                case "component": return (int)swSelectType_e.swSelCOMPONENTS;
                 case "point": return own ? (int)swSelectType_e.swSelSKETCHPOINTS : (int)swSelectType_e.swSelEXTSKETCHPOINTS;
                 case "feature":
                     switch ((string)el.Attribute("type"))
@@ -119,6 +120,7 @@ namespace SolidWorks.Interop.sldworks
                 case "face": return Face2.Of(doc, el);
                 case "vertex": return Vertex.Of(doc, el);
                 case "view": return View.Of((DrawingDoc)doc, el);
+                case "component": return doc is DrawingDoc ? (object)DrawingComponent.Of(doc, el) : Component2.Of(doc, el);
                 case "feature": return Feature.Of(doc, el);
                 case "point": return el.Parent == null ? el.Annotation<SketchPoint>() : SketchPoint.Of(Sketch.Of(doc, el.Parent), el);
             }
@@ -148,6 +150,14 @@ namespace SolidWorks.Interop.sldworks
             XElement el = At(Index);
             XElement view = el == null ? null : el.AncestorsAndSelf("view").FirstOrDefault();
             return view == null ? null : View.Of((DrawingDoc)doc, view);
+        }
+
+        /// <summary>選択したものを含む構成部品(図面では DrawingComponent、なければ null)</summary>
+        public object GetSelectedObjectsComponent4(int Index, int Mark)
+        {
+            XElement el = At(Index);
+            XElement comp = el == null ? null : el.AncestorsAndSelf("component").FirstOrDefault();
+            return comp == null ? null : Wrap(doc, comp);
         }
 
         public View GetSelectedObjectsDrawingView(int Index)

@@ -101,6 +101,14 @@ namespace SolidWorks.Interop.sldworks
             return table == null ? null : new BomTable(table);
         }
 
+        /// <summary>ビューに見える構成部品(object[] の Component2。子を持たない path 付きの &lt;component&gt;)。なければ null</summary>
+        public object GetVisibleComponents()
+        {
+            object[] comps = el.Descendants("component").Where(c => c.Attribute("path") != null && c.Element("component") == null)
+                .Select(c => (object)Component2.Of(doc, c)).ToArray();
+            return comps.Length == 0 ? null : comps;
+        }
+
         /// <summary>ビューの外形 [minX, minY, maxX, maxY](m、outline 属性)</summary>
         public dynamic GetOutline()
         {
