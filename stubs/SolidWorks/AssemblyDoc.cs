@@ -36,5 +36,24 @@ namespace SolidWorks.Interop.sldworks
             object[] comps = els.Select(e => (object)Component2.Of(this, e)).ToArray();
             return comps.Length == 0 ? null : comps;
         }
+
+        /// <summary>
+        /// 構成部品(Component2 またはその配列)を、Where(構成部品、またはフォルダーなどのフィーチャー)の直前へ移す
+        /// (MoveWhere 2。ほかの値は扱わず false)。ツリーの順は要素の順
+        /// </summary>
+        public bool ReorderComponents(object ComponentsToMove, object Where, int MoveWhere)
+        {
+            XElement target = Where is Component2 ? ((Component2)Where).el : ((Feature)Where).el;
+            object[] comps = ComponentsToMove as object[] ?? new[] { ComponentsToMove };
+            if (MoveWhere != 2) return false;
+            foreach (Component2 c in comps)
+            {
+                if (c.el == target) continue;
+                c.el.Remove();
+                target.AddBeforeSelf(c.el);
+            }
+            SetDirty();
+            return true;
+        }
     }
 }

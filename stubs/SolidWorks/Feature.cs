@@ -121,8 +121,10 @@ namespace SolidWorks.Interop.sldworks
             }
         }
 
+        /// <summary>種類(type 属性)。アセンブリの構成部品(&lt;component&gt;)は "Reference"</summary>
         public string GetTypeName()
         {
+            if (el.Name == "component") return "Reference";
             return (string)el.Attribute("type") ?? string.Empty;
         }
 
@@ -149,10 +151,16 @@ namespace SolidWorks.Interop.sldworks
             return (string)el.Attribute("suppressed") == "true";
         }
 
+        /// <summary>フィーチャーツリーに並ぶ要素か: &lt;feature&gt; と、アセンブリ直下の構成部品 &lt;component&gt;</summary>
+        internal static bool InTree(ModelDoc2 doc, XElement e)
+        {
+            return e.Name == "feature" || (e.Name == "component" && e.Parent == doc.Root && doc is AssemblyDoc);
+        }
+
         /// <summary>次の(同じ階層の)フィーチャー。なければ null</summary>
         public object GetNextFeature()
         {
-            XElement next = el.ElementsAfterSelf("feature").FirstOrDefault();
+            XElement next = el.ElementsAfterSelf().FirstOrDefault(e => InTree(doc, e));
             return next == null ? null : Of(doc, next);
         }
 
@@ -190,9 +198,10 @@ namespace SolidWorks.Interop.sldworks
             return next == null ? null : DisplayDimension.Of(doc, next);
         }
 
-        /// <summary>フィーチャーの実体。スケッチ(ProfileFeature)なら Sketch、平面なら RefPlane(同じオブジェクトが兼ねる)、部品表(BomFeat)なら BomFeature、ほかは null</summary>
+        /// <summary>フィーチャーの実体。スケッチ(ProfileFeature)なら Sketch、平面なら RefPlane(同じオブジェクトが兼ねる)、部品表(BomFeat)なら BomFeature、構成部品なら Component2、ほかは null</summary>
         public dynamic GetSpecificFeature2()
         {
+            if (el.Name == "component") return Component2.Of(doc, el);
             if (GetTypeName() == "BomFeat") return BomFeature.Of(doc, el);
             return GetTypeName() == "ProfileFeature" ? Sketch.Of(doc, el) : (Feature)(this as RefPlane);
         }

@@ -136,7 +136,7 @@ namespace SolidWorks.Interop.sldworks
         /// <summary>最初のフィーチャー(なければ null)</summary>
         public object FirstFeature()
         {
-            XElement first = Root.Element("feature");
+            XElement first = Root.Elements().FirstOrDefault(e => Feature.InTree(this, e));
             return first == null ? null : Feature.Of(this, first);
         }
 
