@@ -17,6 +17,7 @@ namespace BRIVIMEX.ES.SWAT.Common
             ConditionalSuppress,
             CaptureImage,
             PropertyCheck,
+            GetBodyInfo,
         };
 
         /// <summary>メニュー項目(プロパティページの UI インスタンスのキー)</summary>

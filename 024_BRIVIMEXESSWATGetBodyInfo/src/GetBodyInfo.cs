@@ -4,6 +4,7 @@ using SolidWorks.Interop.sldworks;
 using SolidWorks.Interop.swconst;
 
 using BRIVIMEX.ES.SWAT.Common;
+using Message = BRIVIMEX.ES.SWAT.Common.Message;
 
 
 namespace BRIVIMEX.ES.SWAT.GetBodyInfo

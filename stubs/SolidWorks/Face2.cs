@@ -24,7 +24,12 @@ namespace SolidWorks.Interop.sldworks
         /// <summary>面の点を囲む箱 [xMin, yMin, zMin, xMax, yMax, zMax]</summary>
         public dynamic GetBox()
         {
-            double[] p = Xyz.Get(el, "points");
+            return Box(Xyz.Get(el, "points"));
+        }
+
+        /// <summary>点(x y z …)を囲む箱 { xmin, ymin, zmin, xmax, ymax, zmax }</summary>
+        internal static double[] Box(double[] p)
+        {
             double[] box = new double[6];
             for (int i = 0; i < 3; i++)
             {

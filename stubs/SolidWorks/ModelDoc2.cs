@@ -98,7 +98,7 @@ namespace SolidWorks.Interop.sldworks
         {
             if (!bodies.TryGetValue(name, out Body2 b))
             {
-                b = new Body2(name);
+                b = new Body2(name) { doc = this };
                 bodies[name] = b;
             }
             return b;

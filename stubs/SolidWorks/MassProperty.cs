@@ -1,0 +1,28 @@
+// スタンドイン: CADホストの質量特性 MassProperty。形状を計算しないので、モデルファイルが持つ値
+// <massproperty volume="…" mass="…" />(m³、kg。なければ 0)を返す。
+using System.Xml.Linq;
+
+namespace SolidWorks.Interop.sldworks
+{
+    public class MassProperty
+    {
+        private readonly XElement el;
+
+        internal MassProperty(ModelDoc2 doc)
+        {
+            el = doc.Root.Element("massproperty") ?? new XElement("massproperty");
+        }
+
+        /// <summary>体積(m³)</summary>
+        public double Volume
+        {
+            get { return Held.Num(el, "volume"); }
+        }
+
+        /// <summary>質量(kg)</summary>
+        public double Mass
+        {
+            get { return Held.Num(el, "mass"); }
+        }
+    }
+}
