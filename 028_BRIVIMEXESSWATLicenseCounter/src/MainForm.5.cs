@@ -83,7 +83,7 @@ namespace BRIVIMEX.ES.SWAT.LicenseCounter
                                 {
                                     strList.Add(date + "," + lic);
                                 }
-                                else if (strList[strList.Count - 1] != lic)
+                                else if (strList[strList.Count - 1] != date + "," + lic)
                                 {
                                     strList.Add(date + "," + lic);
                                 }

@@ -1013,7 +1013,8 @@ namespace BRIVIMEX.ES.SWAT.LicenseCounter
                 string licensensmae = string.Empty;
                 foreach (string s in licenseList)
                 {
-                    if (line.Contains(s))
+                    // 引用符ごと比べる(swofficepremium_cwpro を swofficepremium と取り違えない)
+                    if (line.Contains("\"" + s + "\""))
                     {
                         licensensmae = s;
                         sb1.Append(s + ",");
