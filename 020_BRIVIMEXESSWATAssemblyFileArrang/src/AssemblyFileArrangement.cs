@@ -6,6 +6,7 @@ using SolidWorks.Interop.swconst;
 using System.Windows.Forms;
 using System.IO;
 using BRIVIMEX.ES.SWAT.Common;
+using Message = BRIVIMEX.ES.SWAT.Common.Message;
 using BRIVIMEX.ES.SWAT.AssemblyFileArrangement.Properties;
 
 namespace BRIVIMEX.ES.SWAT.AssemblyFileArrangement
@@ -25,6 +26,16 @@ namespace BRIVIMEX.ES.SWAT.AssemblyFileArrangement
         public AssemblyFileArrangement(SldWorks _swApp)
         {
             swApp = _swApp;
+        }
+
+        /// <summary>
+        /// メイン画面を表示する。画面を閉じるとCommandFinishedを通知する
+        /// </summary>
+        public void Run()
+        {
+            this.frmMain = new FrmMain(swApp);
+            this.frmMain.CommandFinished += rm_CommandFinished;
+            this.frmMain.Show();
         }
 
         /// <summary>
@@ -360,9 +371,10 @@ namespace BRIVIMEX.ES.SWAT.AssemblyFileArrangement
                         }
                     }
                     // The arguments are the referencing document at its new location, the old
-                    // reference in the top folder, and the new reference in its own folder.
+                    // reference beside it (where the copy finds the file), and the new reference in
+                    // its own folder.
                     swApp.ReplaceReferencedDocument(lsPath + "\\" + lsOldFileName,
-                                                    txtMoveFolder.Text + "\\" + lsFileName,
+                                                    lsPath + "\\" + lsFileName,
                                                     lsSet[1] + "\\" + lsFileName);
                 }
             }

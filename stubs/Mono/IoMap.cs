@@ -2,6 +2,7 @@
 // コードの Windows 形式のパス(ドライブ文字、\ 区切り)がそのままファイル名になる。
 // MONO_IOMAP が all / drive / case を含むとき、Path.GetFullPath と FileStream に prefix を一度だけ差し込み、
 // \ を / に、先頭の "C:" などのドライブ文字を取り除いて(旧 MONO_IOMAP と同じ)解決する。
+// Windows 形式のフォルダーで探した Directory.GetFiles の結果は \ 区切りにする。
 // Mono では空になる Environment.GetFolderPath(ProgramFiles) は Windows の "C:\Program Files" (を同じく変換したもの)を返す。
 using System;
 using System.IO;
@@ -31,6 +32,9 @@ namespace Stubs
                     harmony.Patch(ctor, new HarmonyMethod(typeof(IoMap).GetMethod(nameof(Prefix))));
                 }
             }
+            // Windows 形式で渡したフォルダーから探したファイルは、Windows と同じく \ 区切りで返す
+            harmony.Patch(typeof(Directory).GetMethod("GetFiles", new[] { typeof(string), typeof(string), typeof(SearchOption) }),
+                postfix: new HarmonyMethod(typeof(IoMap).GetMethod(nameof(FilesPostfix))));
             harmony.Patch(typeof(Environment).GetMethod("GetFolderPath", new[] { typeof(Environment.SpecialFolder), typeof(Environment.SpecialFolderOption) }),
                 postfix: new HarmonyMethod(typeof(IoMap).GetMethod(nameof(FolderPostfix))));
         }
@@ -38,6 +42,14 @@ namespace Stubs
         public static void FolderPostfix(Environment.SpecialFolder folder, ref string __result)
         {
             if (folder == Environment.SpecialFolder.ProgramFiles && string.IsNullOrEmpty(__result)) __result = Map(@"C:\Program Files");
+        }
+
+        public static void FilesPostfix(string path, ref string[] __result)
+        {
+            if (path.Contains("\\") || (path.Length >= 2 && path[1] == ':'))
+            {
+                for (int i = 0; i < __result.Length; i++) __result[i] = __result[i].Replace('/', '\\');
+            }
         }
 
         public static void Prefix(ref string path)

@@ -176,6 +176,70 @@ namespace SolidWorks.Interop.sldworks
             return true;
         }
 
+        /// <summary>
+        /// ファイルが参照するファイル(アセンブリ直下の &lt;component path&gt; と図面ビューの model。重複なし、書かれた順)の
+        /// { ファイル名, パス, … }(object[])。Traverseflag なら参照先の参照もたどる。参照がなければ null
+        /// </summary>
+        public object GetDocumentDependencies2(string Document, bool Traverseflag, bool Searchflag, bool AddReadOnlyInfo)
+        {
+            object[] found = Dependencies(Document, Traverseflag, new List<string>())
+                .SelectMany(p => new object[] { p.Substring(p.LastIndexOfAny(new[] { '\\', '/' }) + 1), p }).ToArray();
+            return found.Length == 0 ? null : found;
+        }
+
+        /// <summary>GetDocumentDependencies2 の配列の要素数(参照ひとつに 2)。Traverseflag 1 で参照先もたどる</summary>
+        public int GetDocumentDependenciesCount(string Document, int Traverseflag, int Searchflag)
+        {
+            return Dependencies(Document, Traverseflag != 0, new List<string>()).Count * 2;
+        }
+
+        /// <summary>
+        /// ファイル ReferencingDocument の参照のうち ReferencedDocument を指すもの(絶対パスにして比べる)を NewReference に
+        /// 書き換えて保存する。書き換えがなければ false
+        /// </summary>
+        public bool ReplaceReferencedDocument(string ReferencingDocument, string ReferencedDocument, string NewReference)
+        {
+            string file = Path.GetFullPath(ReferencingDocument);
+            if (!File.Exists(file)) return false;
+            XDocument x = XDocument.Load(file);
+            bool changed = false;
+            foreach (XAttribute a in References(x).Where(a => string.Equals(Path.GetFullPath(RefPath(ReferencingDocument, a.Value)),
+                Path.GetFullPath(ReferencedDocument), StringComparison.OrdinalIgnoreCase)))
+            {
+                a.Value = NewReference;
+                changed = true;
+            }
+            if (changed) x.Save(file);
+            return changed;
+        }
+
+        private static IEnumerable<XAttribute> References(XDocument x)
+        {
+            return x.Root.Elements("component").Attributes("path").Concat(x.Root.Descendants("view").Attributes("model"));
+        }
+
+        /// <summary>ファイルの参照を found に加えていく(traverse なら参照先も)</summary>
+        private static List<string> Dependencies(string document, bool traverse, List<string> found)
+        {
+            if (!File.Exists(document)) return found;
+            foreach (XAttribute a in References(XDocument.Load(Path.GetFullPath(document))))
+            {
+                string p = RefPath(document, a.Value);
+                if (found.Contains(p, StringComparer.OrdinalIgnoreCase)) continue;
+                found.Add(p);
+                if (traverse) Dependencies(p, true, found);
+            }
+            return found;
+        }
+
+        /// <summary>参照のパス: 絶対パスはそのまま、相対パスは参照元のフォルダーに参照元と同じ区切り文字でつなぐ</summary>
+        private static string RefPath(string document, string path)
+        {
+            if (Path.IsPathRooted(path) || (path.Length > 1 && path[1] == ':')) return path;
+            char sep = document.Contains("\\") ? '\\' : Path.DirectorySeparatorChar;
+            return document.Substring(0, document.LastIndexOfAny(new[] { '\\', '/' }) + 1) + path.Replace('/', sep).Replace('\\', sep);
+        }
+
         /// <summary>参照先の文書(開いていればその文書、なければ読み込む。ファイルがなければ null)</summary>
         internal ModelDoc2 Referenced(string full)
         {

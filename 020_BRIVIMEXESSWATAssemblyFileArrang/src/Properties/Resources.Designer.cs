@@ -133,7 +133,7 @@ namespace BRIVIMEX.ES.SWAT.AssemblyFileArrangement.Properties {
         }
         
         /// <summary>
-        ///   *.SLDASM に類似したローカライズされた文字列を検索します。
+        ///   アセンブリファイル (*.SLDASM)|*.SLDASM に類似したローカライズされた文字列を検索します。
         /// </summary>
         internal static string OFD_001 {
             get {
