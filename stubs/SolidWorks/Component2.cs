@@ -1,6 +1,7 @@
 // スタンドイン: CADホストの構成部品 Component2。アセンブリの <component> 要素、または図面ビューの
 // path 属性を持つ <component> 要素(図面コンポーネントの参照先)を読む。
 using System.Xml.Linq;
+using SolidWorks.Interop.swconst;
 
 namespace SolidWorks.Interop.sldworks
 {
@@ -32,16 +33,35 @@ namespace SolidWorks.Interop.sldworks
             get { return (string)el.Attribute("name") ?? string.Empty; }
         }
 
-        /// <summary>参照するモデルファイルのパス(文書のフォルダーからの相対パスは絶対パスにする)</summary>
+        /// <summary>参照するモデルファイルのパス(文書のフォルダーからの相対パスは絶対パスにする)。ルート構成部品は文書自身</summary>
         public string GetPathName()
         {
+            if (el == doc.Root) return doc.GetPathName();
             return doc.Resolve((string)el.Attribute("path"));
         }
 
-        /// <summary>参照するモデルの文書(ファイルがなければ null)</summary>
+        /// <summary>参照するモデルの文書(ファイルがなければ null)。ルート構成部品は文書自身</summary>
         public dynamic GetModelDoc2()
         {
+            if (el == doc.Root) return doc;
             return doc.app.Referenced(GetPathName());
+        }
+
+        /// <summary>非表示(hidden="true")か。抑制は扱わない</summary>
+        public bool IsHidden(bool Considersuppressed)
+        {
+            return (string)el.Attribute("hidden") == "true";
+        }
+
+        /// <summary>表示状態(swComponentVisibilityState_e)。非表示は hidden="true"</summary>
+        public int Visible
+        {
+            get { return IsHidden(false) ? (int)swComponentVisibilityState_e.swComponentHidden : (int)swComponentVisibilityState_e.swComponentVisible; }
+            set
+            {
+                el.SetAttributeValue("hidden", value == (int)swComponentVisibilityState_e.swComponentHidden ? "true" : null);
+                doc.SetDirty();
+            }
         }
     }
 }

@@ -28,6 +28,12 @@ namespace SolidWorks.Interop.sldworks
             return c;
         }
 
+        /// <summary>ルート構成部品(文書そのものを表す Component2)</summary>
+        public Component2 GetRootComponent3(bool Resolve)
+        {
+            return Component2.Of(doc, doc.Root);
+        }
+
         public string Name
         {
             get { return (string)el.Attribute("name") ?? string.Empty; }

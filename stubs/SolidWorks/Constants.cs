@@ -223,6 +223,7 @@ namespace SolidWorks.Interop.swconst
 
     public enum swConstraintType_e { swConstraintType_DISTANCE = 1, swConstraintType_DIAMETER = 2, swConstraintType_RADIUS = 3 }
     public enum swSketchRelationEntityTypes_e { swSketchRelationEntityType_Point = 1 }
+    public enum swComponentVisibilityState_e { swComponentHidden = 0, swComponentVisible = 1 }
     public enum swBodyType_e { swSolidBody = 0 }
     public enum swBodyOperationType_e { SWBODYINTERSECT = 1, SWBODYCUT = 2, SWBODYADD = 3 }
     public enum swEndConditions_e { swEndCondBlind = 0 }
