@@ -7,6 +7,7 @@ using System.Runtime.InteropServices;
 using Excel = Microsoft.Office.Interop.Excel;
 using System.IO;
 using BRIVIMEX.ES.SWAT.LicenseCounter.Properties;
+using BRIVIMEX.ES.SWAT.Common;
 using Microsoft.Win32;
 using System.Reflection;
 
@@ -14,24 +15,7 @@ namespace BRIVIMEX.ES.SWAT.LicenseCounter
 {
     public partial class MainForm : Form
     {
-        /// <summary>
-        /// This HKLM subkey holds the path of the licence server's log file, stored under the value
-        /// named below.
-        /// </summary>
-        private const string LOG_REG_SUBKEY_NAME = @"SOFTWARE\FLEXlm License Manager\SolidWorks SolidNetWork License Manager";
-        private const string LOG_REG_KEY_NAME = "lmgrd_log_file";
-
         #region IniFile
-        // iniファイル読み書き用宣言
-        [DllImport("kernel32.dll", EntryPoint = "GetPrivateProfileString")]
-        private static extern uint GetPrivateProfileString(string lpAppName, string lpKeyName, string lpDefault, StringBuilder lpReturnedString, uint nSize, string lpFileName);
-        [DllImport("kernel32.dll", EntryPoint = "WritePrivateProfileString")]
-        private static extern uint WritePrivateProfileString(string lpAppName, string lpKeyName, string lpString, string lpFileName);
-        // ライセンス情報
-        private LicInfo[] LInfo;
-        private String modulePath;
-        private bool initFlg = false;       // 誤入力確認フラグ
-        private bool errChangeFlg = false;  // 誤入力確認フラグ
 
         /// <summary>
         /// ライセンス情報取得

@@ -11,6 +11,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Excel;
 using BRIVIMEX.ES.SWAT.LicenseCounter.Properties;
+using BRIVIMEX.ES.SWAT.Common;
 using DataTable = System.Data.DataTable;
 using Application = Microsoft.Office.Interop.Excel.Application;
 using Button = System.Windows.Forms.Button;
@@ -193,7 +194,11 @@ namespace BRIVIMEX.ES.SWAT.LicenseCounter
                 if (System.IO.File.Exists(path))
                     this.ReadLicenseInf(path);
                 else
+                {
+                    // 初回(iniなし)も空のライセンス情報を読み、未設定として扱う
                     System.IO.File.Create(path).Close();
+                    this.ReadLicenseInf(path);
+                }
                 // All six license slots are empty, so nothing can match; processing stops before
                 // the log is copied.
                 if (this.LInfo[0].LicenseName == string.Empty && this.LInfo[1].LicenseName == string.Empty && (this.LInfo[2].LicenseName == string.Empty && this.LInfo[3].LicenseName == string.Empty) && (this.LInfo[4].LicenseName == string.Empty && this.LInfo[5].LicenseName == string.Empty))

@@ -129,7 +129,7 @@ namespace Microsoft.Office.Interop.Excel
         /// <summary>.xlsx は ClosedXML で、CSV は作業中のシートをテキストで書く(既存ファイルは上書き。形式の指定がなければ .xlsx)</summary>
         public void SaveAs(object Filename, object FileFormat = null, params object[] options)
         {
-            if (FileFormat is XlFileFormat && (XlFileFormat)FileFormat == XlFileFormat.xlCSV)
+            if (FileFormat != null && FileFormat != System.Type.Missing && Convert.ToInt32(FileFormat) == (int)XlFileFormat.xlCSV)
             {
                 File.WriteAllText((string)Filename, Csv(Active), Encoding.Default);
             }
@@ -196,6 +196,11 @@ namespace Microsoft.Office.Interop.Excel
                 IXLWorksheet ws = Index is string ? book.Xl.Worksheet((string)Index) : book.Xl.Worksheet(Convert.ToInt32(Index));
                 return book.Wrap(ws);
             }
+        }
+
+        public object get__Default(object Index)
+        {
+            return this[Index];
         }
 
         /// <summary>新しいシートを After の後ろ(なければ作業中のシートの前)に足し、作業中にする</summary>
