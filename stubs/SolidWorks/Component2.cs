@@ -33,6 +33,12 @@ namespace SolidWorks.Interop.sldworks
             get { return (string)el.Attribute("name") ?? string.Empty; }
         }
 
+        /// <summary>参照するモデルの構成名(configuration 属性。なければ空)</summary>
+        public string ReferencedConfiguration
+        {
+            get { return (string)el.Attribute("configuration") ?? string.Empty; }
+        }
+
         /// <summary>参照するモデルファイルのパス(文書のフォルダーからの相対パスは絶対パスにする)。ルート構成部品は文書自身</summary>
         public string GetPathName()
         {

@@ -43,6 +43,7 @@ namespace SolidWorks.Interop.swconst
     public enum swSaveAsOptions_e
     {
         swSaveAsOptions_Silent = 1,
+        swSaveAsOptions_Copy = 2,
         swSaveAsOptions_SaveReferenced = 4,
     }
 

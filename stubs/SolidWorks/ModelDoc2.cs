@@ -174,6 +174,22 @@ namespace SolidWorks.Interop.sldworks
             return true;
         }
 
+        /// <summary>構成を削除する(派生構成ごと)。ない構成、アクティブな構成(を含むもの)は false</summary>
+        public bool DeleteConfiguration2(string ConfigName)
+        {
+            XElement conf = ConfigurationManager.Find(ConfigName);
+            if (conf == null || conf.DescendantsAndSelf("configuration").Contains(ConfigurationManager.Active)) return false;
+            conf.Remove();
+            SetDirty();
+            return true;
+        }
+
+        /// <summary>既定のプリンターへ印刷する(プリンターはないので、印刷した文書のパスを SldWorks が覚える)</summary>
+        public void PrintDirect()
+        {
+            app.printed.Add(path);
+        }
+
         /// <summary>再構築。形状は計算しない。寸法の値が valid の範囲を外れていれば失敗(false)</summary>
         public bool ForceRebuild3(bool TopOnly)
         {
@@ -503,7 +519,10 @@ namespace SolidWorks.Interop.sldworks
             return true;
         }
 
-        /// <summary>別名で保存する。拡張子 .DXF なら DXF に、.TIF なら SaveAs と同じ画像に書き出す(文書はそのまま)。書けなければ false</summary>
+        /// <summary>
+        /// 別名で保存する。拡張子 .DXF なら DXF に、.PDF なら PDF に、.TIF なら SaveAs と同じ画像に書き出す(文書はそのまま)。
+        /// オプション swSaveAsOptions_Copy なら写しを書くだけで、文書はもとのファイルのまま。書けなければ false
+        /// </summary>
         public bool SaveAs4(string Name, int Version, int Options, ref int Errors, ref int Warnings)
         {
             Errors = 0;
@@ -516,11 +535,17 @@ namespace SolidWorks.Interop.sldworks
                     Dxf.Write(this, full);
                     return true;
                 }
+                if (Path.GetExtension(full).ToUpperInvariant() == ".PDF")
+                {
+                    Pdf.Write(this, full);
+                    return true;
+                }
                 if (Path.GetExtension(full).ToUpperInvariant() == ".TIF")
                 {
                     return SaveAs(full) == 0;
                 }
                 xml.Save(full);
+                if ((Options & (int)swSaveAsOptions_e.swSaveAsOptions_Copy) != 0) return true;
             }
             catch (IOException)
             {

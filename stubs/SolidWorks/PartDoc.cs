@@ -29,6 +29,29 @@ namespace SolidWorks.Interop.sldworks
             NewSelectionNotify?.Invoke();
         }
 
+        /// <summary>材料の要素: その名前の構成の &lt;material&gt;、なければ(構成名が空など)部品直下の &lt;material&gt;</summary>
+        private XElement MaterialOwner(string config)
+        {
+            return ConfigurationManager.Find(config) ?? Root;
+        }
+
+        /// <summary>構成の材料名(&lt;material name database&gt;)とデータベース名。なければ空</summary>
+        public string GetMaterialPropertyName2(string Configuration, out string Database)
+        {
+            XElement m = MaterialOwner(Configuration).Element("material");
+            Database = m == null ? string.Empty : (string)m.Attribute("database") ?? string.Empty;
+            return m == null ? string.Empty : (string)m.Attribute("name") ?? string.Empty;
+        }
+
+        /// <summary>構成の材料を設定する</summary>
+        public void SetMaterialPropertyName2(string ConfigName, string Database, string Name)
+        {
+            XElement owner = MaterialOwner(ConfigName);
+            owner.Elements("material").Remove();
+            owner.AddFirst(new XElement("material", new XAttribute("name", Name), new XAttribute("database", Database)));
+            SetDirty();
+        }
+
         /// <summary>最初のフィーチャー</summary>
         public object FirstFeature()
         {

@@ -18,6 +18,8 @@ namespace SolidWorks.Interop.sldworks
         /// <summary>開いた文書が参照して読み込んだ文書(アクティブにはならない)</summary>
         internal readonly List<ModelDoc2> refs = new List<ModelDoc2>();
         internal readonly UserProgressBar progressBar = new UserProgressBar();
+        /// <summary>印刷した文書のパス(ModelDoc2.PrintDirect。プリンターの代わり)</summary>
+        internal readonly List<string> printed = new List<string>();
         private readonly Dictionary<int, bool> toggles = new Dictionary<int, bool>();
         private int untitled;
 
