@@ -22,6 +22,19 @@ namespace BRIVIMEX.ES.SWAT.Common
             Path = ディレクトリパス,
             /// <summary>ファイル名の別名</summary>
             cttFileName = ファイル名,
+            /// <summary>ディレクトリパスの別名</summary>
+            WINDOWS_FOLDER = ディレクトリパス,
+            /// <summary>ファイル名の別名</summary>
+            WINDOWS_FILE = ファイル名,
+        }
+
+        /// <summary>数値チェックの種類</summary>
+        public enum CheckNumericType
+        {
+            /// <summary>-500m～500m(モデルの大きさの上限)</summary>
+            None,
+            /// <summary>0 を超え 500m 未満</summary>
+            Positive,
         }
 
         #region 文字列チェック
@@ -76,6 +89,19 @@ namespace BRIVIMEX.ES.SWAT.Common
         {
             double value;
             return double.TryParse(text, out value);
+        }
+        #endregion
+
+        #region 数値チェック
+        /// <summary>
+        /// 数値チェック(長さはメートル)
+        /// </summary>
+        /// <param name="type">チェックの種類</param>
+        /// <param name="value">チェックする値</param>
+        /// <returns>true:範囲内 false:範囲外</returns>
+        public static bool InputCheckNumeric(CheckNumericType type, double value)
+        {
+            return (type == CheckNumericType.Positive ? 0 < value : -500 < value) && value < 500;
         }
         #endregion
 

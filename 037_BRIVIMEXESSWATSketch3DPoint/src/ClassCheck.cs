@@ -12,13 +12,13 @@ namespace BRIVIMEX.ES.SWAT.Sketch3DPoint
 
     internal class ClassCheck
     {
-        public static string APP_NAME = Sketch3DPoint.Properties.Resources.APP_NAME;
+        public static string APP_NAME = Properties.Resources.APP_NAME;
         /// <summary>
         /// Radian input may be "-", a signed decimal, PI, PI/n, nPI or PIn, where PI is the
         /// resource text. The resource is inserted unescaped, so regex metacharacters in it would
         /// change the pattern.
         /// </summary>
-        private static string REGEX_POLAR_RADIAN_YZ = (((((@"^(" + Sketch3DPoint.Properties.Resources.PI) + @"|-|-?[0-9]+(\.[0-9]+)?|" + Sketch3DPoint.Properties.Resources.PI) + @"/[0-9]+(\.[0-9]+)?|[0-9]+(\.[0-9]+)?" + Sketch3DPoint.Properties.Resources.PI) + "|" + Sketch3DPoint.Properties.Resources.PI) + @"[0-9]+(\.[0-9]+)?)$");
+        private static string REGEX_POLAR_RADIAN_YZ = (((((@"^(" + Properties.Resources.PI) + @"|-|-?[0-9]+(\.[0-9]+)?|" + Properties.Resources.PI) + @"/[0-9]+(\.[0-9]+)?|[0-9]+(\.[0-9]+)?" + Properties.Resources.PI) + "|" + Properties.Resources.PI) + @"[0-9]+(\.[0-9]+)?)$");
         /// <summary>
         /// Angle input may only be "-" or a signed decimal number; no PI forms.
         /// </summary>
@@ -616,7 +616,7 @@ namespace BRIVIMEX.ES.SWAT.Sketch3DPoint
                 }
                 else
                 {
-                    val = Sketch3DPoint.Properties.Resources.PI;
+                    val = Properties.Resources.PI;
                 }
                 if (!y_val.Equals("0") && !y_val.Equals(val) && !y_val.Equals("-"))
                 {

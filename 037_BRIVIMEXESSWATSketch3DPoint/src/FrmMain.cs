@@ -77,6 +77,28 @@ namespace BRIVIMEX.ES.SWAT.Sketch3DPoint
             public const string FILE_SAVE = "FileSave";
         }
 
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        /// <param name="swApp">アプリケーション</param>
+        public FrmMain(SldWorks swApp)
+        {
+            InitializeComponent();
+            this.swApp = swApp;
+            Msg_Title = Resources.Msg_Title;
+            extensionList = new string[] { ".txt", ".csv", EXTENSION_EXCEL, EXTENSION_EXCELX };
+            // パートが閉じられたら画面も閉じる
+            swPart = (PartDoc)swApp.ActiveDoc;
+            swPart.DestroyNotify += swPart_DestroyNotify;
+        }
+
+        // 画面を閉じた時
+        private void FrmMain_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            swPart.DestroyNotify -= swPart_DestroyNotify;
+            OnCommandFinished(e);
+        }
+
         private void FrmMain_Load(object sender, EventArgs e)
         {
             // The designer columns get the menu here. GridColumnInit sets it again because it
@@ -1556,6 +1578,103 @@ namespace BRIVIMEX.ES.SWAT.Sketch3DPoint
                 }
             }
             return true;
+        }
+
+        /// <summary>
+        /// グリッドの点をアクティブな3Dスケッチに作成(結線なし: 点、直線: 直線と中間点のフィレット、スプライン: 全点を通るスプライン)
+        /// </summary>
+        private void Create3DSketchPoints()
+        {
+            ModelDoc2 swModel = (ModelDoc2)swApp.ActiveDoc;
+            SketchManager swSketchMgr = swModel.SketchManager;
+            MathUtility swMathUtil = (MathUtility)swApp.GetMathUtility();
+            int unitType;
+            double[] coord;
+            double[] points = new double[] { };
+
+            // 長さ単位取得
+            ClassCheck.unit(swApp, out unitType);
+            // 基準座標系の変換(原点の場合は null: モデル座標のまま)
+            MathTransform swXform = swModel.Extension.GetCoordinateSystemTransformByName(cmbBase.Text);
+
+            for (int rIdx = 0; rIdx < this.grd.RowCount - 1; rIdx++)
+            {
+                string xCoord = ConvertSt(this.grd.Rows[rIdx].Cells[colXCoord.Name].Value);
+                string yCoord = ConvertSt(this.grd.Rows[rIdx].Cells[colYCoord.Name].Value);
+                string zCoord = ConvertSt(this.grd.Rows[rIdx].Cells[colZCoord.Name].Value);
+                if (_coordType.Equals(CoordSystem.Rect))
+                {
+                    // 直交座標(メートルに変換)
+                    if (!ClassCheck.CheckCoordinateLimit(unitType, xCoord, yCoord, zCoord, out coord))
+                    {
+                        return;
+                    }
+                }
+                else
+                {
+                    // 極座標(半径、角度１: Z軸からの角度、角度２: X軸からの角度)をXYZに変換
+                    double radius, theta, phi;
+                    Common.InputCheck.DataConvertLength(unitType, double.Parse(xCoord), 1, out radius);
+                    PolarXYToNum(yCoord, out theta);
+                    PolarXYToNum(zCoord, out phi);
+                    if (_coordType.Equals(CoordSystem.PolarAngle))
+                    {
+                        Common.InputCheck.DataConvertAngle(1, theta, 4, out theta);
+                        Common.InputCheck.DataConvertAngle(1, phi, 4, out phi);
+                    }
+                    coord = new double[] { radius * Math.Sin(theta) * Math.Cos(phi), radius * Math.Sin(theta) * Math.Sin(phi), radius * Math.Cos(theta) };
+                }
+                // 基準座標系からモデル座標へ
+                if (swXform != null)
+                {
+                    coord = (double[])((MathPoint)((MathPoint)swMathUtil.CreatePoint(coord)).MultiplyTransform(swXform)).ArrayData;
+                }
+                // ドキュメントの単位で小数点4位に丸める
+                int length = points.Length;
+                Array.Resize(ref points, length + 3);
+                for (int i = 0; i < 3; i++)
+                {
+                    points[length + i] = OrgRoundOff(unitType, 1, coord[i]);
+                }
+            }
+
+            swSketchMgr.AddToDB = true;
+            if (rdoSpline.Checked)
+            {
+                // スプライン
+                swSketchMgr.CreateSpline2(points, true);
+            }
+            else if (rdoLine.Checked)
+            {
+                // 直線
+                double[] radius = CreateRadiusArray();
+                SketchSegment[] lines = new SketchSegment[points.Length / 3 - 1];
+                for (int i = 0; i < lines.Length; i++)
+                {
+                    lines[i] = swSketchMgr.CreateLine(points[i * 3], points[i * 3 + 1], points[i * 3 + 2], points[i * 3 + 3], points[i * 3 + 4], points[i * 3 + 5]);
+                }
+                // 中間点のフィレット(前後の直線を選択して作成)
+                for (int i = 1; i < lines.Length; i++)
+                {
+                    if (radius[i] > 0 && lines[i - 1] != null && lines[i] != null)
+                    {
+                        lines[i - 1].Select4(false, null);
+                        lines[i].Select4(true, null);
+                        swSketchMgr.CreateFillet(radius[i], (short)SolidWorks.Interop.swconst.swConstrainedCornerAction_e.swConstrainedCornerInteract);
+                    }
+                }
+            }
+            else
+            {
+                // 点
+                for (int i = 0; i < points.Length; i += 3)
+                {
+                    swSketchMgr.CreatePoint(points[i], points[i + 1], points[i + 2]);
+                }
+            }
+            swSketchMgr.AddToDB = false;
+            swModel.ClearSelection2(true);
+            swModel.GraphicsRedraw2();
         }
 
         /// <summary>

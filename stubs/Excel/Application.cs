@@ -25,6 +25,12 @@ namespace Microsoft.Office.Interop.Excel
         /// <summary>画面には出さない(値を持つだけ)</summary>
         public bool Visible { get; set; }
 
+        /// <summary>最後に開いた(作った)ブックの作業中のシート。なければ null</summary>
+        public object ActiveSheet
+        {
+            get { return Workbooks.open.Count == 0 ? null : Workbooks.open.Last().ActiveSheet; }
+        }
+
         public Workbooks Workbooks { get; private set; }
 
         /// <summary>Copy で写したセル範囲(PasteSpecial の元)</summary>
@@ -54,9 +60,13 @@ namespace Microsoft.Office.Interop.Excel
             return Held(new Workbook(app, xl, null));
         }
 
+        /// <summary>ブックを開く(.xls も Open XML の中身として読む)</summary>
         public Workbook Open(string Filename, params object[] options)
         {
-            return Held(new Workbook(app, new XLWorkbook(Filename), Filename));
+            using (FileStream fs = File.OpenRead(Filename))
+            {
+                return Held(new Workbook(app, new XLWorkbook(fs), Filename));
+            }
         }
 
         private Workbook Held(Workbook book)
@@ -140,7 +150,11 @@ namespace Microsoft.Office.Interop.Excel
                     ws.TabActive = ws == Active;
                     ws.TabSelected = ws == Active;
                 }
-                Xl.SaveAs((string)Filename);
+                // .xls(xlWorkbookNormal)も Open XML の中身で書く(ClosedXML は拡張子 .xls を受け付けない)
+                using (FileStream fs = File.Create((string)Filename))
+                {
+                    Xl.SaveAs(fs);
+                }
             }
             path = (string)Filename;
         }

@@ -5,6 +5,12 @@ namespace Microsoft.Office.Interop.Excel
     {
         xlCSV = 6,
         xlOpenXMLWorkbook = 51,
+        xlWorkbookNormal = -4143,
+    }
+
+    public enum XlWBATemplate
+    {
+        xlWBATWorksheet = -4167,
     }
 
     public enum XlDirection

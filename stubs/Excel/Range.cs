@@ -28,7 +28,7 @@ namespace Microsoft.Office.Interop.Excel
             get { return sheet.Xl.Cell(Row1, Col1); }
         }
 
-        /// <summary>範囲の左上から数えた1セル(値の代入もできる)</summary>
+        /// <summary>範囲の左上から数えた1セル(列は番号または列名 "B"。値の代入もできる)</summary>
         public dynamic this[object RowIndex, object ColumnIndex]
         {
             get { return Cell(RowIndex, ColumnIndex); }
@@ -38,7 +38,7 @@ namespace Microsoft.Office.Interop.Excel
         private Range Cell(object row, object column)
         {
             int r = Row1 + Convert.ToInt32(row) - 1;
-            int c = Col1 + Convert.ToInt32(column) - 1;
+            int c = Col1 + (column is string ? XLHelper.GetColumnNumberFromLetter(((string)column).ToUpperInvariant()) : Convert.ToInt32(column)) - 1;
             return new Range(sheet, r, c, r, c);
         }
 

@@ -4,7 +4,7 @@ using ClosedXML.Excel;
 
 namespace Microsoft.Office.Interop.Excel
 {
-    public class Worksheet
+    public class Worksheet : _Worksheet
     {
         private readonly Workbook book;
         private ChartObjects charts;

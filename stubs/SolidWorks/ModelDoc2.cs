@@ -394,6 +394,20 @@ namespace SolidWorks.Interop.sldworks
             return 0;
         }
 
+        /// <summary>編集中のスケッチがあれば閉じる。なければ新しい 3D スケッチ(3DProfileFeature)を作って編集する</summary>
+        public void Insert3DSketch2(bool UpdateEditRebuild)
+        {
+            if (activeSketch != null)
+            {
+                activeSketch = null;
+                return;
+            }
+            XElement el = new XElement("feature", new XAttribute("name", NextFeatureName("3DSketch")), new XAttribute("type", "3DProfileFeature"));
+            Root.Add(el);
+            activeSketch = Sketch.Of(this, el);
+            SetDirty();
+        }
+
         /// <summary>選択中のスケッチを編集する</summary>
         public int EditSketch()
         {

@@ -1,5 +1,5 @@
 // スタンドイン: CADホストの ModelDocExtension。選択はモデルファイルの要素を名前で選ぶ(選択のたびに文書の NewSelectionNotify)。
-// ほかに、まとめての選択、スケッチ線分の回転、フィーチャーの削除。
+// ほかに、まとめての選択、スケッチ線分の回転、フィーチャーの削除、座標系の変換。
 using System;
 using System.Linq;
 using System.Xml.Linq;
@@ -26,6 +26,15 @@ namespace SolidWorks.Interop.sldworks
         /// 要素を選択する。Append=false なら選択し直す。名前が空の "AXIS" は、位置(X, Y, Z)を通る軸を選ぶ。
         /// マークと位置は選択に残す(GetSelectionPoint2)。吹き出しは使わない
         /// </summary>
+        /// <summary>
+        /// 座標系 &lt;feature type="CoordSys" origin xdir normal&gt; の変換(座標系の座標からモデル座標へ)。座標系でない名前では null
+        /// </summary>
+        public MathTransform GetCoordinateSystemTransformByName(string NameIn)
+        {
+            XElement e = doc.Root.Descendants("feature").FirstOrDefault(f => (string)f.Attribute("name") == NameIn && (string)f.Attribute("type") == "CoordSys");
+            return e == null ? null : MathTransform.ModelToPlane(Xyz.Get(e, "origin"), Xyz.Get(e, "xdir"), Xyz.Get(e, "normal")).Inv();
+        }
+
         /// <summary>別名で保存する(ModelDoc2.SaveAs4 と同じ。エクスポートデータは使わない)</summary>
         public bool SaveAs(string Name, int Version, int Options, object ExportData, ref int Errors, ref int Warnings)
         {

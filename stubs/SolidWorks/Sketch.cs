@@ -2,6 +2,8 @@
 // (<feature type="ProfileFeature" plane="平面の名前">)。線分は座標を属性で持つ(スケッチ座標、m):
 // <line x1 y1 x2 y2>、<arc xc yc x1 y1 x2 y2 dir>(始点と終点が同じなら円)、<ellipse xc yc xmaj ymaj xmin ymin x1 y1 x2 y2>
 // (同じなら閉じた楕円)、<parabola xf yf xa ya x1 y1 x2 y2>、<spline x1 y1 x2 y2>。点は <point name x y>。
+// 3D スケッチ(<feature type="3DProfileFeature">)の点と線分はモデル座標で z も持つ(<point x y z>、<line x1 y1 z1 x2 y2 z2>、
+// <spline x1 y1 z1 x2 y2 z2 points="x y z …">、<arc xc yc zc x1 y1 z1 x2 y2 z2>)。
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
@@ -28,6 +30,19 @@ namespace SolidWorks.Interop.sldworks
         {
             object[] segs = Segments.Select(e => (object)SketchSegment.Of(doc, e)).ToArray();
             return segs.Length == 0 ? null : segs;
+        }
+
+        /// <summary>スケッチの点 &lt;point&gt;(object[])。なければ null</summary>
+        public object GetSketchPoints2()
+        {
+            object[] points = el.Elements("point").Select(p => (object)SketchPoint.Of(this, p)).ToArray();
+            return points.Length == 0 ? null : points;
+        }
+
+        /// <summary>3D スケッチ(3DProfileFeature)か。3D スケッチの点と線分は z も持つ</summary>
+        internal bool Is3D
+        {
+            get { return GetTypeName() == "3DProfileFeature"; }
         }
 
         /// <summary>スプラインのパラメーター。スプラインは保持しないので null</summary>

@@ -1,6 +1,7 @@
 // スタンドイン: CADホストのスケッチマネージャー SketchManager。
 // 図面: 線はアクティブなビューのスケッチ(なければシートのスケッチ)へ、現在の画層で加える。
 // 部品: InsertSketch でスケッチを始めて(終えて)、線分は編集中のスケッチへスケッチ座標で加える(編集中でなければ null)。
+// 3D スケッチ(ModelDoc2.Insert3DSketch2)では点、直線、スプライン、フィレットをモデル座標(z も)で加える。
 using System;
 using System.Globalization;
 using System.Linq;
@@ -31,9 +32,35 @@ namespace SolidWorks.Interop.sldworks
         /// <summary>線を加える。長さ 0 の線は作らず null</summary>
         public SketchSegment CreateLine(double X1, double Y1, double Z1, double X2, double Y2, double Z2)
         {
+            if (doc.activeSketch != null && doc.activeSketch.Is3D)
+            {
+                return X1 == X2 && Y1 == Y2 && Z1 == Z2 ? null : Created(Create("line", "x1 y1 z1 x2 y2 z2", X1, Y1, Z1, X2, Y2, Z2), "Line");
+            }
             if (X1 == X2 && Y1 == Y2) return null;
             if (!(doc is DrawingDoc)) return Created(Create("line", "x1 y1 x2 y2", X1, Y1, X2, Y2), "Line");
             return SketchLine.Of(doc, Add("line", X1, Y1, X2, Y2));
+        }
+
+        /// <summary>編集中のスケッチに点 &lt;point name x y (z)&gt; を作る(編集中でなければ null)</summary>
+        public SketchPoint CreatePoint(double X, double Y, double Z)
+        {
+            Sketch sk = doc.activeSketch;
+            if (sk == null) return null;
+            XElement el = new XElement("point", new XAttribute("name", sk.NextName("Point")), new XAttribute("x", Xyz.Num(X)), new XAttribute("y", Xyz.Num(Y)));
+            if (sk.Is3D) el.Add(new XAttribute("z", Xyz.Num(Z)));
+            sk.el.Add(el);
+            doc.SetDirty();
+            return SketchPoint.Of(sk, el);
+        }
+
+        /// <summary>点列(x y z の並び、double[])を通るスプライン。端点を x1 y1 z1 / x2 y2 z2、全点を points に持つ</summary>
+        public SketchSegment CreateSpline2(object PointData, bool SimulateNaturalEnds)
+        {
+            double[] p = (double[])PointData;
+            int n = p.Length - 3;
+            SketchSegment seg = Create("spline", "x1 y1 z1 x2 y2 z2", p[0], p[1], p[2], p[n], p[n + 1], p[n + 2]);
+            if (seg != null) seg.el.SetAttributeValue("points", string.Join(" ", p.Select(Xyz.Num)));
+            return Created(seg, "Spline");
         }
 
         /// <summary>円弧(Direction 1: 反時計回り、-1: 時計回り)</summary>
@@ -56,7 +83,7 @@ namespace SolidWorks.Interop.sldworks
             {
                 foreach (string j in new[] { "1", "2" })
                 {
-                    if (pa == null && Held.Num(a, "x" + i) == Held.Num(b, "x" + j) && Held.Num(a, "y" + i) == Held.Num(b, "y" + j))
+                    if (pa == null && Held.Num(a, "x" + i) == Held.Num(b, "x" + j) && Held.Num(a, "y" + i) == Held.Num(b, "y" + j) && Held.Num(a, "z" + i) == Held.Num(b, "z" + j))
                     {
                         pa = i;
                         pb = j;
@@ -64,39 +91,48 @@ namespace SolidWorks.Interop.sldworks
                 }
             }
             if (pa == null) return null;
-            // 角と、角から各直線の他端へ向かう単位ベクトル
-            double px = Held.Num(a, "x" + pa), py = Held.Num(a, "y" + pa);
+            // 角と、角から各直線の他端へ向かう単位ベクトル(2D のスケッチでは z は 0)
+            double[] p = End(a, pa);
             string qa = pa == "1" ? "2" : "1", qb = pb == "1" ? "2" : "1";
-            double[] ua = { Held.Num(a, "x" + qa) - px, Held.Num(a, "y" + qa) - py, 0 }, ub = { Held.Num(b, "x" + qb) - px, Held.Num(b, "y" + qb) - py, 0 };
+            double[] ua = Xyz.Add(End(a, qa), p, -1), ub = Xyz.Add(End(b, qb), p, -1);
             double la = Math.Sqrt(Xyz.Dot(ua, ua)), lb = Math.Sqrt(Xyz.Dot(ub, ub));
             ua = Xyz.Add(new double[3], ua, 1 / la);
             ub = Xyz.Add(new double[3], ub, 1 / lb);
-            double cos = Xyz.Dot(ua, ub), sin = Math.Abs(Xyz.Cross(ua, ub)[2]);
+            double[] n = Xyz.Cross(ua, ub);
+            double cos = Xyz.Dot(ua, ub), sin = Math.Sqrt(Xyz.Dot(n, n));
             if (sin == 0) return null;
             // 角から接点までの距離
             double d = Radius * (1 + cos) / sin;
             if (d > la || d > lb) return null;
-            double t0x = px + d * ua[0], t0y = py + d * ua[1], t1x = px + d * ub[0], t1y = py + d * ub[1];
-            double cx = t0x + Radius * (ub[0] - cos * ua[0]) / sin, cy = t0y + Radius * (ub[1] - cos * ua[1]) / sin;
-            short dir = (short)((t0x - cx) * (t1y - cy) - (t0y - cy) * (t1x - cx) > 0 ? 1 : -1);
-            SketchSegment arc = Create("arc", "xc yc x1 y1 x2 y2 dir", cx, cy, t0x, t0y, t1x, t1y, dir);
+            double[] t0 = Xyz.Add(p, ua, d), t1 = Xyz.Add(p, ub, d);
+            double[] c = Xyz.Add(t0, Xyz.Add(ub, ua, -cos), Radius / sin);
+            short dir = (short)((t0[0] - c[0]) * (t1[1] - c[1]) - (t0[1] - c[1]) * (t1[0] - c[0]) > 0 ? 1 : -1);
+            SketchSegment arc = doc.activeSketch.Is3D
+                ? Create("arc", "xc yc zc x1 y1 z1 x2 y2 z2", c[0], c[1], c[2], t0[0], t0[1], t0[2], t1[0], t1[1], t1[2])
+                : Create("arc", "xc yc x1 y1 x2 y2 dir", c[0], c[1], t0[0], t0[1], t1[0], t1[1], dir);
             if (arc == null) return null;
             arc.el.SetAttributeValue("name", doc.activeSketch.NextName("Arc"));
-            MoveEnd(a, pa, t0x, t0y);
-            MoveEnd(b, pb, t1x, t1y);
+            MoveEnd(a, pa, t0);
+            MoveEnd(b, pb, t1);
             doc.undo.Add(() =>
             {
                 arc.el.Remove();
-                MoveEnd(a, pa, px, py);
-                MoveEnd(b, pb, px, py);
+                MoveEnd(a, pa, p);
+                MoveEnd(b, pb, p);
             });
             return arc;
         }
 
-        private void MoveEnd(XElement line, string p, double x, double y)
+        private static double[] End(XElement line, string p)
         {
-            line.SetAttributeValue("x" + p, Xyz.Num(x));
-            line.SetAttributeValue("y" + p, Xyz.Num(y));
+            return new[] { Held.Num(line, "x" + p), Held.Num(line, "y" + p), Held.Num(line, "z" + p) };
+        }
+
+        private void MoveEnd(XElement line, string p, double[] q)
+        {
+            line.SetAttributeValue("x" + p, Xyz.Num(q[0]));
+            line.SetAttributeValue("y" + p, Xyz.Num(q[1]));
+            if (line.Attribute("z" + p) != null) line.SetAttributeValue("z" + p, Xyz.Num(q[2]));
             doc.SetDirty();
         }
 

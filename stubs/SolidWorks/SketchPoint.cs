@@ -1,4 +1,4 @@
-// スタンドイン: CADホストのスケッチ点 SketchPoint。線分の端点などの座標と、スケッチの点 <point name x y>。
+// スタンドイン: CADホストのスケッチ点 SketchPoint。線分の端点などの座標と、スケッチの点 <point name x y>(3D スケッチでは z も)。
 using System;
 using System.Linq;
 using System.Xml.Linq;
@@ -19,12 +19,18 @@ namespace SolidWorks.Interop.sldworks
         /// <summary>スケッチの点要素ごとに同じオブジェクトを返す</summary>
         internal static SketchPoint Of(Sketch sketch, XElement el)
         {
-            return Held.Of(el, () => new SketchPoint(Held.Num(el, "x"), Held.Num(el, "y"), sketch) { point = el });
+            return Held.Of(el, () => new SketchPoint(Held.Num(el, "x"), Held.Num(el, "y"), sketch) { point = el, Z = Held.Num(el, "z") });
         }
 
         public double X { get; private set; }
         public double Y { get; private set; }
-        public double Z { get { return 0; } }
+        public double Z { get; private set; }
+
+        /// <summary>点の種類(点要素の type。ないときと線分の端点は 1)</summary>
+        public int Type
+        {
+            get { return (int?)point?.Attribute("type") ?? 1; }
+        }
 
         /// <summary>画層名(スケッチの点の layer 属性。なければ空)</summary>
         public string Layer
@@ -47,7 +53,7 @@ namespace SolidWorks.Interop.sldworks
         /// <summary>選択するときの要素(スケッチの点はその要素)</summary>
         private XElement point;
 
-        internal double[] Xyz { get { return new[] { X, Y, 0 }; } }
+        internal double[] Xyz { get { return new[] { X, Y, Z }; } }
 
         /// <summary>この点を端点とする直線の長さ寸法(object[])。なければ null</summary>
         public object GetRelations()
