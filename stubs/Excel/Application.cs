@@ -63,10 +63,8 @@ namespace Microsoft.Office.Interop.Excel
         /// <summary>ブックを開く(.xls も Open XML の中身として読む)</summary>
         public Workbook Open(string Filename, params object[] options)
         {
-            using (FileStream fs = File.OpenRead(Filename))
-            {
-                return Held(new Workbook(app, new XLWorkbook(fs), Filename));
-            }
+            // ClosedXML は読んだストリームを保存にも使うので、メモリーに写して持たせる
+            return Held(new Workbook(app, new XLWorkbook(new MemoryStream(File.ReadAllBytes(Filename))), Filename));
         }
 
         private Workbook Held(Workbook book)
