@@ -32,13 +32,6 @@ namespace SolidWorks.Interop.sldworks
             return segs.Length == 0 ? null : segs;
         }
 
-        /// <summary>スケッチの点 &lt;point&gt;(object[])。なければ null</summary>
-        public object GetSketchPoints2()
-        {
-            object[] points = el.Elements("point").Select(p => (object)SketchPoint.Of(this, p)).ToArray();
-            return points.Length == 0 ? null : points;
-        }
-
         /// <summary>3D スケッチ(3DProfileFeature)か。3D スケッチの点と線分は z も持つ</summary>
         internal bool Is3D
         {

@@ -41,18 +41,6 @@ namespace SolidWorks.Interop.sldworks
             return SketchLine.Of(doc, Add("line", X1, Y1, X2, Y2));
         }
 
-        /// <summary>編集中のスケッチに点 &lt;point name x y (z)&gt; を作る(編集中でなければ null)</summary>
-        public SketchPoint CreatePoint(double X, double Y, double Z)
-        {
-            Sketch sk = doc.activeSketch;
-            if (sk == null) return null;
-            XElement el = new XElement("point", new XAttribute("name", sk.NextName("Point")), new XAttribute("x", Xyz.Num(X)), new XAttribute("y", Xyz.Num(Y)));
-            if (sk.Is3D) el.Add(new XAttribute("z", Xyz.Num(Z)));
-            sk.el.Add(el);
-            doc.SetDirty();
-            return SketchPoint.Of(sk, el);
-        }
-
         /// <summary>点列(x y z の並び、double[])を通るスプライン。端点を x1 y1 z1 / x2 y2 z2、全点を points に持つ</summary>
         public SketchSegment CreateSpline2(object PointData, bool SimulateNaturalEnds)
         {
@@ -171,9 +159,22 @@ namespace SolidWorks.Interop.sldworks
             return seg;
         }
 
-        /// <summary>図面の点(&lt;point x y layer&gt;)を線と同じスケッチへ、現在の画層で加える</summary>
+        /// <summary>
+        /// 図面の点(&lt;point x y layer&gt;)を線と同じスケッチへ、現在の画層で加える。
+        /// 部品では編集中のスケッチに &lt;point name x y (3D スケッチでは z)&gt; を作る(編集中でなければ null)
+        /// </summary>
         public SketchPoint CreatePoint(double X, double Y, double Z)
         {
+            if (!(doc is DrawingDoc))
+            {
+                Sketch edited = doc.activeSketch;
+                if (edited == null) return null;
+                XElement pt = new XElement("point", new XAttribute("name", edited.NextName("Point")), new XAttribute("x", Xyz.Num(X)), new XAttribute("y", Xyz.Num(Y)));
+                if (edited.Is3D) pt.Add(new XAttribute("z", Xyz.Num(Z)));
+                edited.el.Add(pt);
+                doc.SetDirty();
+                return SketchPoint.Of(edited, pt);
+            }
             Sketch sk = ((DrawingDoc)doc).ActiveSketch();
             var el = new XElement("point", new XAttribute("x", Xyz.Num(X)), new XAttribute("y", Xyz.Num(Y)),
                 new XAttribute("layer", (string)doc.Root.Attribute("currentLayer") ?? string.Empty));
