@@ -18,6 +18,7 @@ namespace BRIVIMEX.ES.SWAT.Common
             CaptureImage,
             PropertyCheck,
             GetBodyInfo,
+            CreateTechnicalDocument,
         };
 
         /// <summary>メニュー項目(プロパティページの UI インスタンスのキー)</summary>

@@ -47,5 +47,28 @@ namespace BRIVIMEX.ES.SWAT.Common
             return false;
         }
         #endregion
+
+        #region Word
+        /// <summary>
+        /// Word(Office 2010以上)がインストールされているか(InstallRoot の Path に WINWORD.EXE がある)
+        /// </summary>
+        public static bool IsInstalledWord()
+        {
+            foreach (string version in new[] { "16.0", "15.0", "14.0" })
+            {
+                foreach (string node in new[] { @"Software\", @"Software\Wow6432Node\" })
+                {
+                    using (RegistryKey key = Registry.LocalMachine.OpenSubKey(node + @"Microsoft\Office\" + version + @"\Word\InstallRoot", false))
+                    {
+                        if (key != null && File.Exists((string)key.GetValue("Path") + "WINWORD.EXE"))
+                        {
+                            return true;
+                        }
+                    }
+                }
+            }
+            return false;
+        }
+        #endregion
     }
 }

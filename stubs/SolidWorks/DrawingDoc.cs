@@ -46,6 +46,20 @@ namespace SolidWorks.Interop.sldworks
             return Sheet.Of(this, (activeView ?? Root.Element("sheet")).AncestorsAndSelf("sheet").First());
         }
 
+        /// <summary>シート名(object の string[])</summary>
+        public object GetSheetNames()
+        {
+            return Root.Elements("sheet").Select(e => (string)e.Attribute("name")).ToArray();
+        }
+
+        /// <summary>シートを現在のシートにする(ない名前なら false)</summary>
+        public bool ActivateSheet(string Name)
+        {
+            XElement sheet = Root.Elements("sheet").FirstOrDefault(e => (string)e.Attribute("name") == Name);
+            if (sheet != null) activeView = sheet;
+            return sheet != null;
+        }
+
         /// <summary>スケッチ操作の行き先: アクティブなビューのスケッチ、なければ最初のシートのスケッチ</summary>
         internal Sketch ActiveSketch()
         {

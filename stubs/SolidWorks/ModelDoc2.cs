@@ -219,6 +219,12 @@ namespace SolidWorks.Interop.sldworks
             }
         }
 
+        /// <summary>名前付きビュー(&lt;namedview&gt;)の名前(object の string[])</summary>
+        public object GetModelViewNames()
+        {
+            return Root.Elements("namedview").Select(e => (string)e.Attribute("name")).ToArray();
+        }
+
         /// <summary>全体表示。表示画面を持たないので、保持する向きは変わらない</summary>
         public void ViewZoomtofit2()
         {
