@@ -195,6 +195,13 @@ namespace SolidWorks.Interop.sldworks
             return Dependencies(Document, Traverseflag != 0, new List<string>()).Count * 2;
         }
 
+        /// <summary>ファイルを保存したホストのバージョン(&lt;version name&gt;、古い順。object の string[])。ファイルがなければ null</summary>
+        public object VersionHistory(string FileName)
+        {
+            if (!File.Exists(FileName)) return null;
+            return XDocument.Load(Path.GetFullPath(FileName)).Root.Elements("version").Select(e => (string)e.Attribute("name")).ToArray();
+        }
+
         /// <summary>
         /// ファイル ReferencingDocument の参照のうち ReferencedDocument を指すもの(絶対パスにして比べる)を NewReference に
         /// 書き換えて保存する。書き換えがなければ false
