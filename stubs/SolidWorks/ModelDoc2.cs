@@ -508,6 +508,44 @@ namespace SolidWorks.Interop.sldworks
             if (arc != null) AddDim(arc, "radius", arc.GetRadius());
         }
 
+        /// <summary>
+        /// 選択中の2つの要素(点、頂点、エッジ・線はその中点)の X の差の水平寸法 &lt;dimension name="RD1" kind="horizontal"
+        /// value(mm) x y&gt;(x y は寸法文字の位置)を2つ目の要素のビュー(なければシート)に作る。2つでなければ null
+        /// </summary>
+        public object AddHorizontalDimension2(double X, double Y, double Z)
+        {
+            return AddLinearDim("horizontal", 0, X, Y);
+        }
+
+        /// <summary>選択中の2つの要素の Y の差の垂直寸法(AddHorizontalDimension2 と同じ形、kind="vertical")</summary>
+        public object AddVerticalDimension2(double X, double Y, double Z)
+        {
+            return AddLinearDim("vertical", 1, X, Y);
+        }
+
+        private DisplayDimension AddLinearDim(string kind, int axis, double x, double y)
+        {
+            if (selected.Count != 2) return null;
+            double[] a = DimPosition(selected[0]), b = DimPosition(selected[1]);
+            if (a == null || b == null) return null;
+            XElement owner = selected[1].Ancestors("view").FirstOrDefault() ?? Root.Element("sheet") ?? Root;
+            XElement dim = new XElement("dimension", new XAttribute("name", "RD" + (Root.Descendants("dimension").Count() + 1)),
+                new XAttribute("kind", kind), new XAttribute("value", Xyz.Num(Math.Abs(a[axis] - b[axis]) * 1000)),
+                new XAttribute("x", Xyz.Num(x)), new XAttribute("y", Xyz.Num(y)));
+            owner.Add(dim);
+            SetDirty();
+            return DisplayDimension.Of(this, dim);
+        }
+
+        /// <summary>寸法を測る位置(点、頂点の座標、エッジ・線の中点)。ほかは null</summary>
+        private static double[] DimPosition(XElement e)
+        {
+            if (e.Name == "point") return new[] { Held.Num(e, "x"), Held.Num(e, "y") };
+            if (e.Name == "vertex") return Xyz.Get(e, "point");
+            if (e.Attribute("x1") == null) return null;
+            return new[] { (Held.Num(e, "x1") + Held.Num(e, "x2")) / 2, (Held.Num(e, "y1") + Held.Num(e, "y2")) / 2 };
+        }
+
         /// <summary>線分に寸法 &lt;dimension name="D1" value(mm) kind&gt; を付ける</summary>
         private DisplayDimension AddDim(SketchSegment seg, string kind, double value)
         {
