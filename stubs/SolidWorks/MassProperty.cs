@@ -1,5 +1,5 @@
 // スタンドイン: CADホストの質量特性 MassProperty。形状を計算しないので、モデルファイルが持つ値
-// <massproperty volume="…" mass="…" />(m³、kg。なければ 0)を返す。
+// <massproperty volume="…" mass="…" centerOfMass="x y z" />(m³、kg、m。なければ 0)を返す。
 using System.Xml.Linq;
 
 namespace SolidWorks.Interop.sldworks
@@ -23,6 +23,12 @@ namespace SolidWorks.Interop.sldworks
         public double Mass
         {
             get { return Held.Num(el, "mass"); }
+        }
+
+        /// <summary>重心(double[3]、m)</summary>
+        public object CenterOfMass
+        {
+            get { return Xyz.Get(el, "centerOfMass") ?? new double[3]; }
         }
     }
 }
