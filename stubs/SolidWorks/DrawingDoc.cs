@@ -123,6 +123,15 @@ namespace SolidWorks.Interop.sldworks
                 .Concat(s.Elements("view").Select(v => (object)View.Of(this, v))).ToArray()).ToArray();
         }
 
+        /// <summary>ビュー(object[] の View)が表すモデルを NewModelPath に置き換える(model 属性)。ファイルがなければ false</summary>
+        public bool ReplaceViewModel(string NewModelPath, object Views, object Instances)
+        {
+            if (!System.IO.File.Exists(NewModelPath)) return false;
+            foreach (View view in (object[])Views) view.el.SetAttributeValue("model", NewModelPath);
+            SetDirty();
+            return true;
+        }
+
         /// <summary>レイヤーを作る。同名のレイヤーがあれば色を置き換える</summary>
         public bool CreateLayer(string Name, string Desc, int Color, int Style, int Width, bool Visible)
         {
