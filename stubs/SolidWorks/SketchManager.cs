@@ -41,6 +41,14 @@ namespace SolidWorks.Interop.sldworks
             return SketchLine.Of(doc, Add("line", X1, Y1, X2, Y2));
         }
 
+        /// <summary>中心線: CreateLine と同じ線を作図線(construction="true")にして加える</summary>
+        public SketchSegment CreateCenterLine(double X1, double Y1, double Z1, double X2, double Y2, double Z2)
+        {
+            SketchSegment seg = CreateLine(X1, Y1, Z1, X2, Y2, Z2);
+            if (seg != null) seg.el.SetAttributeValue("construction", "true");
+            return seg;
+        }
+
         /// <summary>点列(x y z の並び、double[])を通るスプライン。端点を x1 y1 z1 / x2 y2 z2、全点を points に持つ</summary>
         public SketchSegment CreateSpline2(object PointData, bool SimulateNaturalEnds)
         {
