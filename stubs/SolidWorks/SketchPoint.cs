@@ -22,6 +22,12 @@ namespace SolidWorks.Interop.sldworks
             return Held.Of(el, () => new SketchPoint(Held.Num(el, "x"), Held.Num(el, "y"), sketch) { point = el, Z = Held.Num(el, "z") });
         }
 
+        /// <summary>点のあるスケッチ</summary>
+        public Sketch GetSketch()
+        {
+            return sketch;
+        }
+
         public double X { get; private set; }
         public double Y { get; private set; }
         public double Z { get; private set; }
