@@ -61,6 +61,14 @@ namespace SolidWorks.Interop.sldworks
         }
 
         /// <summary>スケッチ操作の行き先: アクティブなビューのスケッチ、なければ最初のシートのスケッチ</summary>
+        /// <summary>名前のビューをアクティブにする(なければ false)</summary>
+        public bool ActivateView(string ViewName)
+        {
+            XElement view = Root.Descendants("view").FirstOrDefault(v => (string)v.Attribute("name") == ViewName);
+            if (view != null) activeView = view;
+            return view != null;
+        }
+
         internal Sketch ActiveSketch()
         {
             return View.Of(this, activeView ?? Root.Element("sheet")).GetSketch();

@@ -11,5 +11,11 @@ namespace SolidWorks.Interop.sldworks
         {
             return Held.Of(el, () => new Edge(doc, el));
         }
+
+        /// <summary>曲線の値(double[]): 始点 x y z、終点 x y z(ビューのエッジは保持する端点、z は 0)</summary>
+        public object GetCurveParams2()
+        {
+            return new[] { Held.Num(el, "x1"), Held.Num(el, "y1"), Held.Num(el, "z1"), Held.Num(el, "x2"), Held.Num(el, "y2"), Held.Num(el, "z2") };
+        }
     }
 }

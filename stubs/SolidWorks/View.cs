@@ -37,6 +37,12 @@ namespace SolidWorks.Interop.sldworks
             get { return el.Name == "sheet"; }
         }
 
+        /// <summary>エッジの座標からビューの座標への変換。ビューのエッジはビューの座標で持つので恒等変換</summary>
+        public MathTransform ModelToViewTransform
+        {
+            get { return new MathTransform(new double[] { 1, 0, 0, 0, 1, 0, 0, 0, 1 }, new double[3]); }
+        }
+
         public string Name
         {
             get { return (string)el.Attribute("name") ?? string.Empty; }
