@@ -247,7 +247,7 @@ namespace BRIVIMEX.ES.SWAT.CheckLoadFile
 			int openWarnFlag = 0;
 
             //選択したｱｾﾝﾌﾞﾘを開く
-            SolidWorks.Interop.sldworks.ModelDoc2 swModelDoc = ((SolidWorks.Interop.sldworks.ModelDoc2)(((SolidWorks.Interop.sldworks.ISldWorks)(this.swApp)).OpenDoc6(this.openAssemblyFileName, (int)SolidWorks.Interop.sldworks.swDocumentTypes_e.swDocASSEMBLY, (int)SolidWorks.Interop.sldworks.swOpenDocOptions_e.swOpenDocOptions_Silent, "", ref openErrFlag, ref openWarnFlag)));
+            SolidWorks.Interop.sldworks.ModelDoc2 swModelDoc = ((SolidWorks.Interop.sldworks.ModelDoc2)(((SolidWorks.Interop.sldworks.ISldWorks)(this.swApp)).OpenDoc6(this.openAssemblyFileName, (int)SolidWorks.Interop.swconst.swDocumentTypes_e.swDocASSEMBLY, (int)SolidWorks.Interop.swconst.swOpenDocOptions_e.swOpenDocOptions_Silent, "", ref openErrFlag, ref openWarnFlag)));
             //失敗の場合、FALSEを返す
             if (swModelDoc == null || openErrFlag != 0 || openWarnFlag != 0)
             {

@@ -4,6 +4,8 @@
 // \ を / に、先頭の "C:" などのドライブ文字を取り除いて(旧 MONO_IOMAP と同じ)解決する。
 // Windows 形式のフォルダーで探した Directory.GetFiles の結果は \ 区切りにする。
 // Mono では空になる Environment.GetFolderPath(ProgramFiles) は Windows の "C:\Program Files" (を同じく変換したもの)を返す。
+// \ を含むパスは Windows と同じに扱う: Path.GetFileName / GetDirectoryName は \ でも区切り、Windows 形式のフォルダーを
+// 渡した Directory.GetFiles / GetDirectories は \ 区切りで返し、DriveInfo("C:") はルート "/" のドライブになる。
 using System;
 using System.IO;
 using HarmonyLib;
@@ -37,6 +39,39 @@ namespace Stubs
                 postfix: new HarmonyMethod(typeof(IoMap).GetMethod(nameof(FilesPostfix))));
             harmony.Patch(typeof(Environment).GetMethod("GetFolderPath", new[] { typeof(Environment.SpecialFolder), typeof(Environment.SpecialFolderOption) }),
                 postfix: new HarmonyMethod(typeof(IoMap).GetMethod(nameof(FolderPostfix))));
+            harmony.Patch(typeof(DriveInfo).GetConstructor(new[] { typeof(string) }), new HarmonyMethod(typeof(IoMap).GetMethod(nameof(DrivePrefix))));
+            harmony.Patch(typeof(Path).GetMethod("GetFileName", new[] { typeof(string) }), new HarmonyMethod(typeof(IoMap).GetMethod(nameof(FileNamePrefix))));
+            harmony.Patch(typeof(Path).GetMethod("GetDirectoryName", new[] { typeof(string) }), new HarmonyMethod(typeof(IoMap).GetMethod(nameof(DirectoryNamePrefix))));
+            harmony.Patch(typeof(Directory).GetMethod("GetFiles", new[] { typeof(string), typeof(string) }), postfix: new HarmonyMethod(typeof(IoMap).GetMethod(nameof(ListPostfix))));
+            harmony.Patch(typeof(Directory).GetMethod("GetDirectories", new[] { typeof(string) }), postfix: new HarmonyMethod(typeof(IoMap).GetMethod(nameof(ListPostfix))));
+        }
+
+        public static void DrivePrefix(ref string driveName)
+        {
+            driveName = Map(driveName);
+        }
+
+        public static bool FileNamePrefix(string path, ref string __result)
+        {
+            if (path == null || path.IndexOf('\\') < 0) return true;
+            __result = path.Substring(path.LastIndexOfAny(new[] { '\\', '/' }) + 1);
+            return false;
+        }
+
+        public static bool DirectoryNamePrefix(string path, ref string __result)
+        {
+            if (path == null || path.IndexOf('\\') < 0) return true;
+            int i = path.LastIndexOfAny(new[] { '\\', '/' });
+            __result = i < 0 ? "" : path.Substring(0, i);
+            // "C:\a" のフォルダーは "C:\"、"C:\" にはフォルダーが無い(Windows と同じ)
+            if (i == 2 && path[1] == ':') __result = path.Length == 3 ? null : path.Substring(0, 3);
+            return false;
+        }
+
+        public static void ListPostfix(string path, ref string[] __result)
+        {
+            if (path.IndexOf('\\') < 0 && !(path.Length >= 2 && path[1] == ':')) return;
+            for (int i = 0; i < __result.Length; i++) __result[i] = __result[i].Replace('/', '\\').Replace("\\\\", "\\");
         }
 
         public static void FolderPostfix(Environment.SpecialFolder folder, ref string __result)

@@ -75,6 +75,42 @@ namespace BRIVIMEX.ES.SWAT.SearchForReference.Properties {
         }
         
         /// <summary>
+        ///   查詢類似 移動先フォルダ: 之類的當地語系化字串。
+        /// </summary>
+        internal static string LBL_001 {
+            get {
+                return ResourceManager.GetString("LBL_001", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查詢類似 固定ドライブ以外のフォルダは指定できません。 之類的當地語系化字串。
+        /// </summary>
+        internal static string MSG_003 {
+            get {
+                return ResourceManager.GetString("MSG_003", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查詢類似 ドライブの準備ができていません。 之類的當地語系化字串。
+        /// </summary>
+        internal static string MSG_004 {
+            get {
+                return ResourceManager.GetString("MSG_004", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查詢類似 ネットワーク上のフォルダは指定できません。 之類的當地語系化字串。
+        /// </summary>
+        internal static string MSG_005 {
+            get {
+                return ResourceManager.GetString("MSG_005", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   查詢當地語系化字串。
         /// </summary>
         internal static string MSG_006 {
@@ -98,6 +134,24 @@ namespace BRIVIMEX.ES.SWAT.SearchForReference.Properties {
         internal static string MSG_008 {
             get {
                 return ResourceManager.GetString("MSG_008", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查詢類似 次のファイルは移動できませんでした。 之類的當地語系化字串。
+        /// </summary>
+        internal static string MSG_009 {
+            get {
+                return ResourceManager.GetString("MSG_009", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查詢類似 ファイルの移動が終了しました。 之類的當地語系化字串。
+        /// </summary>
+        internal static string MSG_010 {
+            get {
+                return ResourceManager.GetString("MSG_010", resourceCulture);
             }
         }
         
