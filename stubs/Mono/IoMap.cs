@@ -5,7 +5,7 @@
 // Windows 形式のフォルダーで探した Directory.GetFiles の結果は \ 区切りにする。
 // Mono では空になる Environment.GetFolderPath(ProgramFiles) は Windows の "C:\Program Files" (を同じく変換したもの)を返す。
 // \ を含むパスは Windows と同じに扱う: Path.GetFileName / GetDirectoryName は \ でも区切り、Windows 形式のフォルダーを
-// 渡した Directory.GetFiles / GetDirectories は \ 区切りで返し、DriveInfo("C:") はルート "/" のドライブになる。
+// 渡した Directory.GetDirectories も \ 区切りで返し、DriveInfo("C:") はルート "/" のドライブになる。
 using System;
 using System.IO;
 using HarmonyLib;
@@ -42,8 +42,8 @@ namespace Stubs
             harmony.Patch(typeof(DriveInfo).GetConstructor(new[] { typeof(string) }), new HarmonyMethod(typeof(IoMap).GetMethod(nameof(DrivePrefix))));
             harmony.Patch(typeof(Path).GetMethod("GetFileName", new[] { typeof(string) }), new HarmonyMethod(typeof(IoMap).GetMethod(nameof(FileNamePrefix))));
             harmony.Patch(typeof(Path).GetMethod("GetDirectoryName", new[] { typeof(string) }), new HarmonyMethod(typeof(IoMap).GetMethod(nameof(DirectoryNamePrefix))));
-            harmony.Patch(typeof(Directory).GetMethod("GetFiles", new[] { typeof(string), typeof(string) }), postfix: new HarmonyMethod(typeof(IoMap).GetMethod(nameof(ListPostfix))));
-            harmony.Patch(typeof(Directory).GetMethod("GetDirectories", new[] { typeof(string) }), postfix: new HarmonyMethod(typeof(IoMap).GetMethod(nameof(ListPostfix))));
+            harmony.Patch(typeof(Directory).GetMethod("GetFiles", new[] { typeof(string), typeof(string) }), postfix: new HarmonyMethod(typeof(IoMap).GetMethod(nameof(FilesPostfix))));
+            harmony.Patch(typeof(Directory).GetMethod("GetDirectories", new[] { typeof(string) }), postfix: new HarmonyMethod(typeof(IoMap).GetMethod(nameof(FilesPostfix))));
         }
 
         public static void DrivePrefix(ref string driveName)
@@ -66,12 +66,6 @@ namespace Stubs
             // "C:\a" のフォルダーは "C:\"、"C:\" にはフォルダーが無い(Windows と同じ)
             if (i == 2 && path[1] == ':') __result = path.Length == 3 ? null : path.Substring(0, 3);
             return false;
-        }
-
-        public static void ListPostfix(string path, ref string[] __result)
-        {
-            if (path.IndexOf('\\') < 0 && !(path.Length >= 2 && path[1] == ':')) return;
-            for (int i = 0; i < __result.Length; i++) __result[i] = __result[i].Replace('/', '\\').Replace("\\\\", "\\");
         }
 
         public static void FolderPostfix(Environment.SpecialFolder folder, ref string __result)

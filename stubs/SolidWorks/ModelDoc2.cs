@@ -11,7 +11,7 @@ using SolidWorks.Interop.swconst;
 
 namespace SolidWorks.Interop.sldworks
 {
-    public class ModelDoc2
+    public class ModelDoc2 : IModelDoc2
     {
         internal readonly SldWorks app;
         internal readonly XDocument xml;
@@ -115,6 +115,13 @@ namespace SolidWorks.Interop.sldworks
         public string GetPathName()
         {
             return path ?? string.Empty;
+        }
+
+        /// <summary>開いている次の文書(最後なら null)</summary>
+        public object GetNext()
+        {
+            int i = app.docs.IndexOf(this);
+            return i >= 0 && i + 1 < app.docs.Count ? app.docs[i + 1] : null;
         }
 
         /// <summary>未保存の変更があるか</summary>

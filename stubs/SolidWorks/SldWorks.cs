@@ -35,6 +35,12 @@ namespace SolidWorks.Interop.sldworks
             get { return active; }
         }
 
+        /// <summary>開いている最初の文書(なければ null)</summary>
+        public object GetFirstDocument()
+        {
+            return docs.FirstOrDefault();
+        }
+
         /// <summary>開いている文書(object[])</summary>
         public object GetDocuments()
         {

@@ -9,6 +9,11 @@ namespace SolidWorks.Interop.swdocumentmgr
         /// </summary>
         public static bool AcceptKeys;
 
+        public SwDMClassFactory()
+        {
+            Stubs.Windows.Install();
+        }
+
         /// <summary>ライセンスキーでアプリケーションを得る。受け付けないキーでは null</summary>
         public SwDMApplication GetApplication(string LicenseKey)
         {

@@ -1,0 +1,116 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using BRIVIMEX.ES.SWAT.Common;
+using BRIVIMEX.ES.SWAT.SearchForReference;
+using SolidWorks.Interop.sldworks;
+using SolidWorks.Interop.swdocumentmgr;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>036 非参照ファイル移動(ドキュメントマネージャ経由)</summary>
+    public class SearchForReferenceTests
+    {
+        /// <summary>
+        /// 一時フォルダーにモデルファイルを作り、コードと同じ Windows 形式(C:\…)のパスを返す。
+        /// keep.sldasm は p1 / p2 を使い keep.slddrw に描かれる。old.sldasm は old.sldprt を使う。lone.sldprt は何にも使われない
+        /// </summary>
+        private static string Tree()
+        {
+            string dir = Models.Copy();
+            Directory.CreateDirectory(Path.Combine(dir, "top", "sub"));
+            Directory.CreateDirectory(Path.Combine(dir, "dest"));
+            Action<string, string> write = (name, xml) => File.WriteAllText(Path.Combine(dir, "top", name), xml);
+            write("keep.sldasm", @"<model type=""assembly""><component name=""p1-1"" path=""sub\p1.sldprt"" /><component name=""p2-1"" path=""p2.sldprt"" /></model>");
+            write("keep.slddrw", @"<model type=""drawing""><sheet name=""Sheet1""><view name=""Drawing View1"" model=""keep.sldasm"" /></sheet></model>");
+            write("p2.sldprt", @"<model type=""part"" />");
+            write("lone.sldprt", @"<model type=""part"" />");
+            write("sub/p1.sldprt", @"<model type=""part"" />");
+            write("sub/old.sldasm", @"<model type=""assembly""><component name=""old-1"" path=""old.sldprt"" /></model>");
+            write("sub/old.sldprt", @"<model type=""part"" />");
+            return "C:" + dir.Replace('/', '\\');
+        }
+
+        private static void Click(Form f, string name)
+        {
+            Dialogs.Find<Button>(f, name).PerformClick();
+        }
+
+        private static DataGridViewRow Row(Form f, string name)
+        {
+            return Dialogs.Find<DataGridView>(f, "dgvFiles").Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == name);
+        }
+
+        [Fact]
+        public void 残すファイルが参照しないファイルを選んで下位パスのまま移動する()
+        {
+            SwDMClassFactory.AcceptKeys = true;
+            SldWorks sw = new SldWorks();
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
+            string dir = Tree();
+            string[] offered = null;
+            bool follows = false;
+            using (Dialogs d = new Dialogs())
+            {
+                new SerchForReference(sw).Run();
+                SelectLeaveDoc f = Application.OpenForms.OfType<SelectLeaveDoc>().Single();
+                d.Folder(dir + @"\top");
+                Click(f, "btnRef");
+                Row(f, "keep.sldasm").Cells[0].Value = true;
+                d.Form<SelectMoveFiles>(m =>
+                {
+                    DataGridView grid = Dialogs.Find<DataGridView>(m, "dgvFiles");
+                    offered = grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value).OrderBy(n => n).ToArray();
+                    // 行の打ち方はコードの全選択と同じ(現在のセルをその行へ)
+                    grid.CurrentCell = Row(m, "old.sldasm").Cells[1];
+                    Row(m, "old.sldasm").Cells[0].Value = true;
+                    follows = (bool)Row(m, "old.sldprt").Cells[0].Value && !(bool)Row(m, "lone.sldprt").Cells[0].Value;
+                    d.Folder(dir + @"\dest").Form<FixMoveFiles>(x => Click(x, "btnOK"));
+                    Click(m, "btnRef");
+                    Click(m, "btnSerch");
+                });
+                Click(f, "btnSerch");
+                Assert.True(d.Saw("ファイルの移動が終了しました。"));
+                f.Close();
+            }
+            Assert.Equal(new[] { "lone.sldprt", "old.sldasm", "old.sldprt" }, offered);
+            Assert.True(follows);
+            string unix = dir.Substring(2).Replace('\\', '/');
+            Assert.True(File.Exists(unix + "/dest/sub/old.sldasm") && File.Exists(unix + "/dest/sub/old.sldprt"));
+            Assert.False(File.Exists(unix + "/top/sub/old.sldasm") || File.Exists(unix + "/top/sub/old.sldprt"));
+            Assert.True(File.Exists(unix + "/top/lone.sldprt") && File.Exists(unix + "/top/keep.slddrw"));
+        }
+
+        [Fact]
+        public void 残すファイルを選ばなければ検索しない()
+        {
+            SwDMClassFactory.AcceptKeys = true;
+            SldWorks sw = new SldWorks();
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
+            using (Dialogs d = new Dialogs())
+            {
+                new SerchForReference(sw).Run();
+                SelectLeaveDoc f = Application.OpenForms.OfType<SelectLeaveDoc>().Single();
+                d.Folder(Tree() + @"\top");
+                Click(f, "btnRef");
+                Click(f, "btnSerch");
+                Assert.Equal(new[] { "非参照ファイル移動|ファイルを選択してください。" }, d.Messages);
+                Assert.True(f.Visible);
+                f.Close();
+            }
+        }
+
+        [Fact]
+        public void ライセンスキーが通らなければドキュメントマネージャの機能は始まらない()
+        {
+            SwDMClassFactory.AcceptKeys = false;
+            using (Dialogs d = new Dialogs())
+            {
+                Assert.False(DmUtility.CheckGetDocumentManagerApplication("非参照ファイル移動"));
+                Assert.True(d.Saw("ドキュメントマネージャを起動できません。"));
+            }
+        }
+    }
+}
