@@ -19,6 +19,9 @@ namespace BRIVIMEX.ES.SWAT.Common
             PropertyCheck,
             GetBodyInfo,
             CreateTechnicalDocument,
+            EditHoleDimText,
+            BulkEditLabel,
+            InsertFixedPhrase,
         };
 
         /// <summary>メニュー項目(プロパティページの UI インスタンスのキー)</summary>

@@ -169,8 +169,12 @@ namespace SolidWorks.Interop.swconst
     {
         swAngularDimension = 3,
         swRadialDimension = 5,
+        swDiameterDimension = 6,
         swScalarDimension = 13,
     }
+
+    /// <summary>寸法文字の部分(寸法値の前、後)</summary>
+    public enum swDimensionTextParts_e { swDimensionTextPrefix = 1, swDimensionTextSuffix = 2 }
 
     public enum swSketchSegments_e
     {

@@ -1,4 +1,5 @@
 // スタンドイン: CADホストの表示寸法 DisplayDimension。寸法と同じ <dimension> 要素を包む。
+using System.Linq;
 using System.Xml.Linq;
 using SolidWorks.Interop.swconst;
 
@@ -47,6 +48,7 @@ namespace SolidWorks.Interop.sldworks
                     case "angular": return (int)swDimensionType_e.swAngularDimension;
                     case "radial": return (int)swDimensionType_e.swRadialDimension;
                     case "scalar": return (int)swDimensionType_e.swScalarDimension;
+                    case "diameter": return (int)swDimensionType_e.swDiameterDimension;
                     default: return 2;
                 }
             }
@@ -56,6 +58,27 @@ namespace SolidWorks.Interop.sldworks
         public new int GetType()
         {
             return Type2;
+        }
+
+        /// <summary>穴寸法注記か(callout="true")</summary>
+        public bool IsHoleCallout()
+        {
+            return (string)el.Attribute("callout") == "true";
+        }
+
+        /// <summary>寸法文字の部分(swDimensionTextParts_e: 1 前 prefix、2 後 suffix の属性)を書く</summary>
+        public int SetText(int WhichText, string Text)
+        {
+            el.SetAttributeValue(WhichText == (int)swDimensionTextParts_e.swDimensionTextPrefix ? "prefix" : "suffix", Text);
+            doc.SetDirty();
+            return 0;
+        }
+
+        /// <summary>同じビューの次の寸法(なければ null)</summary>
+        public object GetNext5()
+        {
+            XElement next = el.ElementsAfterSelf("dimension").FirstOrDefault();
+            return next == null ? null : Of(doc, next);
         }
 
         /// <summary>矢印を内側に描くか(inside="true")</summary>

@@ -254,6 +254,13 @@ namespace SolidWorks.Interop.sldworks
             }
         }
 
+        /// <summary>ビュー直下の最初の寸法 &lt;dimension&gt;(DisplayDimension、なければ null)</summary>
+        public object GetFirstDisplayDimension5()
+        {
+            XElement first = el.Element("dimension");
+            return first == null ? null : DisplayDimension.Of(doc, first);
+        }
+
         /// <summary>ビューのスケッチ(ビュー/シート直下の &lt;line&gt;)</summary>
         public Sketch GetSketch()
         {
