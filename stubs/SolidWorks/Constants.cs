@@ -176,6 +176,8 @@ namespace SolidWorks.Interop.swconst
     /// <summary>寸法文字の部分(寸法値の前、後)</summary>
     public enum swDimensionTextParts_e { swDimensionTextPrefix = 1, swDimensionTextSuffix = 2 }
 
+    public enum swBOMConfigurationAnchorType_e { swBOMConfigurationAnchor_TopLeft = 1 }
+
     public enum swSketchSegments_e
     {
         swSketchLINE = 0,

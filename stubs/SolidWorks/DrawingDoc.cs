@@ -140,6 +140,19 @@ namespace SolidWorks.Interop.sldworks
             return true;
         }
 
+        /// <summary>
+        /// 現在のシートに Rows 行 Columns 列の空の表 &lt;table x y&gt;(&lt;row&gt; の &lt;cell&gt;)を作る。位置は X Y(m)。
+        /// アンカー・テンプレートは使わない
+        /// </summary>
+        public object InsertTableAnnotation2(bool UseAnchorPoint, double X, double Y, int AnchorType, string TableTemplate, int Rows, int Columns)
+        {
+            XElement table = new XElement("table", new XAttribute("x", Xyz.Num(X)), new XAttribute("y", Xyz.Num(Y)),
+                Enumerable.Range(0, Rows).Select(r => new XElement("row", Enumerable.Range(0, Columns).Select(c => new XElement("cell")))));
+            (activeView ?? Root.Element("sheet")).AncestorsAndSelf("sheet").First().Add(table);
+            SetDirty();
+            return new TableAnnotation(this, table);
+        }
+
         /// <summary>レイヤーを作る。同名のレイヤーがあれば色を置き換える</summary>
         public bool CreateLayer(string Name, string Desc, int Color, int Style, int Width, bool Visible)
         {

@@ -12,6 +12,18 @@ namespace SolidWorks.Interop.sldworks
             return Held.Of(el, () => new Edge(doc, el));
         }
 
+        /// <summary>エッジの曲線</summary>
+        public object GetCurve()
+        {
+            return Held.Of(el, () => new Curve(el));
+        }
+
+        /// <summary>始点と終点(円は始点 = 終点)</summary>
+        public CurveParamData GetCurveParams3()
+        {
+            return new CurveParamData(new[] { Held.Num(el, "x1"), Held.Num(el, "y1"), 0 }, new[] { Held.Num(el, "x2"), Held.Num(el, "y2"), 0 });
+        }
+
         /// <summary>曲線の値(double[]): 始点 x y z、終点 x y z(ビューのエッジは保持する端点、z は 0)</summary>
         public object GetCurveParams2()
         {

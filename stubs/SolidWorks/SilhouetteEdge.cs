@@ -18,10 +18,10 @@ namespace SolidWorks.Interop.sldworks
             return Select(Append);
         }
 
-        /// <summary>曲線(形状は持たない)</summary>
+        /// <summary>曲線(Curve)</summary>
         public Curve GetCurve()
         {
-            return Held.Of(el, () => new Curve());
+            return Held.Of(el, () => new Curve(el));
         }
     }
 }
