@@ -59,6 +59,25 @@ namespace SolidWorks.Interop.sldworks
             return Solid(sk, "Revolve", "Revolution", new XAttribute("angle", Xyz.Num(Angle)), new XAttribute("axis", doc.NameOf(axis)));
         }
 
+        /// <summary>
+        /// 選択中のフィーチャー(マーク 4)を、マーク 1 の軸の回りに Number 個(Spacing rad 間隔、EqualSpacing なら Spacing を等分)並べる。
+        /// パターン(CirPattern)は軸、個数、間隔、元のフィーチャー(| 区切り)を持つ。フィーチャーか軸がなければ null
+        /// </summary>
+        public Feature FeatureCircularPattern4(int Number, double Spacing, bool FlipDirection, string DName, bool GeometryPattern, bool EqualSpacing, bool VaryInstance)
+        {
+            Feature[] seeds = doc.Selected(4).OfType<Feature>().ToArray();
+            object axis = doc.Selected(1).FirstOrDefault();
+            if (seeds.Length == 0 || RefPlane.Line(axis) == null || Number < 2) return null;
+            XElement el = new XElement("feature", new XAttribute("name", doc.NextFeatureName("CirPattern")), new XAttribute("type", "CirPattern"),
+                new XAttribute("axis", doc.NameOf(axis)), new XAttribute("number", Number),
+                new XAttribute("spacing", Xyz.Num(EqualSpacing ? Spacing / Number : Spacing)),
+                new XAttribute("seeds", string.Join("|", seeds.Select(f => f.Name))));
+            doc.Root.Add(el);
+            doc.selected.Clear();
+            doc.SetDirty();
+            return Feature.Of(doc, el);
+        }
+
         private Feature Solid(Sketch sk, string prefix, string type, params XAttribute[] attrs)
         {
             string name = doc.NextFeatureName(prefix);

@@ -421,6 +421,29 @@ namespace SolidWorks.Interop.sldworks
             SetDirty();
         }
 
+        /// <summary>
+        /// 選択中の2つの平面の交線に参照軸(RefAxis、start は交線上で原点に最も近い点、end はそこから交線の向きへ 0.1 m)を作る。
+        /// 平面が2つでない、または平行なときは false
+        /// </summary>
+        public bool InsertAxis2(bool AutoSize)
+        {
+            RefPlane[] planes = Selected().OfType<RefPlane>().ToArray();
+            if (planes.Length != 2) return false;
+            double[] n1 = Xyz.Get(planes[0].el, "normal"), n2 = Xyz.Get(planes[1].el, "normal"), d = Xyz.Cross(n1, n2);
+            double dd = Xyz.Dot(d, d);
+            if (dd < 1e-12) return false;
+            // n1・p = h1、n2・p = h2 を満たす点: (h1 (n2×d) + h2 (d×n1)) / |d|²
+            double h1 = Xyz.Dot(n1, Xyz.Get(planes[0].el, "origin")), h2 = Xyz.Dot(n2, Xyz.Get(planes[1].el, "origin"));
+            double[] p = Xyz.Add(Xyz.Add(new double[3], Xyz.Cross(n2, d), h1 / dd), Xyz.Cross(d, n1), h2 / dd);
+            XElement el = new XElement("feature", new XAttribute("name", NextFeatureName("Axis")), new XAttribute("type", "RefAxis"));
+            Xyz.Set(el, "start", p);
+            Xyz.Set(el, "end", Xyz.Add(p, Xyz.Unit(d), 0.1));
+            Root.Add(el);
+            selected.Clear();
+            SetDirty();
+            return true;
+        }
+
         /// <summary>選択中のスケッチを編集する</summary>
         public int EditSketch()
         {
