@@ -51,6 +51,12 @@ namespace SolidWorks.Interop.sldworks
             return true;
         }
 
+        /// <summary>ビューのラベルか(label="true")</summary>
+        public bool IsViewLabel()
+        {
+            return (string)el.Attribute("label") == "true";
+        }
+
         /// <summary>プロパティにリンクした注記の元の書式(link 属性、なければ空)</summary>
         public string PropertyLinkedText
         {
