@@ -47,6 +47,15 @@ namespace SolidWorks.Interop.sldworks
             return GetType() == (int)swAnnotationType_e.swNote ? Note.Of(doc, el) : null;
         }
 
+        /// <summary>位置(m)を x y 属性に書く</summary>
+        public bool SetPosition2(double X, double Y, double Z)
+        {
+            el.SetAttributeValue("x", Xyz.Num(X));
+            el.SetAttributeValue("y", Xyz.Num(Y));
+            doc.SetDirty();
+            return true;
+        }
+
         /// <summary>レイヤー(未設定は空)</summary>
         public string Layer
         {

@@ -43,7 +43,13 @@ namespace SolidWorks.Interop.sldworks
         /// <summary>現在のシート(アクティブなビューのシート、なければ最初のシート)</summary>
         public Sheet GetCurrentSheet()
         {
-            return Sheet.Of(this, (activeView ?? Root.Element("sheet")).AncestorsAndSelf("sheet").First());
+            return Sheet.Of(this, CurrentSheet());
+        }
+
+        /// <summary>現在のシートの要素</summary>
+        internal XElement CurrentSheet()
+        {
+            return (activeView ?? Root.Element("sheet")).AncestorsAndSelf("sheet").First();
         }
 
         /// <summary>シート名(object の string[])</summary>
@@ -148,7 +154,7 @@ namespace SolidWorks.Interop.sldworks
         {
             XElement table = new XElement("table", new XAttribute("x", Xyz.Num(X)), new XAttribute("y", Xyz.Num(Y)),
                 Enumerable.Range(0, Rows).Select(r => new XElement("row", Enumerable.Range(0, Columns).Select(c => new XElement("cell")))));
-            (activeView ?? Root.Element("sheet")).AncestorsAndSelf("sheet").First().Add(table);
+            CurrentSheet().Add(table);
             SetDirty();
             return new TableAnnotation(this, table);
         }

@@ -390,6 +390,15 @@ namespace SolidWorks.Interop.sldworks
         {
         }
 
+        /// <summary>注記 &lt;annotation type="6" text&gt; を図面の現在のシート(ほかの文書では文書直下)に作る</summary>
+        public object InsertNote(string Text)
+        {
+            XElement note = new XElement("annotation", new XAttribute("type", (int)swAnnotationType_e.swNote), new XAttribute("text", Text));
+            (this is DrawingDoc ? ((DrawingDoc)this).CurrentSheet() : Root).Add(note);
+            SetDirty();
+            return Note.Of(this, note);
+        }
+
         public ModelViewManager ModelViewManager
         {
             get { return viewManager ?? (viewManager = new ModelViewManager()); }

@@ -51,6 +51,12 @@ namespace SolidWorks.Interop.sldworks
             return true;
         }
 
+        /// <summary>注記のアノテーション</summary>
+        public object GetAnnotation()
+        {
+            return Annotation.Of(doc, el);
+        }
+
         /// <summary>ビューのラベルか(label="true")</summary>
         public bool IsViewLabel()
         {
