@@ -21,6 +21,12 @@ namespace SolidWorks.Interop.sldworks
             return new MassProperty(doc);
         }
 
+        /// <summary>測定(構成部品どうしの最短距離)</summary>
+        public object CreateMeasure()
+        {
+            return new Measure();
+        }
+
         /// <summary>
         /// 種類 Type(小文字にした要素名。SKETCH、BODYFEATURE、PLANE、AXIS は feature)で名前が Name(または "名前@親の名前"、寸法なら "D1@Sketch1")の
         /// 要素を選択する。Append=false なら選択し直す。名前が空の "AXIS" は、位置(X, Y, Z)を通る軸を選ぶ。
