@@ -26,6 +26,8 @@ namespace BRIVIMEX.ES.SWAT.Common
             WINDOWS_FOLDER = ディレクトリパス,
             /// <summary>ファイル名の別名</summary>
             WINDOWS_FILE = ファイル名,
+            /// <summary>ファイル名の別名(021 類似コピーの新しいファイル名)</summary>
+            Alfabet = ファイル名,
         }
 
         /// <summary>数値チェックの種類</summary>

@@ -7,6 +7,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using SolidWorks.Interop.sldworks;
 using SolidWorks.Interop.swconst;
+using BRIVIMEX.ES.SWAT.Common;
 
 namespace BRIVIMEX.ES.SWAT.SimilarCopy
 {
@@ -624,10 +625,12 @@ namespace BRIVIMEX.ES.SWAT.SimilarCopy
 
                 // 参照置き換え
                 destFilePathName = (string)grdCopyList.Rows[i].Cells[4].Value + "\\" + (string)grdCopyList.Rows[i].Cells[3].Value;
-                // The row just above a drawing is taken as its model. This relies on the Load
-                // merge placing each drawing after the model it references.
-                srcRefDoc = (string)grdCopyList.Rows[i - 1].Cells[11].Value;
-                destRefDoc = (string)grdCopyList.Rows[i - 1].Cells[4].Value + "\\" + (string)grdCopyList.Rows[i - 1].Cells[3].Value;
+                // The nearest non-drawing row above a drawing is taken as its model. This relies on
+                // the Load merge placing each drawing after the model it references.
+                int m = i - 1;
+                while ((int)grdCopyList.Rows[m].Cells[12].Value == 3) m--;
+                srcRefDoc = (string)grdCopyList.Rows[m].Cells[11].Value;
+                destRefDoc = (string)grdCopyList.Rows[m].Cells[4].Value + "\\" + (string)grdCopyList.Rows[m].Cells[3].Value;
                 swApp.ReplaceReferencedDocument(destFilePathName, srcRefDoc, destRefDoc);
             }
 
@@ -940,7 +943,7 @@ namespace BRIVIMEX.ES.SWAT.SimilarCopy
                 textBox.Text = wkStr + num.ToString();
                 // 合計
                 wkStr = Properties.Resources.TXT_008; //"合計：";
-                num = Int32.Parse(this.txtCntAll.Text.Substring(wkStr.Length - 1));
+                num = Int32.Parse(this.txtCntAll.Text.Substring(wkStr.Length));
                 if ((bool)grdCopyList.Rows[e.RowIndex].Cells[0].Value)
                     num += addDiv + 1;
                 else
@@ -962,6 +965,118 @@ namespace BRIVIMEX.ES.SWAT.SimilarCopy
                 spcase = spcase + "  ";
             }
             return spcase;
+        }
+
+
+        /// <summary>
+        /// アセンブリの構成部品をツリーの順に ListAssmInfo へ加える。サブアセンブリはその下の構成部品も続けて加える。
+        /// </summary>
+        /// <param name="swModelDoc">アセンブリドキュメント</param>
+        /// <param name="Level">構成部品のレベル(トップアセンブリの構成部品は 1)</param>
+        /// <param name="ParentPathName">親ドキュメント名(アセンブリのファイル名)</param>
+        /// <returns>常に true</returns>
+        private bool LoadAssemblyDoc(ModelDoc2 swModelDoc, int Level, string ParentPathName)
+        {
+            object[] comps = (object[])((AssemblyDoc)swModelDoc).GetComponents(true);
+            if (comps == null)
+                return true;
+
+            foreach (Component2 comp in comps)
+            {
+                StructAssemblyInfo stcAssmInfo = new StructAssemblyInfo();
+                string pathName = comp.GetPathName();   // 部品ドキュメントファイル名
+                int fileType = (int)GetFileType(pathName);
+
+                stcAssmInfo.FileName = "";
+                stcAssmInfo.FolderName = "";
+                stcAssmInfo.FileSize = "0";
+                stcAssmInfo.LastWriteTime = "";
+                //--ドキュメント情報(仮想部品はファイルがないのでコピーしない)
+                FileInfo pf = new FileInfo(pathName);
+                if (!comp.IsVirtual && pf.Exists)
+                {
+                    stcAssmInfo.CopyFlg = true;
+                    stcAssmInfo.FileName = pf.Name;
+                    stcAssmInfo.FolderName = pf.DirectoryName;
+                    stcAssmInfo.FileSize = ((long)Math.Ceiling(pf.Length / 1024.0)).ToString();
+                    stcAssmInfo.LastWriteTime = pf.LastWriteTime.ToString();
+                }
+                stcAssmInfo.Index = ListAssmInfo.Count + 1;                // インデックス
+                stcAssmInfo.Level = Level;                                 // レベル
+                stcAssmInfo.CompName = SetSpace(Level) + comp.Name2;       // 部品名
+                stcAssmInfo.PathName = pathName;                           // メモリ上のドキュメント名
+                stcAssmInfo.FileType = fileType;                           // ファイルの種類
+                stcAssmInfo.FileTypeName = fileType == 2 ? "SolidWorks Assembly Document" : "SolidWorks Part Document";
+                stcAssmInfo.ParentName = ParentPathName;                   // 親ドキュメント名
+                stcAssmInfo.CompVirtual = comp.IsVirtual;                  // 仮想部品フラグ
+                ListAssmInfo.Add(stcAssmInfo);
+
+                //--サブアセンブリの構成部品
+                if (fileType == 2)
+                {
+                    ModelDoc2 subDoc = (ModelDoc2)comp.GetModelDoc2();
+                    if (subDoc != null)
+                        LoadAssemblyDoc(subDoc, Level + 1, pathName);
+                }
+            }
+            return true;
+        }
+
+
+        /// <summary>
+        /// コピーしたアセンブリとその構成部品(サブアセンブリの下も)のスケッチから、外部を参照する拘束を削除する。
+        /// </summary>
+        /// <param name="swAssy">コピーしたアセンブリ</param>
+        /// <param name="DispMessage">true:削除したあと完全定義でないスケッチをメッセージで知らせる</param>
+        private void DeleteSketchReference(ModelDoc2 swAssy, bool DispMessage)
+        {
+            List<ModelDoc2> docList = new List<ModelDoc2>();
+            string sketchNames = "";
+
+            //--対象ドキュメント(アセンブリから順にたどる)
+            docList.Add(swAssy);
+            for (int i = 0; i < docList.Count; i++)
+            {
+                if (docList[i].GetType() != (int)swDocumentTypes_e.swDocASSEMBLY)
+                    continue;
+                object[] comps = (object[])((AssemblyDoc)docList[i]).GetComponents(true);
+                if (comps == null)
+                    continue;
+                foreach (Component2 comp in comps)
+                {
+                    ModelDoc2 compDoc = (ModelDoc2)comp.GetModelDoc2();
+                    if (compDoc != null && !docList.Contains(compDoc))
+                        docList.Add(compDoc);
+                }
+            }
+
+            //--スケッチの外部参照の拘束を削除
+            foreach (ModelDoc2 doc in docList)
+            {
+                object[] feats = (object[])doc.FeatureManager.GetFeatures(false);
+                if (feats == null)
+                    continue;
+                foreach (Feature feat in feats)
+                {
+                    if (feat.GetTypeName() != "ProfileFeature")
+                        continue;
+                    Sketch sketch = (Sketch)feat.GetSpecificFeature2();
+                    SketchRelationManager relMgr = sketch.RelationManager;
+                    object[] rels = (object[])relMgr.GetRelations((int)swSketchRelationFilterType_e.swExternal);
+                    if (rels == null)
+                        continue;
+                    foreach (SketchRelation rel in rels)
+                        relMgr.DeleteRelation(rel);
+                    if (sketch.GetConstrainedStatus() != (int)swConstrainedStatus_e.swFullyConstrained)
+                        sketchNames += Environment.NewLine + doc.GetTitle() + " : " + feat.Name;
+                }
+            }
+
+            //--完全定義でないスケッチの通知
+            if (DispMessage && sketchNames.Length > 0)
+            {
+                BRIVIMEX.ES.SWAT.Common.Message.ShowWarningMessage(Properties.Resources.DLL_NAME, Properties.Resources.MSG_017 + sketchNames);
+            }
         }
 
 
@@ -1235,8 +1350,8 @@ namespace BRIVIMEX.ES.SWAT.SimilarCopy
             else
             {
                 //--既存件数
-                drawCnt = Int32.Parse(txtCntDrawing.Text.Substring(Properties.Resources.TXT_007.Length - 1));
-                allCnt = Int32.Parse(txtCntAll.Text.Substring(Properties.Resources.TXT_008.Length - 1));
+                drawCnt = Int32.Parse(txtCntDrawing.Text.Substring(Properties.Resources.TXT_007.Length));
+                allCnt = Int32.Parse(txtCntAll.Text.Substring(Properties.Resources.TXT_008.Length));
 
                 for (int i = 0; i < grdCopyList.RowCount; i++)
                 {

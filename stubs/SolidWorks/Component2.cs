@@ -39,6 +39,12 @@ namespace SolidWorks.Interop.sldworks
             get { return (string)el.Attribute("configuration") ?? string.Empty; }
         }
 
+        /// <summary>仮想部品(アセンブリの中だけにある部品、virtual 属性)</summary>
+        public bool IsVirtual
+        {
+            get { return (bool?)el.Attribute("virtual") ?? false; }
+        }
+
         /// <summary>参照するモデルファイルのパス(文書のフォルダーからの相対パスは絶対パスにする)。ルート構成部品は文書自身</summary>
         public string GetPathName()
         {

@@ -47,6 +47,29 @@ namespace SolidWorks.Interop.swconst
         swSaveAsOptions_SaveReferenced = 4,
     }
 
+    public enum swMoveCopyOptions_e
+    {
+        swMoveCopyOptionsOverwriteExistingDocs = 1,
+        swMoveCopyOptionsCreateNewFolder = 2,
+    }
+
+    public enum swRebuildOptions_e
+    {
+        swRebuildAll = 1,
+    }
+
+    public enum swConstrainedStatus_e
+    {
+        swUnderConstrained = 2,
+        swFullyConstrained = 3,
+    }
+
+    public enum swSketchRelationFilterType_e
+    {
+        swAll = 0,
+        swExternal = 3,
+    }
+
     public enum swDrawViewTypes_e
     {
         swDrawingSheet = 1,

@@ -116,10 +116,10 @@ namespace SolidWorks.Interop.sldworks
             return true;
         }
 
-        /// <summary>最初のシート(シート自身もビューとして返る)。GetNextView でそのシートの図面ビューをたどる</summary>
+        /// <summary>現在のシート(シート自身もビューとして返る)。GetNextView でそのシートの図面ビューをたどる</summary>
         public object GetFirstView()
         {
-            XElement sheet = Root.Element("sheet");
+            XElement sheet = activeView == null ? Root.Element("sheet") : activeView.AncestorsAndSelf("sheet").First();
             return sheet == null ? null : View.Of(this, sheet);
         }
 

@@ -613,6 +613,11 @@ namespace SolidWorks.Interop.sldworks
             Warnings = 0;
             xml.Save(path);
             dirty = false;
+            if ((Options & (int)swSaveAsOptions_e.swSaveAsOptions_SaveReferenced) != 0)
+            {
+                // 参照して読み込んだ文書のうち変更のあるもの
+                foreach (ModelDoc2 r in app.refs.Where(r => r.dirty)) r.Save3(Options, ref Errors, ref Warnings);
+            }
             return true;
         }
 
@@ -681,6 +686,11 @@ namespace SolidWorks.Interop.sldworks
                 return 1;
             }
             return 0;
+        }
+
+        /// <summary>再構築。形状は計算しないので保持データは変わらない</summary>
+        public void Rebuild(int Options)
+        {
         }
 
         /// <summary>文書が参照するパス(文書のフォルダーからの相対でもよい)を絶対パスにする</summary>

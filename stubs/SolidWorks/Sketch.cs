@@ -38,6 +38,12 @@ namespace SolidWorks.Interop.sldworks
             get { return GetTypeName() == "3DProfileFeature"; }
         }
 
+        /// <summary>定義の状態(swConstrainedStatus_e、constrained 属性。既定は未定義)</summary>
+        public int GetConstrainedStatus()
+        {
+            return (int?)el.Attribute("constrained") ?? (int)SolidWorks.Interop.swconst.swConstrainedStatus_e.swUnderConstrained;
+        }
+
         /// <summary>スプラインのパラメーター。スプラインは保持しないので null</summary>
         public object GetSplineParams2()
         {
@@ -59,7 +65,7 @@ namespace SolidWorks.Interop.sldworks
 
         public SketchRelationManager RelationManager
         {
-            get { return new SketchRelationManager(); }
+            get { return new SketchRelationManager(this); }
         }
 
         /// <summary>点の結合。点は線ごとの座標で持つので、一致する端点はすでに同じ座標にある</summary>

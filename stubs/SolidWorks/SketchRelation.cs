@@ -1,5 +1,6 @@
 // スタンドイン: CADホストのスケッチ拘束 SketchRelation。線分に付けた寸法 <dimension kind="distance|diameter|radius"> が
-// 拘束になる。長さ(distance)は直線の両端点、直径・半径は円弧そのものに掛かる。
+// 拘束になる。長さ(distance)は直線の両端点、直径・半径は円弧そのものに掛かる。スケッチの <relation> も拘束
+// (SketchRelationManager)。
 using System.Xml.Linq;
 using SolidWorks.Interop.swconst;
 
@@ -8,7 +9,7 @@ namespace SolidWorks.Interop.sldworks
     public class SketchRelation
     {
         private readonly ModelDoc2 doc;
-        private readonly XElement el;
+        internal readonly XElement el;
 
         private SketchRelation(ModelDoc2 doc, XElement el)
         {

@@ -146,6 +146,40 @@ namespace SolidWorks.Interop.sldworks
             if (active == doc) active = docs.LastOrDefault();
         }
 
+        /// <summary>文書を閉じる(保存はしない。CloseDoc と同じ)</summary>
+        public void QuitDoc(string Name)
+        {
+            CloseDoc(Name);
+        }
+
+        /// <summary>開いている文書(参照して読み込んだ文書も)の一覧</summary>
+        public EnumDocuments2 EnumDocuments2()
+        {
+            return new EnumDocuments2(docs.Concat(refs).ToList());
+        }
+
+        /// <summary>
+        /// 文書とその子(FromChildren → ToChildren、string[])をファイルとして写す。写しの参照は元と同じファイルを指す
+        /// (相対パスは絶対パスにする)。0:成功 1:写し先がある(上書きなし)かフォルダーがない(作成なし)
+        /// </summary>
+        public int CopyDocument(string SourceDoc, string DestDoc, object FromChildren, object ToChildren, int Option)
+        {
+            string[] from = new[] { SourceDoc }.Concat((string[])FromChildren).ToArray();
+            string[] to = new[] { DestDoc }.Concat((string[])ToChildren).ToArray();
+            for (int i = 0; i < from.Length; i++)
+            {
+                string dest = Path.GetFullPath(to[i]);
+                string dir = Path.GetDirectoryName(dest);
+                if (File.Exists(dest) && (Option & (int)swMoveCopyOptions_e.swMoveCopyOptionsOverwriteExistingDocs) == 0) return 1;
+                if (!Directory.Exists(dir) && (Option & (int)swMoveCopyOptions_e.swMoveCopyOptionsCreateNewFolder) == 0) return 1;
+                Directory.CreateDirectory(dir);
+                XDocument x = XDocument.Load(Path.GetFullPath(from[i]));
+                foreach (XAttribute a in References(x)) a.Value = Path.GetFullPath(RefPath(from[i], a.Value));
+                x.Save(dest);
+            }
+            return 0;
+        }
+
         /// <summary>タスクペーンのビューを作る(アイコンは使わない)</summary>
         public TaskpaneView CreateTaskpaneView2(string Bitmap, string ToolTip)
         {
