@@ -22,6 +22,8 @@ namespace BRIVIMEX.ES.SWAT.Common
             EditHoleDimText,
             BulkEditLabel,
             InsertFixedPhrase,
+            CheckInSearch,
+            OpenAssemblyEx,
         };
 
         /// <summary>メニュー項目(プロパティページの UI インスタンスのキー)</summary>

@@ -71,6 +71,16 @@ namespace BRIVIMEX.ES.SWAT.Common
         }
 
         /// <summary>
+        /// 確認メッセージ表示(はい/いいえ/キャンセル)
+        /// </summary>
+        /// <param name="caption">タイトル</param>
+        /// <param name="text">メッセージ</param>
+        public static DialogResult ShowYesNoCancelMessage(string caption, string text)
+        {
+            return MessageBox.Show(text, caption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+        }
+
+        /// <summary>
         /// 確認メッセージ表示(OK/キャンセル)
         /// </summary>
         /// <param name="caption">タイトル</param>

@@ -52,6 +52,32 @@ namespace BRIVIMEX.ES.SWAT.Common
         #endregion
 
         /// <summary>
+        /// PDMボールトのビュー(作業フォルダー)の中のパスか
+        /// </summary>
+        /// <param name="path">パス</param>
+        /// <returns>true:ビューの中 false:ビューの外、またはPDMがない</returns>
+        public static bool IsInVault(string path)
+        {
+            try
+            {
+                EPDM.Interop.epdm.EdmViewInfo[] views;
+                ((EPDM.Interop.epdm.IEdmVault8)new EPDM.Interop.epdm.EdmVault5()).GetVaultViews(out views, true);
+                string s = path.ToUpper().TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
+                foreach (EPDM.Interop.epdm.EdmViewInfo view in views)
+                {
+                    if (s.StartsWith(view.mbsPath.ToUpper().TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar))
+                    {
+                        return true;
+                    }
+                }
+            }
+            catch
+            {
+            }
+            return false;
+        }
+
+        /// <summary>
         /// 文字列を含むか
         /// </summary>
         /// <param name="text">調べる文字列</param>

@@ -109,6 +109,7 @@ namespace Tests
             {
                 if (seen.Contains(f) || !f.Visible) continue;
                 seen.Add(f);
+                f.VisibleChanged += Hidden;
                 bool box = IsBox(f);
                 if (box)
                 {
@@ -131,6 +132,17 @@ namespace Tests
                     // 入れ子のモーダルを開く操作でもタイマーを止めないよう、メッセージループから実行する
                     f.BeginInvoke(act, f);
                 }
+            }
+        }
+
+        /// <summary>隠れたフォーム(閉じたダイアログ)は、また表示されたら新しく答える</summary>
+        private void Hidden(object sender, EventArgs e)
+        {
+            Form f = (Form)sender;
+            if (!f.Visible)
+            {
+                f.VisibleChanged -= Hidden;
+                seen.Remove(f);
             }
         }
 

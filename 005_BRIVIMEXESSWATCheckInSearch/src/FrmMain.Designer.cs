@@ -117,7 +117,7 @@ namespace BRIVIMEX.ES.SWAT.CheckInSearch
             resources.ApplyResources(this.chkcol, "chkcol");
             this.chkcol.Name = "chkcol";
             this.chkcol.Resizable = System.Windows.Forms.DataGridViewTriState.True;
-            this.chkcol.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
+            this.chkcol.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
             // FileName
             // 

@@ -9,6 +9,7 @@ using BRIVIMEX.ES.SWAT.Common;
 using SolidWorks.Interop.sldworks;
 
 using BRIVIMEX.ES.SWAT.CheckInSearch.Properties;
+using Message = BRIVIMEX.ES.SWAT.Common.Message;
 
 namespace BRIVIMEX.ES.SWAT.CheckInSearch
 {
@@ -93,7 +94,7 @@ namespace BRIVIMEX.ES.SWAT.CheckInSearch
                 this.SetDisp();
                 //コマンドフォルダー作成
                 AppFolder objAppFolder = new AppFolder();
-                commnadFolder = objAppFolder.CreateCommandFolder(AppFolder.SWATCommand.CHECKINSEARCH);
+                commnadFolder = objAppFolder.CreateCommandFolder(AppFolder.SWATCommand.CheckInSearch);
 
                 string inifileFullPath = commnadFolder + "\\CheckInSearch.ini";
                 if (System.IO.File.Exists(inifileFullPath) == false)
@@ -134,7 +135,7 @@ namespace BRIVIMEX.ES.SWAT.CheckInSearch
         {
             //コマンドフォルダー作成
             AppFolder objAppFolder = new AppFolder();
-            commnadFolder = objAppFolder.CreateCommandFolder(AppFolder.SWATCommand.CHECKINSEARCH);
+            commnadFolder = objAppFolder.CreateCommandFolder(AppFolder.SWATCommand.CheckInSearch);
 
             // When the file is missing it is created empty first, so the preference is always
             // written to an existing file.
@@ -261,8 +262,11 @@ namespace BRIVIMEX.ES.SWAT.CheckInSearch
                 Message.ShowWarningMessage(Resources.DLL_NAME, "ErrorCode;" + comEx.ErrorCode + Environment.NewLine + comEx.Message);
             }
 
-            //情報取得
-            this.SetCheckInInfoFromMenu(vault, 1);
+            //情報取得(前の検索で解放した Vault は使わず、接続しなおす)
+            if (this.CreateVault(this.txtFolderName.Text, 1))
+            {
+                this.SetCheckInInfoFromMenu(vault, 1);
+            }
             // Each searched folder is remembered so the re-search after a check-in can filter by
             // all of them. The same folder can be added more than once.
             checkVaultNameList.Add(txtFolderName.Text);
@@ -752,15 +756,6 @@ namespace BRIVIMEX.ES.SWAT.CheckInSearch
                         dgvList.Columns[1].ReadOnly = true;
                         dgvList.Columns[2].ReadOnly = true;
 
-                        if (dgvList.Rows.Count == 0)
-                        {
-                            //該当するものがなかった場合は進まない
-                            Message.ShowOKMessage(Resources.DLL_NAME, Resources.MSG_007);
-                            return;
-                        }
-                        // チェックインボタンを活性化する
-                        btnCheckIn.Enabled = true;
-
                         //VaultをMemoryに残さないようにする
                         if (vault != null)
                         {
@@ -770,6 +765,16 @@ namespace BRIVIMEX.ES.SWAT.CheckInSearch
                             GC.WaitForPendingFinalizers();
                         }
                     }
+
+                    // 全Vaultを検索したあとで判定する
+                    if (dgvList.Rows.Count == 0)
+                    {
+                        //該当するものがなかった場合は進まない
+                        Message.ShowOKMessage(Resources.DLL_NAME, Resources.MSG_007);
+                        return;
+                    }
+                    // チェックインボタンを活性化する
+                    btnCheckIn.Enabled = true;
                 }
                 else
                 {

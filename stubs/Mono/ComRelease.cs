@@ -1,7 +1,9 @@
 // スタンドイン: Marshal.ReleaseComObject / FinalReleaseComObject の受け入れ。
 // Mono には COM がなく、管理オブジェクトを渡すと例外になる。スタンドインの
 // オブジェクトを渡されたときだけ 0 を返すよう、Harmony の prefix を一度だけ差し込む。
+// FinalReleaseComObject したオブジェクトは覚えておき、COM と同じく以後の使用を拒めるようにする(PDM ボールト)。
 using System;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using HarmonyLib;
 
@@ -19,7 +21,7 @@ namespace Stubs
             var harmony = new Harmony("stubs.comrelease");
             var prefix = new HarmonyMethod(typeof(ComRelease).GetMethod(nameof(Prefix)));
             harmony.Patch(typeof(Marshal).GetMethod("ReleaseComObject"), prefix);
-            harmony.Patch(typeof(Marshal).GetMethod("FinalReleaseComObject"), prefix);
+            harmony.Patch(typeof(Marshal).GetMethod("FinalReleaseComObject"), new HarmonyMethod(typeof(ComRelease).GetMethod(nameof(FinalPrefix))));
         }
 
         public static bool Prefix(object o, ref int __result)
@@ -30,6 +32,21 @@ namespace Stubs
                 return false;
             }
             return true;
+        }
+
+        /// <summary>FinalReleaseComObject で解放したスタンドインのオブジェクト(COM と同じく以後は使えない)</summary>
+        private static readonly ConditionalWeakTable<object, object> released = new ConditionalWeakTable<object, object>();
+
+        public static bool FinalPrefix(object o, ref int __result)
+        {
+            bool run = Prefix(o, ref __result);
+            if (!run && !IsReleased(o)) released.Add(o, null);
+            return run;
+        }
+
+        public static bool IsReleased(object o)
+        {
+            return released.TryGetValue(o, out object _);
         }
     }
 }

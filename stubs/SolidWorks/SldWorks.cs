@@ -22,6 +22,8 @@ namespace SolidWorks.Interop.sldworks
         internal readonly List<string> printed = new List<string>();
         private readonly Dictionary<int, bool> toggles = new Dictionary<int, bool>();
         private int untitled;
+        private readonly Dictionary<int, string> searchFolders = new Dictionary<int, string>();
+        internal string workingDirectory;
 
         public SldWorks()
         {
@@ -178,6 +180,25 @@ namespace SolidWorks.Interop.sldworks
                 x.Save(dest);
             }
             return 0;
+        }
+
+        /// <summary>作業フォルダー(保持するだけ)</summary>
+        public bool SetCurrentWorkingDirectory(string CurrentWorkingDirectory)
+        {
+            workingDirectory = CurrentWorkingDirectory;
+            return true;
+        }
+
+        /// <summary>参照ファイルの検索フォルダー(";" 区切り、種類ごと。設定していなければ "")</summary>
+        public string GetSearchFolders(int FolderType)
+        {
+            return searchFolders.TryGetValue(FolderType, out string v) ? v : "";
+        }
+
+        public bool SetSearchFolders(int FolderType, string Folders)
+        {
+            searchFolders[FolderType] = Folders;
+            return true;
         }
 
         /// <summary>タスクペーンのビューを作る(アイコンは使わない)</summary>

@@ -8,6 +8,7 @@ using System.Runtime.CompilerServices;
 
 using BRIVIMEX.ES.SWAT.Common;
 using APP = BRIVIMEX.ES.SWAT.OpenAssemblyEx.Properties.Resources;
+using Message = BRIVIMEX.ES.SWAT.Common.Message;
 
 namespace BRIVIMEX.ES.SWAT.OpenAssemblyEx
 {

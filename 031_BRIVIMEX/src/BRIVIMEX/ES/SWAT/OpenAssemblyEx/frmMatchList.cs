@@ -46,6 +46,8 @@ namespace BRIVIMEX.ES.SWAT.OpenAssemblyEx
         public FrmMatchList(string asmPath, SolidWorks.Interop.sldworks.SldWorks _swApp, bool bAll)
         {
             InitializeComponent();
+            // Mono: 初期化中に設定した入れ子の BindingSource は表(TFind)を解決しないので、解決しなおす
+            tFindBindingSource.DataMember = "TFind";
             AsmPath=asmPath;
             swApp=_swApp;
             bBackuped=false;
