@@ -1,4 +1,5 @@
 using System.IO;
+using SolidWorks.Interop.sldworks;
 using SolidWorks.Interop.swconst;
 
 namespace BRIVIMEX.ES.SWAT.Common
@@ -8,6 +9,11 @@ namespace BRIVIMEX.ES.SWAT.Common
     /// </summary>
     public class SwUtility
     {
+        /// <summary>
+        /// SOLIDWORKS(アドインの接続時に設定する)
+        /// </summary>
+        public static SldWorks SldApp;
+
         /// <summary>
         /// ファイルの拡張子からドキュメントの種類を返す(SolidWorksのファイルでなければ swDocNONE)
         /// </summary>

@@ -1529,6 +1529,25 @@ namespace BRIVIMEX.ES.SWAT.RenameFiles
             SetBtnEnable();
         }
 
+        /// <summary>
+        /// SOLIDWORKSで開いているファイルを閉じる
+        /// 変更が保存されていないファイルがあれば閉じない
+        /// </summary>
+        /// <returns>true：閉じた、false：中止</returns>
+        private bool CheckAndCloseSW()
+        {
+            foreach (ModelDoc2 doc in (object[])swApp.GetDocuments())
+            {
+                if (doc.GetSaveFlag())
+                {
+                    Message.ShowWarningMessage(Properties.Resources.APP_NAME, Properties.Resources.MSG_UPDATED);
+                    return false;
+                }
+            }
+
+            return swApp.CloseAllDocuments(true);
+        }
+
         private void QuickReSave(string filePath, List<clsVirtualMgr> vComps)
         {
             swDocumentTypes_e fileType = SwUtility.GetDocumentType(filePath);

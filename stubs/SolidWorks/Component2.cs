@@ -1,5 +1,8 @@
 // スタンドイン: CADホストの構成部品 Component2。アセンブリの <component> 要素、または図面ビューの
 // path 属性を持つ <component> 要素(図面コンポーネントの参照先)を読む。
+using System;
+using System.IO;
+using System.Linq;
 using System.Xml.Linq;
 using SolidWorks.Interop.swconst;
 
@@ -28,9 +31,20 @@ namespace SolidWorks.Interop.sldworks
             return c;
         }
 
+        /// <summary>
+        /// 名前。文書の他の構成部品が持つ名前(大文字小文字を区別しない)は受け付けず、変わらない。
+        /// 仮想部品のファイル名は名前に従う(名前 + 拡張子)
+        /// </summary>
         public string Name2
         {
             get { return (string)el.Attribute("name") ?? string.Empty; }
+            set
+            {
+                if (doc.Root.Descendants("component").Any(e => e != el && string.Equals((string)e.Attribute("name"), value, StringComparison.OrdinalIgnoreCase))) return;
+                el.SetAttributeValue("name", value);
+                if (IsVirtual) el.SetAttributeValue("path", value + Path.GetExtension((string)el.Attribute("path")));
+                doc.SetDirty();
+            }
         }
 
         /// <summary>参照するモデルの構成名(configuration 属性。なければ空)</summary>
@@ -45,11 +59,11 @@ namespace SolidWorks.Interop.sldworks
             get { return (bool?)el.Attribute("virtual") ?? false; }
         }
 
-        /// <summary>参照するモデルファイルのパス(文書のフォルダーからの相対パスは絶対パスにする)。ルート構成部品は文書自身</summary>
+        /// <summary>参照するモデルファイルのパス(文書のフォルダーからの相対パスは絶対パスにする。仮想部品は一時フォルダー)。ルート構成部品は文書自身</summary>
         public string GetPathName()
         {
             if (el == doc.Root) return doc.GetPathName();
-            return doc.Resolve((string)el.Attribute("path"));
+            return doc.Resolve(el.Attribute("path"));
         }
 
         /// <summary>参照するモデルの文書(ファイルがなければ null)。ルート構成部品は文書自身</summary>

@@ -33,6 +33,8 @@ namespace SolidWorks.Interop.swconst
     public enum swOpenDocOptions_e
     {
         swOpenDocOptions_Silent = 1,
+        swOpenDocOptions_OverrideDefaultLoadLightweight = 64,
+        swOpenDocOptions_LoadLightweight = 128,
     }
 
     public enum swSaveAsVersion_e

@@ -688,6 +688,18 @@ namespace SolidWorks.Interop.sldworks
             return 0;
         }
 
+        /// <summary>参照の属性のパス。仮想部品(virtual="true" の component)のファイルはホストの一時フォルダーにある</summary>
+        internal string Resolve(XAttribute a)
+        {
+            return a != null && (bool?)a.Parent.Attribute("virtual") == true ? Path.Combine(Path.GetTempPath(), a.Value) : Resolve((string)a);
+        }
+
+        /// <summary>再構築。形状は計算しないので保持データは変わらない</summary>
+        public bool EditRebuild3()
+        {
+            return true;
+        }
+
         /// <summary>再構築。形状は計算しないので保持データは変わらない</summary>
         public void Rebuild(int Options)
         {

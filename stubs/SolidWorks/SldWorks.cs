@@ -43,6 +43,12 @@ namespace SolidWorks.Interop.sldworks
             return docs.FirstOrDefault();
         }
 
+        /// <summary>アクティブな文書(なければ null)</summary>
+        public ModelDoc2 IActiveDoc2
+        {
+            get { return active; }
+        }
+
         /// <summary>開いている文書(object[])</summary>
         public object GetDocuments()
         {
@@ -201,6 +207,13 @@ namespace SolidWorks.Interop.sldworks
             return true;
         }
 
+        /// <summary>開いている文書をすべて閉じる(IncludeUnsaved が false なら変更のある文書は残す)</summary>
+        public bool CloseAllDocuments(bool IncludeUnsaved)
+        {
+            foreach (ModelDoc2 doc in docs.Where(d => IncludeUnsaved || !d.GetSaveFlag()).ToList()) CloseDoc(doc.path);
+            return true;
+        }
+
         /// <summary>タスクペーンのビューを作る(アイコンは使わない)</summary>
         public TaskpaneView CreateTaskpaneView2(string Bitmap, string ToolTip)
         {
@@ -241,12 +254,12 @@ namespace SolidWorks.Interop.sldworks
 
         /// <summary>
         /// ファイルが参照するファイル(アセンブリ直下の &lt;component path&gt; と図面ビューの model。重複なし、書かれた順)の
-        /// { ファイル名, パス, … }(object[])。Traverseflag なら参照先の参照もたどる。参照がなければ null
+        /// { ファイル名, パス, … }(string[]、object[] としても読める)。Traverseflag なら参照先の参照もたどる。参照がなければ null
         /// </summary>
         public object GetDocumentDependencies2(string Document, bool Traverseflag, bool Searchflag, bool AddReadOnlyInfo)
         {
-            object[] found = Dependencies(Document, Traverseflag, new List<string>())
-                .SelectMany(p => new object[] { p.Substring(p.LastIndexOfAny(new[] { '\\', '/' }) + 1), p }).ToArray();
+            string[] found = Dependencies(Document, Traverseflag, new List<string>())
+                .SelectMany(p => new[] { p.Substring(p.LastIndexOfAny(new[] { '\\', '/' }) + 1), p }).ToArray();
             return found.Length == 0 ? null : found;
         }
 
@@ -294,7 +307,8 @@ namespace SolidWorks.Interop.sldworks
             if (!File.Exists(document)) return found;
             foreach (XAttribute a in References(XDocument.Load(Path.GetFullPath(document))))
             {
-                string p = RefPath(document, a.Value);
+                // 仮想部品(virtual="true")のファイルはホストの一時フォルダーにある
+                string p = (bool?)a.Parent.Attribute("virtual") == true ? Path.Combine(Path.GetTempPath(), a.Value) : RefPath(document, a.Value);
                 if (found.Contains(p, StringComparer.OrdinalIgnoreCase)) continue;
                 found.Add(p);
                 if (traverse) Dependencies(p, true, found);
