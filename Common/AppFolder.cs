@@ -24,6 +24,7 @@ namespace BRIVIMEX.ES.SWAT.Common
             InsertFixedPhrase,
             CheckInSearch,
             OpenAssemblyEx,
+            HoleColoring,
         };
 
         /// <summary>メニュー項目(プロパティページの UI インスタンスのキー)</summary>

@@ -48,6 +48,25 @@ namespace BRIVIMEX.ES.SWAT.HoleColoring
         }
 
         /// <summary>
+        /// 実行(アクティブな部品の穴フィーチャー色付け画面を開く)
+        /// </summary>
+        /// <returns>true:画面を開いた(終了は CommandFinished で通知) false:部品が開かれていない</returns>
+        public bool Run()
+        {
+            PartDoc part = swApp.ActiveDoc as PartDoc;
+            if (part == null)
+            {
+                Common.Message.ShowErrorMessage(Properties.Resources.APP_NAME, Properties.Resources.MSG_PART);
+                return false;
+            }
+            frmMain = new FrmHoleMain((ModelDoc2)part);
+            LoadEnv(frmMain);
+            frmMain.FormClosed += frm_FormClosed;
+            frmMain.Show();
+            return true;
+        }
+
+        /// <summary>
         /// フォーム閉クローズ後の処理（終了処理）
         /// </summary>'
         /// <param name="sender"></param>

@@ -276,4 +276,9 @@ namespace SolidWorks.Interop.swconst
         swTriadManipulatorDoNotShowZAxisRing = 32,
         swTriadManipulatorDoNotShowOrigin = 64,
     }
+
+    /// <summary>穴ウィザードの穴の種類(番号のまま扱う)</summary>
+    public enum swWzdHoleTypes_e
+    {
+    }
 }

@@ -239,10 +239,12 @@ namespace SolidWorks.Interop.sldworks
             return (bool?)el.Attribute("base") ?? false;
         }
 
-        /// <summary>フィーチャーの定義(平面は RefPlaneFeatureData)</summary>
+        /// <summary>フィーチャーの定義(平面は RefPlaneFeatureData、穴ウィザードは &lt;hole&gt; の WizardHoleFeatureData2)</summary>
         public object GetDefinition()
         {
-            return this is RefPlane ? new RefPlaneFeatureData((RefPlane)this) : null;
+            if (this is RefPlane) return new RefPlaneFeatureData((RefPlane)this);
+            XElement hole = GetTypeName() == "HoleWzd" ? el.Element("hole") : null;
+            return hole == null ? null : new WizardHoleFeatureData2(hole);
         }
 
         /// <summary>定義を書き戻す</summary>
