@@ -183,12 +183,12 @@ namespace Tests
                 Application.DoEvents();
                 Assert.True(d.Saw("D1@Cut-Extrude1"));  // 20.4 は valid の範囲外
             }
-            Assert.Equal("D1@Cut-Extrude1", Dialogs.Find<TextBox>(f, "ErrorNameBox").Text);
+            Assert.Equal("D1@Cut-Extrude1@ToleranceSet", Dialogs.Find<TextBox>(f, "ErrorNameBox").Text);
             Assert.Equal(90, Val(Saved("D2@Cut-Extrude1"), "Default"), 9); // 後の寸法は変えない
             Click(f, "ChoiceDim");
             var sel = ((ModelDoc2)app.ActiveDoc).SelectionManager;
             Assert.Equal(1, sel.GetSelectedObjectCount());
-            Assert.Equal("D1@Cut-Extrude1", ((DisplayDimension)sel.GetSelectedObject6(1, -1)).GetDimension().FullName);
+            Assert.Equal("D1@Cut-Extrude1@ToleranceSet", ((DisplayDimension)sel.GetSelectedObject6(1, -1)).GetDimension().FullName);
         }
 
         [Fact]

@@ -39,6 +39,10 @@ namespace TemplateDesign.PropertyDefinition
         /// </summary>
         private SldWorks swApp;
         /// <summary>
+        /// SolidWorks操作
+        /// </summary>
+        private Cls_Sw clsSw;
+        /// <summary>
         /// リストロードフラグ[SetPropertyDefList]　0：ロード中　1：ロード終了
         /// </summary>
         private int lordFlg;

@@ -16,6 +16,7 @@ namespace TemplateDesign.SizeDefinition
     public partial class FrmCreateSizeDefinition : Form
     {
         private SldWorks swApp;
+        private Cls_Sw clsSw;//SolidWorks操作
         private Cls_IniInfo clsIniInfo;
         /// <summary>
         /// 0 while SetSizeDefinitionList fills the grid, 1 after, so CellValueChanged ignores the
@@ -97,7 +98,7 @@ namespace TemplateDesign.SizeDefinition
             txt_modelFileName.Text = modelName;
 
             //モデルID取得
-            modelId = clsSw.func_GetPropertyValueByName(swModel, "", "sizeDefModelId");
+            modelId = clsSw.func_GetPropertyValueByName(swModel, "", "SizeDefModelId");
 
             //モデルIDが取得出来なければエラー終了
             if (String.IsNullOrWhiteSpace(modelId))

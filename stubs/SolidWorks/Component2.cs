@@ -32,12 +32,12 @@ namespace SolidWorks.Interop.sldworks
         }
 
         /// <summary>
-        /// 名前。文書の他の構成部品が持つ名前(大文字小文字を区別しない)は受け付けず、変わらない。
+        /// 名前(ルート構成部品は文書名: タイトルの拡張子を除いたもの)。文書の他の構成部品が持つ名前(大文字小文字を区別しない)は受け付けず、変わらない。
         /// 仮想部品のファイル名は名前に従う(名前 + 拡張子)
         /// </summary>
         public string Name2
         {
-            get { return (string)el.Attribute("name") ?? string.Empty; }
+            get { return el == doc.Root ? Path.GetFileNameWithoutExtension(doc.GetTitle()) : (string)el.Attribute("name") ?? string.Empty; }
             set
             {
                 if (doc.Root.Descendants("component").Any(e => e != el && string.Equals((string)e.Attribute("name"), value, StringComparison.OrdinalIgnoreCase))) return;

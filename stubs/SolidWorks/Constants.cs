@@ -86,7 +86,10 @@ namespace SolidWorks.Interop.swconst
     public enum swCustomInfoType_e
     {
         swCustomInfoUnknown = 0,
+        swCustomInfoNumber = 3,
+        swCustomInfoYesOrNo = 11,
         swCustomInfoText = 30,
+        swCustomInfoDate = 64,
     }
 
     public enum swAnnotationType_e

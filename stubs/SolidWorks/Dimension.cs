@@ -125,10 +125,10 @@ namespace SolidWorks.Interop.sldworks
             return Feature.Of(doc, el.Parent);
         }
 
-        /// <summary>"寸法名@フィーチャー名"</summary>
+        /// <summary>"寸法名@フィーチャー名@文書名"(文書名はタイトルの拡張子を除いたもの)</summary>
         public string FullName
         {
-            get { return (string)el.Attribute("name") + "@" + (string)el.Parent.Attribute("name"); }
+            get { return (string)el.Attribute("name") + "@" + (string)el.Parent.Attribute("name") + "@" + System.IO.Path.GetFileNameWithoutExtension(doc.GetTitle()); }
         }
 
         /// <summary>値が valid="下限 上限" の範囲にあるか(valid がなければ常に true)。再構築の成否に使う</summary>

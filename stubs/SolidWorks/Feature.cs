@@ -177,7 +177,7 @@ namespace SolidWorks.Interop.sldworks
         }
 
         /// <summary>次の(同じ階層の)フィーチャー。なければ null</summary>
-        public object GetNextFeature()
+        public dynamic GetNextFeature()
         {
             XElement next = el.ElementsAfterSelf().FirstOrDefault(e => InTree(doc, e));
             return next == null ? null : Of(doc, next);
@@ -191,7 +191,7 @@ namespace SolidWorks.Interop.sldworks
         }
 
         /// <summary>同じ親の次のサブフィーチャー。なければ null</summary>
-        public object GetNextSubFeature()
+        public dynamic GetNextSubFeature()
         {
             return GetNextFeature();
         }
@@ -211,7 +211,7 @@ namespace SolidWorks.Interop.sldworks
         }
 
         /// <summary>このフィーチャーの次の寸法。なければ null</summary>
-        public object GetNextDisplayDimension(object DisplayDim)
+        public dynamic GetNextDisplayDimension(object DisplayDim)
         {
             XElement next = ((DisplayDimension)DisplayDim).el.ElementsAfterSelf("dimension").FirstOrDefault();
             return next == null ? null : DisplayDimension.Of(doc, next);

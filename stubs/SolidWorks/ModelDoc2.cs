@@ -141,7 +141,7 @@ namespace SolidWorks.Interop.sldworks
         }
 
         /// <summary>最初のフィーチャー(なければ null)</summary>
-        public object FirstFeature()
+        public dynamic FirstFeature()
         {
             XElement first = Root.Elements().FirstOrDefault(e => Feature.InTree(this, e));
             return first == null ? null : Feature.Of(this, first);
@@ -158,7 +158,7 @@ namespace SolidWorks.Interop.sldworks
         }
 
         /// <summary>構成名(string[])</summary>
-        public object GetConfigurationNames()
+        public dynamic GetConfigurationNames()
         {
             return Root.Descendants("configuration").Select(c => (string)c.Attribute("name")).ToArray();
         }
@@ -595,8 +595,14 @@ namespace SolidWorks.Interop.sldworks
             return DisplayDimension.Of(this, dim);
         }
 
+        /// <summary>文書の式</summary>
+        public dynamic GetEquationMgr()
+        {
+            return new EquationMgr(this);
+        }
+
         /// <summary>アクティブな構成(構成がなければ null)</summary>
-        public object GetActiveConfiguration()
+        public dynamic GetActiveConfiguration()
         {
             return ConfigurationManager.ActiveConfiguration;
         }

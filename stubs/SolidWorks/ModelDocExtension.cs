@@ -55,6 +55,12 @@ namespace SolidWorks.Interop.sldworks
             return owner == null ? null : new CustomPropertyManager(doc, owner);
         }
 
+        /// <summary>ユーザー定義プロパティ(CustomPropertyManager[構成名] の形で呼ぶ)</summary>
+        public CustomPropertyManagerIndexer CustomPropertyManager
+        {
+            get { return new CustomPropertyManagerIndexer(this); }
+        }
+
         public bool SelectByID2(string Name, string Type, double X, double Y, double Z, bool Append, int Mark, object Callout, int SelectOption)
         {
             double[] pt = { X, Y, Z };
@@ -66,7 +72,8 @@ namespace SolidWorks.Interop.sldworks
                 ? doc.Root.Descendants("feature").FirstOrDefault(e => (string)e.Attribute("type") == "RefAxis" && OnLine(pt, RefPlane.Line(Feature.Of(doc, e))))
                 : doc.Root.Descendants().Where(e => e.Name == tag || tag == "sketchsegment" && Sketch.Kinds.Contains(e.Name.LocalName))
                     .FirstOrDefault(e => (string)e.Attribute("name") == Name
-                    || (string)e.Attribute("name") + "@" + (string)e.Parent.Attribute("name") == Name);
+                    || (string)e.Attribute("name") + "@" + (string)e.Parent.Attribute("name") == Name
+                    || (string)e.Attribute("name") + "@" + (string)e.Parent.Attribute("name") + "@" + System.IO.Path.GetFileNameWithoutExtension(doc.GetTitle()) == Name);
             if (!Append) doc.selected.Clear();
             if (el == null) return false;
             doc.Select(el, true, Mark, pt);

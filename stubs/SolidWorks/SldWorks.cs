@@ -378,5 +378,53 @@ namespace SolidWorks.Interop.sldworks
             Errors = 0;
             return new PropertyManagerPage2(Title, (SolidWorks.Interop.swpublished.IPropertyManagerPage2Handler9)Handler);
         }
+
+        #region アドインのメニュー
+        /// <summary>アドインのメニュー項目(画面の代わりに stubs/Host が一覧して呼ぶ)</summary>
+        internal class MenuEntry
+        {
+            internal int DocType, Cookie;
+            internal string Menu, Item, Callback, Enable, Hint;
+        }
+
+        /// <summary>加えたメニュー("文書の種類|メニュー名")</summary>
+        internal readonly HashSet<string> menus = new HashSet<string>();
+        internal readonly List<MenuEntry> menuItems = new List<MenuEntry>();
+        /// <summary>メニューのコールバックを受けるオブジェクト(アドインのクッキーごと)</summary>
+        internal readonly Dictionary<int, object> callbacks = new Dictionary<int, object>();
+
+        /// <summary>メニューのコールバック(名前で呼ぶ public メソッド)を受けるオブジェクトを登録する</summary>
+        public bool SetAddinCallbackInfo(int ModuleHandle, object AddinCallbacks, int Cookie)
+        {
+            callbacks[Cookie] = AddinCallbacks;
+            return true;
+        }
+
+        /// <summary>文書の種類のメニューバーにメニューを加える(位置は使わない)。1:加えた 0:既にある</summary>
+        public int AddMenu(int DocType, string Menu, int Position)
+        {
+            return menus.Add(DocType + "|" + Menu) ? 1 : 0;
+        }
+
+        /// <summary>
+        /// メニュー項目 "項目@メニュー" を加え、その番号を返す(メニューがなければ -1)。
+        /// 選ぶとクッキーのオブジェクトの MenuCallback を、状態は MenuEnableMethod(0 なら使えない)を呼ぶ
+        /// </summary>
+        public int AddMenuItem3(int DocType, int Cookie, string MenuItem, int Position, string MenuCallback, string MenuEnableMethod, string HintString, string BitmapFileName)
+        {
+            int at = MenuItem.IndexOf('@');
+            string menu = MenuItem.Substring(at + 1);
+            if (at < 0 || !menus.Contains(DocType + "|" + menu)) return -1;
+            menuItems.Add(new MenuEntry { DocType = DocType, Cookie = Cookie, Menu = menu, Item = MenuItem.Substring(0, at), Callback = MenuCallback, Enable = MenuEnableMethod, Hint = HintString });
+            return menuItems.Count - 1;
+        }
+
+        /// <summary>文書の種類のメニューをその項目ごと除く</summary>
+        public bool RemoveMenu(int DocType, string MenuItemString, string CallbackFcnAndModule)
+        {
+            menuItems.RemoveAll(m => m.DocType == DocType && m.Menu == MenuItemString);
+            return menus.Remove(DocType + "|" + MenuItemString);
+        }
+        #endregion
     }
 }

@@ -1,0 +1,88 @@
+// スタンドイン: CADホストのプログラムの役(アドインを読み込み、メニューからコマンドを呼ぶ)。
+// Host.exe [--addin アセンブリ] [--run コールバック] [モデルファイル…]
+// スタンドインの SldWorks を作り、モデルファイルを開き(最後のものがアクティブ)、アドインを読み込んで ConnectToSW を呼び、
+// 結果を表示する。接続できたら登録されたメニュー項目を一覧する。--run はアクティブ文書の種類のメニューにある
+// そのコールバックを、状態のメソッドが許せば(0 以外)呼び、コマンドのウィンドウが閉じるまでメッセージを処理する。
+// 終わるときに(接続できていれば)DisconnectFromSW を呼ぶ。
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using SolidWorks.Interop.sldworks;
+using SolidWorks.Interop.swpublished;
+
+namespace Stubs
+{
+    internal static class Host
+    {
+        [STAThread]
+        private static int Main(string[] args)
+        {
+            string addinPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TemplateDesign.dll");
+            string run = null;
+            var files = new System.Collections.Generic.List<string>();
+            for (int i = 0; i < args.Length; i++)
+            {
+                if (args[i] == "--addin") addinPath = args[++i];
+                else if (args[i] == "--run") run = args[++i];
+                else files.Add(args[i]);
+            }
+
+            var app = new SldWorks();
+            foreach (string file in files)
+            {
+                int errors = 0, warnings = 0;
+                if (app.OpenDoc6(file, 0, 0, "", ref errors, ref warnings) == null)
+                {
+                    Console.WriteLine("開けません: " + file);
+                    return 1;
+                }
+            }
+
+            Type type = Assembly.LoadFrom(Path.GetFullPath(addinPath)).GetTypes().First(t => typeof(ISwAddin).IsAssignableFrom(t) && !t.IsAbstract);
+            var addin = (ISwAddin)Activator.CreateInstance(type);
+            const int cookie = 1;
+            bool connected = addin.ConnectToSW(app, cookie);
+            Console.WriteLine("ConnectToSW: " + connected);
+            if (!connected) return 2;
+
+            foreach (SldWorks.MenuEntry m in app.menuItems)
+            {
+                Console.WriteLine("{0}\t{1} > {2}\t{3}\t{4}", m.DocType, m.Menu, m.Item, m.Callback, m.Enable);
+            }
+
+            int result = 0;
+            if (run != null)
+            {
+                ModelDoc2 doc = app.ActiveDoc;
+                int docType = doc == null ? 0 : doc.GetType();
+                SldWorks.MenuEntry item = app.menuItems.FirstOrDefault(m => m.DocType == docType && m.Callback == run);
+                object target = item == null ? null : app.callbacks[item.Cookie];
+                if (item == null)
+                {
+                    Console.WriteLine("この文書の種類のメニューにありません: " + run);
+                    result = 3;
+                }
+                else if (item.Enable != "" && Convert.ToInt32(target.GetType().GetMethod(item.Enable).Invoke(target, null)) == 0)
+                {
+                    Console.WriteLine("使えない状態です: " + run);
+                    result = 4;
+                }
+                else
+                {
+                    target.GetType().GetMethod(run).Invoke(target, null);
+                    while (Application.OpenForms.Count > 0)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(20);
+                    }
+                }
+            }
+
+            addin.DisconnectFromSW();
+            return result;
+        }
+    }
+}
