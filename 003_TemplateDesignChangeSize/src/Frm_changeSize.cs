@@ -17,6 +17,7 @@ namespace TemplateDesign.ChangeSize
     public partial class Frm_changeSize : Form
     {
         private SldWorks swApp;
+        private TemplateDesign.Common.Cls_Sw clsSW;
         private Cls_IniInfo clsIniInfo;
         XmlDefinitionFileInfo sizeDefinition;
         XmlDefinitionFileInfo.Model sizeDefInfo;
@@ -583,7 +584,7 @@ namespace TemplateDesign.ChangeSize
             // showing a dialog.
             importRunning = true;
             getAllModel = true;
-            string initDir = "C:\\Users\\user\\Documents\\テンプレート設計支援機能\\Export";
+            string initDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "テンプレート設計支援機能", "Export");
             string getFullPath = "";
 
             //定義ファイル未指定または未存在時終了
@@ -610,7 +611,7 @@ namespace TemplateDesign.ChangeSize
             //ファイルの種類を設定
             ofd.Multiselect = false;
             //はじめに表示するフォルダを指定（指定しない場合、カレントフォルダ）
-            ofd.InitialDirectory = Path.GetDirectoryName(initDir);
+            ofd.InitialDirectory = initDir;
             //[ファイルの種類]ボックスに表示する選択肢を指定
             ofd.Filter = "Excelファイル(*.xlsx;*.xls)|*.xlsx;*.xls|すべてのファイル(*.*)|*.*";
             //タイトルを設定

@@ -443,7 +443,7 @@ namespace TemplateDesign.ChangeStatus
 
             nodeList.Reverse();
 
-            SetNodeSuppression(nodeList[0], isSuppress, 1);
+            SetNodeSuppression(nodeList[0], colIdx, isSuppress, 1);
         }
 
 
@@ -453,21 +453,21 @@ namespace TemplateDesign.ChangeStatus
         /// children in count and in names, in order. Matching rows at the clicked depth get the
         /// value, so identical copies of a sub-assembly elsewhere follow the click.
         /// </summary>
-        private void SetNodeSuppression(AdvancedDataGridView.TreeGridNode node, bool isSuppress, int level)
+        private void SetNodeSuppression(AdvancedDataGridView.TreeGridNode node, int colIdx, bool isSuppress, int level)
         {
             string thisName = Cls_Utility.func_ValueToString(node.Cells[D_MODEL_IDX].Value);
             string levelName = Cls_Utility.func_ValueToString(nodeList[level - 1].Cells[D_MODEL_IDX].Value);
 
             if (thisName == levelName)
             {
-                // This only applies when the clicked row is at least three deep, and it always
-                // writes the suppression column.
+                // This only applies when the clicked row is at least three deep, and it writes the
+                // clicked column.
                 if (level == nodeList.Count && level > 2)
                 {
                     if (isSuppress)
-                        node.Cells[D_SUPPRESS_IDX].Value = "1";
+                        node.Cells[colIdx].Value = "1";
                     else
-                        node.Cells[D_SUPPRESS_IDX].Value = "0";
+                        node.Cells[colIdx].Value = "0";
                 }
                 else
                 {
@@ -490,7 +490,7 @@ namespace TemplateDesign.ChangeStatus
 
                     for (int i = 0; i < node.Nodes.Count; i++)
                     {
-                        SetNodeSuppression(node.Nodes[i], isSuppress, level + 1);
+                        SetNodeSuppression(node.Nodes[i], colIdx, isSuppress, level + 1);
                     }
                 }
             }

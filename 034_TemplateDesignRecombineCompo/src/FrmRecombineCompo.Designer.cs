@@ -252,6 +252,7 @@ namespace TemplateDesign.RecombineCompo
             this.Name = "FrmRecombineCompo";
             this.Text = "構成部品組み換え";
             this.TopMost = true;
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmRecombineCompo_FormClosing);
             this.Load += new System.EventHandler(this.FrmRecombineCompo_Load);
             ((System.ComponentModel.ISupportInitialize)(this.tgv_CompTree)).EndInit();
             this.ResumeLayout(false);

@@ -17,6 +17,9 @@ namespace TemplateDesign.RecombineCompo
         #region パブリック変数
         private SldWorks swApp;            // SldWorks
         public ComponentTree.ComponentTree returnCompTree;                  // 戻り値用ComponentTreeデータ
+        public List<RecombineCompoInfo> returnRecombineCompoList;           // 戻り値用組み換え情報
+        private List<RecombineCompoInfo> recombineCompoList;                // 組み換え情報
+        private Cls_Sw clsSw = new Cls_Sw();                                // SolidWorks操作
         /// <summary>
         /// Set to 1 by any edit and back to 0 by a successful save; FormClosing asks for
         /// confirmation only while it is 1.
@@ -226,6 +229,7 @@ namespace TemplateDesign.RecombineCompo
             node.Cells[(int)TreeGridNodeColumnNo.BEFORECONFIGURATION].Value = compoInfo.pathName;
             node.Cells[(int)TreeGridNodeColumnNo.ORIGINALCONFIGURATION].Value = compoInfo.beforeConfiguration;
             node.Cells[(int)TreeGridNodeColumnNo.AFTERFILEPATH].Value = compoInfo.afterPathName;
+            node.Cells[col_Component.Index].Value = compoInfo.swComp;
 
             // 処理
             DataGridViewComboBoxCell cell_proc = (DataGridViewComboBoxCell)node.Cells[(int)TreeGridNodeColumnNo.PROCESS];
@@ -430,6 +434,7 @@ namespace TemplateDesign.RecombineCompo
                                 // parentPathName is what createChildNode matches against the
                                 // parent row's path.
                                 recombineInfo.parentPathName = ParentPathName;
+                                recombineInfo.swComp = specificComponent;
 
                                 if (StatusFlag == 1)
                                 {
@@ -1239,7 +1244,7 @@ namespace TemplateDesign.RecombineCompo
                             }
                             else
                             {
-                                ComponentTree.ComponentTree.CompInfo subCompInfoLower = subCompInfo;
+                                ComponentTree.ComponentTree.CompInfo subCompInfoLower = subCompInfo.Clone();
                                 subCompInfoLower.level = subCompInfo.level - diffLvl;
 
                                 retCompTree.Add(subCompInfoLower);

@@ -37,6 +37,16 @@ namespace TemplateDesign.Common
         {
             return MessageBox.Show(text, caption, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
         }
+
+        /// <summary>
+        /// 確認メッセージ表示(はい/いいえ)
+        /// </summary>
+        /// <param name="caption">タイトル</param>
+        /// <param name="text">メッセージ</param>
+        public static DialogResult ShowYesNoMessage(string caption, string text)
+        {
+            return MessageBox.Show(text, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+        }
         #endregion
     }
 }

@@ -1,6 +1,9 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Runtime.InteropServices;
 using SolidWorks.Interop.sldworks;
+using SolidWorks.Interop.swconst;
 
 namespace TemplateDesign.Common
 {
@@ -71,6 +74,102 @@ namespace TemplateDesign.Common
                 eqTextList.Add(equation.Substring(idx + 1).Trim());
                 eqValueList.Add(Cls_Utility.func_ValueToString(swEqMgr.get_Value(i)));
             }
+        }
+
+        /// <summary>
+        /// グローバル変数の式(左辺が寸法でないもの)の名前・式・評価値を取得する。リストは呼出元で作る
+        /// </summary>
+        /// <param name="swModel">モデル</param>
+        /// <param name="eqNameList">名前(左辺。引用符を除く)</param>
+        /// <param name="eqFullNameList">式全体</param>
+        /// <param name="eqDispValueList">評価値</param>
+        public void func_GetEquationValue(ModelDoc2 swModel, ref List<string> eqNameList, ref List<string> eqFullNameList, ref List<string> eqDispValueList)
+        {
+            List<string> names = null;
+            List<string> texts = null;
+            List<string> values = null;
+            func_GetEquationValueIncludeSize(swModel, ref names, ref texts, ref values);
+            for (int i = 0; i < names.Count; i++)
+            {
+                if (names[i].Contains("@"))
+                {
+                    continue;
+                }
+                eqNameList.Add(names[i]);
+                eqFullNameList.Add("\"" + names[i] + "\" = " + texts[i]);
+                eqDispValueList.Add(values[i]);
+            }
+        }
+        #endregion
+
+        #region ドキュメント操作
+        /// <summary>
+        /// ドキュメントを開く(開けないときは null)
+        /// </summary>
+        /// <param name="pathName">ファイルパス</param>
+        /// <param name="configName">コンフィギュレーション名(空文字は保存時のもの)</param>
+        /// <param name="isVisible">表示して開くか</param>
+        public ModelDoc2 func_OpenDoc(string pathName, string configName, bool isVisible)
+        {
+            int docType = Path.GetExtension(pathName).Equals(".SLDASM", StringComparison.OrdinalIgnoreCase) ? (int)swDocumentTypes_e.swDocASSEMBLY : (int)swDocumentTypes_e.swDocPART;
+            int errors = 0;
+            int warnings = 0;
+            _swApp.DocumentVisible(isVisible, docType);
+            ModelDoc2 swModel = _swApp.OpenDoc6(pathName, docType, (int)swOpenDocOptions_e.swOpenDocOptions_Silent, configName, ref errors, ref warnings);
+            _swApp.DocumentVisible(true, docType);
+            return swModel;
+        }
+
+        /// <summary>
+        /// ドキュメントを閉じる
+        /// </summary>
+        /// <param name="pathName">ファイルパス</param>
+        /// <param name="isSave">保存してから閉じるか</param>
+        public void func_CloseDoc(string pathName, bool isSave)
+        {
+            ModelDoc2 swModel = _swApp.GetOpenDocumentByName(pathName);
+            if (isSave && swModel != null)
+            {
+                int errors = 0;
+                int warnings = 0;
+                swModel.Save3((int)swSaveAsOptions_e.swSaveAsOptions_Silent, ref errors, ref warnings);
+            }
+            _swApp.CloseDoc(pathName);
+        }
+        #endregion
+
+        #region コンフィギュレーション
+        /// <summary>
+        /// コンフィギュレーションを追加する
+        /// </summary>
+        /// <param name="swModel">モデル</param>
+        /// <param name="baseConfigName">親のコンフィギュレーション名</param>
+        /// <param name="newConfigName">追加するコンフィギュレーション名</param>
+        /// <param name="options">オプション(swConfigurationOptions2_e)</param>
+        public bool func_AddConfiguration(ModelDoc2 swModel, string baseConfigName, string newConfigName, UInt32 options)
+        {
+            return swModel.ConfigurationManager.AddConfiguration(newConfigName, "", "", (int)options, baseConfigName, "") != null;
+        }
+
+        /// <summary>
+        /// 構成部品の参照するコンフィギュレーションを変更する
+        /// </summary>
+        /// <param name="swComp">構成部品</param>
+        /// <param name="configName">コンフィギュレーション名</param>
+        public bool func_ChangeComponentConfiguration(Component2 swComp, string configName)
+        {
+            swComp.ReferencedConfiguration = configName;
+            return swComp.ReferencedConfiguration == configName;
+        }
+
+        /// <summary>
+        /// アクティブなコンフィギュレーションを変更する
+        /// </summary>
+        /// <param name="swModel">モデル</param>
+        /// <param name="configName">コンフィギュレーション名</param>
+        public bool func_ChangeConfiguration(ModelDoc2 swModel, string configName)
+        {
+            return swModel.ShowConfiguration2(configName);
         }
         #endregion
 

@@ -123,6 +123,12 @@ namespace Microsoft.Office.Interop.Excel
             get { return new Sheets(this); }
         }
 
+        /// <summary>読み取り専用で開いたか(ファイルが読み取り専用)</summary>
+        public bool ReadOnly
+        {
+            get { return path != null && new FileInfo(path).IsReadOnly; }
+        }
+
         /// <summary>ファイルのフルパス(保存していないブックは空)</summary>
         public string FullName
         {

@@ -1,4 +1,5 @@
 // スタンドイン: CADホストのアセンブリ文書 AssemblyDoc とそのイベント。構成部品はモデルファイルの <component> 要素。
+using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 
@@ -35,6 +36,59 @@ namespace SolidWorks.Interop.sldworks
             var els = ToplevelOnly ? Root.Elements("component") : Root.Descendants("component");
             object[] comps = els.Select(e => (object)Component2.Of(this, e)).ToArray();
             return comps.Length == 0 ? null : comps;
+        }
+
+        public int GetComponentCount(bool ToplevelOnly)
+        {
+            object[] comps = (object[])GetComponents(ToplevelOnly);
+            return comps == null ? 0 : comps.Length;
+        }
+
+        /// <summary>ファイル名(拡張子なし)に、この文書で使われていない番号を付けた構成部品名</summary>
+        private string NewComponentName(string path)
+        {
+            string name = Path.GetFileNameWithoutExtension(path);
+            int n = 1;
+            while (Root.Elements("component").Any(e => string.Equals((string)e.Attribute("name"), name + "-" + n, System.StringComparison.OrdinalIgnoreCase))) n++;
+            return name + "-" + n;
+        }
+
+        /// <summary>ファイル(string[])を構成部品として末尾に加える(位置は持たない)。加えた構成部品(object[])</summary>
+        public dynamic AddComponents(object Names, object Transforms)
+        {
+            var added = new System.Collections.Generic.List<object>();
+            foreach (string path in (string[])Names)
+            {
+                XElement el = new XElement("component", new XAttribute("name", NewComponentName(path)), new XAttribute("path", path));
+                Root.Add(el);
+                added.Add(Component2.Of(this, el));
+            }
+            SetDirty();
+            return added.ToArray();
+        }
+
+        /// <summary>選択中の構成部品をファイル FileName の構成 ConfigName に置き換える(名前もそのファイルのものになる)</summary>
+        public bool ReplaceComponents2(string FileName, string ConfigName, bool ReplaceAllInstance, int UseConfigChoice, bool ReAttachMates)
+        {
+            XElement[] comps = selected.Where(e => e.Name == "component").ToArray();
+            foreach (XElement el in comps)
+            {
+                el.SetAttributeValue("name", NewComponentName(FileName));
+                el.SetAttributeValue("path", FileName);
+                el.SetAttributeValue("configuration", ConfigName);
+            }
+            SetDirty();
+            return comps.Length > 0;
+        }
+
+        /// <summary>選択中の構成部品の固定を解除する(固定の状態は持たないので何もしない)</summary>
+        public void UnfixComponent()
+        {
+        }
+
+        /// <summary>軽量の構成部品を解決する(軽量の状態は持たないので何もしない)</summary>
+        public void ResolveAllLightweight()
+        {
         }
 
         /// <summary>

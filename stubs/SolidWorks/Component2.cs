@@ -51,6 +51,55 @@ namespace SolidWorks.Interop.sldworks
         public string ReferencedConfiguration
         {
             get { return (string)el.Attribute("configuration") ?? string.Empty; }
+            set
+            {
+                el.SetAttributeValue("configuration", value);
+                doc.SetDirty();
+            }
+        }
+
+        /// <summary>抑制されているか(suppressed="true")</summary>
+        public bool IsSuppressed()
+        {
+            return (string)el.Attribute("suppressed") == "true";
+        }
+
+        /// <summary>抑制の状態(swComponentSuppressionState_e: 抑制か解決済み)</summary>
+        public int GetSuppression()
+        {
+            return (int)(IsSuppressed() ? swComponentSuppressionState_e.swComponentSuppressed : swComponentSuppressionState_e.swComponentFullyResolved);
+        }
+
+        /// <summary>抑制(swComponentSuppressed)/抑制解除(ほかの状態)</summary>
+        public void SetSuppression2(int SuppressionState)
+        {
+            el.SetAttributeValue("suppressed", SuppressionState == (int)swComponentSuppressionState_e.swComponentSuppressed ? "true" : null);
+            doc.SetDirty();
+        }
+
+        public void SetSuppression(int SuppressionState)
+        {
+            SetSuppression2(SuppressionState);
+        }
+
+        /// <summary>子の構成部品: 参照するアセンブリの最上位の構成部品(object[])。なければ null</summary>
+        public object GetChildren()
+        {
+            AssemblyDoc sub = el == doc.Root ? doc as AssemblyDoc : GetModelDoc2() as AssemblyDoc;
+            return sub == null ? null : sub.GetComponents(true);
+        }
+
+        public int IGetChildrenCount()
+        {
+            object[] children = (object[])GetChildren();
+            return children == null ? 0 : children.Length;
+        }
+
+        /// <summary>文書で選択する(Append=false なら選択し直す)</summary>
+        public bool Select4(bool Append, SelectData Data, bool ShowPopup)
+        {
+            doc.Select(el, Append);
+            return true;
         }
 
         /// <summary>仮想部品(アセンブリの中だけにある部品、virtual 属性)</summary>
@@ -64,6 +113,11 @@ namespace SolidWorks.Interop.sldworks
         {
             if (el == doc.Root) return doc.GetPathName();
             return doc.Resolve(el.Attribute("path"));
+        }
+
+        public dynamic GetModelDoc()
+        {
+            return GetModelDoc2();
         }
 
         /// <summary>参照するモデルの文書(ファイルがなければ null)。ルート構成部品は文書自身</summary>

@@ -34,6 +34,11 @@ namespace SolidWorks.Interop.sldworks
             return Component2.Of(doc, doc.Root);
         }
 
+        public dynamic GetRootComponent()
+        {
+            return GetRootComponent3(true);
+        }
+
         public string Name
         {
             get { return (string)el.Attribute("name") ?? string.Empty; }

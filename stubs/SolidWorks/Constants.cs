@@ -259,6 +259,12 @@ namespace SolidWorks.Interop.swconst
     public enum swConstraintType_e { swConstraintType_DISTANCE = 1, swConstraintType_DIAMETER = 2, swConstraintType_RADIUS = 3 }
     public enum swSketchRelationEntityTypes_e { swSketchRelationEntityType_Point = 1 }
     public enum swComponentVisibilityState_e { swComponentHidden = 0, swComponentVisible = 1 }
+
+    public enum swComponentSuppressionState_e { swComponentSuppressed = 0, swComponentLightweight = 1, swComponentFullyResolved = 2, swComponentResolved = 3 }
+
+    public enum swRebuildOnActivation_e { swUserDecision = 0, swDontRebuildActiveDoc = 1, swRebuildActiveDoc = 2 }
+
+    public enum swConfigurationOptions2_e { swConfigOption_LinkToParent = 256 }
     public enum swBodyType_e { swSolidBody = 0 }
     public enum swBodyOperationType_e { SWBODYINTERSECT = 1, SWBODYCUT = 2, SWBODYADD = 3 }
     public enum swEndConditions_e { swEndCondBlind = 0 }

@@ -7,9 +7,11 @@ namespace SolidWorks.Interop.sldworks
     public class EquationMgr
     {
         private readonly XElement[] equations;
+        private readonly ModelDoc2 doc;
 
         internal EquationMgr(ModelDoc2 doc)
         {
+            this.doc = doc;
             equations = doc.Root.Elements("equation").ToArray();
         }
 
@@ -22,6 +24,18 @@ namespace SolidWorks.Interop.sldworks
         public string get_Equation(int Index)
         {
             return equations[Index].Value;
+        }
+
+        /// <summary>式を書き換える。右辺が数値ならそれが評価値になる(ほかは計算しないので評価値はそのまま)</summary>
+        public void set_Equation(int Index, string Equation)
+        {
+            equations[Index].Value = Equation;
+            double value;
+            if (double.TryParse(Equation.Substring(Equation.IndexOf('=') + 1), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value))
+            {
+                equations[Index].SetAttributeValue("value", value);
+            }
+            doc.SetDirty();
         }
 
         /// <summary>式の評価値(モデルファイルが持つ値。計算はしない)</summary>

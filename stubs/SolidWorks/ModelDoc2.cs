@@ -285,10 +285,10 @@ namespace SolidWorks.Interop.sldworks
             return new LayerMgr(this);
         }
 
-        /// <summary>選択中のスケッチ線分(&lt;line&gt; など。付けた寸法も)とスケッチ画像を削除する</summary>
+        /// <summary>選択中のスケッチ線分(&lt;line&gt; など。付けた寸法も)、スケッチ画像と構成部品を削除する</summary>
         public void EditDelete()
         {
-            foreach (XElement el in selected.Where(e => Sketch.Kinds.Contains(e.Name.LocalName) || (string)e.Attribute("type") == "SketchBitmap"))
+            foreach (XElement el in selected.Where(e => Sketch.Kinds.Contains(e.Name.LocalName) || (string)e.Attribute("type") == "SketchBitmap" || e.Name == "component"))
             {
                 el.Remove();
                 SetDirty();

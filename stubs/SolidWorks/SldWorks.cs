@@ -124,6 +124,17 @@ namespace SolidWorks.Interop.sldworks
         {
         }
 
+        /// <summary>読み込まれている文書(開いたもの、参照して読み込んだもの)をパスか名前で探す。なければ null</summary>
+        public dynamic GetOpenDocumentByName(string DocumentName)
+        {
+            return docs.Concat(refs).FirstOrDefault(d => d.Matches(DocumentName));
+        }
+
+        public object ActivateDoc3(string Name, bool UseUserPreferences, int Option, ref int Errors)
+        {
+            return ActivateDoc2(Name, true, ref Errors);
+        }
+
         /// <summary>開いている文書を名前(タイトル)でアクティブにする</summary>
         public object ActivateDoc2(string Name, bool Silent, ref int Errors)
         {
