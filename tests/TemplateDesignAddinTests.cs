@@ -2,7 +2,12 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using SolidWorks.Interop.sldworks;
+using System.Xml.Linq;
+using AdvancedDataGridView;
 using TemplateDesign;
+using TemplateDesign.ChangeSize;
+using TemplateDesign.ChangeStatus;
+using TemplateDesign.RecombineCompo;
 using TemplateDesign.SizeDefinition;
 using Xunit;
 
@@ -36,6 +41,53 @@ namespace Tests
             Assert.Equal(Path.Combine(dir, "SizeDefinitionFile.xml"), path);
             Assert.True(addin.DisconnectFromSW());
             Assert.Empty(app.menuItems);
+        }
+    
+        [Fact]
+        public void 設計変更で組み換え寸法ステータスを順に設定しモデルに反映して保存する()
+        {
+            SldWorks app = RecombineCompoTests.Open(out string dir);
+            File.WriteAllText(Path.Combine(Path.GetDirectoryName(typeof(TemplateDesignAddin).Assembly.Location), "TemplateDesign.ini"),
+                "[PATH]\nSizeDefFilePath=" + dir + "\nPropertyDefFilePath=" + dir + "\n");
+            var addin = new TemplateDesignAddin();
+            addin.ConnectToSW(app, 5);
+            Assert.Contains(app.menuItems, m => m.DocType == 2 && m.Callback == "DesignSession");
+            string extra = Path.Combine(dir, "TdExtra.SLDPRT");
+            using (var d = new Dialogs())
+            {
+                // 034: 参照切替・置換・削除・追加。003: TdBase の長さと全幅を入力し、TdPin のピン長さを Excel から。004: TdBolt を抑制、TdPin を非表示
+                d.File(extra).File(extra).File(ChangeSizeTests.Book(dir, "TdPin|Default|SLDPRT|ピン長さ|25"));
+                d.Form<FrmRecombineCompo>(f => RecombineCompoTests.Plan(f, dir));
+                d.Form<Frm_changeSize>(f =>
+                {
+                    _ = f.BindingContext;
+                    var grid = Dialogs.Find<DataGridView>(f, "dgv_DimensionList");
+                    Dialogs.Find<TreeView>(f, "trv_CompTree").SelectedNode = Dialogs.Find<TreeView>(f, "trv_CompTree").Nodes[0].Nodes[0];
+                    ChangeSizeTests.Input(grid, "長さ", "95.5");
+                    ChangeSizeTests.Input(grid, "全幅", "70");
+                    Dialogs.Find<Button>(f, "button_Import").PerformClick();
+                    Dialogs.Find<Button>(f, "btn_Enter").PerformClick();
+                });
+                d.Form<Frm_changeStatus>(f =>
+                {
+                    var grid = Dialogs.Find<TreeGridView>(f, "tgv_CompTree");
+                    RecombineCompoTests.Handler(f, "tgv_CompTree_CellContentClick", grid, new DataGridViewCellEventArgs(1, 2));
+                    RecombineCompoTests.Handler(f, "tgv_CompTree_CellContentClick", grid, new DataGridViewCellEventArgs(2, 5));
+                    Dialogs.Find<Button>(f, "btn_Enter").PerformClick();
+                });
+                addin.DesignSession();
+                Assert.True(d.Saw("設計変更をモデルに反映しました。"));
+            }
+
+            Assert.Equal(new[] { "TdBase-1 TdBase.SLDPRT Default  ", "TdBolt-1 TdBolt.SLDPRT M8 true ", "TdExtra-1 TdExtra.SLDPRT Long  ", "TdSub-1 TdSub.SLDASM Default  ", "TdExtra-2 TdExtra.SLDPRT Default  " },
+                Models.Read(Path.Combine(dir, "TdDesign.SLDASM")).Elements("component").Select(c => string.Join(" ", (string)c.Attribute("name"),
+                    Path.GetFileName((string)c.Attribute("path")), (string)c.Attribute("configuration"), (string)c.Attribute("suppressed"), (string)c.Attribute("hidden"))));
+            Assert.Equal("true", (string)Models.Read(Path.Combine(dir, "TdSub.SLDASM")).Element("component").Attribute("hidden"));
+            XElement baseModel = Models.Read(Path.Combine(dir, "TdBase.SLDPRT"));
+            Assert.Equal("95.5", baseModel.Descendants("value").Single(v => (string)v.Attribute("configuration") == "Default").Value);
+            Assert.Equal("\"幅\" = 70", baseModel.Element("equation").Value);
+            Assert.Equal("25", Models.Read(Path.Combine(dir, "TdPin.SLDPRT")).Descendants("value").Single().Value);
+            Assert.True(addin.DisconnectFromSW());
         }
     }
 }

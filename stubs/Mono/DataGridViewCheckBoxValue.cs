@@ -1,0 +1,30 @@
+// スタンドイン環境: チェックボックスのセルの TrueValue / FalseValue(.NET Framework の動き)。
+// .NET は値が TrueValue なら ON、FalseValue なら OFF と描く(004 は "1" / "0" の文字列を持つ)。
+// Mono は bool と CheckState しか見ず、ほかの値は不確定として描く。値が TrueValue / FalseValue なら ON / OFF にする。
+// Harmony で一度だけ差し込む。
+using System.Windows.Forms;
+using HarmonyLib;
+
+namespace Stubs
+{
+    public static class DataGridViewCheckBoxValue
+    {
+        private static bool installed;
+
+        public static void Install()
+        {
+            if (installed) return;
+            installed = true;
+            new Harmony("stubs.datagridviewcheckboxvalue").Patch(AccessTools.Method(typeof(DataGridViewCheckBoxCell), "GetCurrentValue"),
+                postfix: new HarmonyMethod(typeof(DataGridViewCheckBoxValue).GetMethod(nameof(Postfix))));
+        }
+
+        public static void Postfix(DataGridViewCheckBoxCell __instance, ref CheckState __result)
+        {
+            object value = __instance.Value;
+            if (__result != CheckState.Indeterminate || value == null) return;
+            if (value.Equals(__instance.TrueValue)) __result = CheckState.Checked;
+            else if (value.Equals(__instance.FalseValue)) __result = CheckState.Unchecked;
+        }
+    }
+}
