@@ -78,6 +78,30 @@ namespace BRIVIMEX.ES.SWAT.DesignTableEditSupport
 
         #endregion // end of ● イベント ●
 
+        #region ### コンストラクタ ###
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        /// <param name="_swApp"> アプリケーション情報 </param>
+        public DesignTableEdit( SldWorks _swApp )
+        {
+            this.swApp = _swApp;
+            this.swModel = (ModelDoc2)this.swApp.ActiveDoc;
+            this.swPart = (PartDoc)this.swModel;
+            // デザインテーブルの見出しはホストの表示言語による
+            this.isJapanese = this.swApp.GetCurrentLanguage().Equals("japanese");
+            this.modelConfigNames = this.GetConfigNames(this.swModel);
+            this.unitType = this.swModel.GetUserPreferenceIntegerValue((int)swUserPreferenceIntegerValue_e.swUnitSystem);
+            this.linearUnitType = this.swModel.GetUserPreferenceIntegerValue((int)swUserPreferenceIntegerValue_e.swUnitsLinear);
+            this.angleUnitType = this.swModel.GetUserPreferenceIntegerValue((int)swUserPreferenceIntegerValue_e.swUnitsAngular);
+            this.dimensionTypes = new Dictionary<string, int>();
+
+            this.swPart.DestroyNotify += this.swPart_DestroyNotify;
+
+            InitializeComponent();
+        }
+        #endregion // end of ● コンストラクタ ●
+
         #region ### メソッドイベント ###
         /// <summary>
         /// ドキュメントクローズ時
@@ -194,6 +218,15 @@ namespace BRIVIMEX.ES.SWAT.DesignTableEditSupport
                     isRead = true;
                 }
             }
+        }
+
+        /// <summary>
+        /// 終了時、ドキュメントの通知を外して終了を通知する
+        /// </summary>
+        private void DesignTableEdit_FormClosed( object sender, FormClosedEventArgs e )
+        {
+            this.swPart.DestroyNotify -= this.swPart_DestroyNotify;
+            this.OnCommandFinished(e);
         }
 
         /// <summary>

@@ -1,6 +1,6 @@
 using System;
 using BRIVIMEX.ES.SWAT.DesignTableEditSupport.Properties;
-using Common;
+using BRIVIMEX.ES.SWAT.Common;
 using Microsoft.Win32;
 
 namespace BRIVIMEX.ES.SWAT.DesignTableEditSupport
@@ -20,6 +20,25 @@ namespace BRIVIMEX.ES.SWAT.DesignTableEditSupport
         public DesignTableEditSupport(SolidWorks.Interop.sldworks.SldWorks _swApp)
         {
             swApp = _swApp;
+        }
+
+        /// <summary>
+        /// Opens the design table editor on the active part. Without a part document it shows
+        /// NOT_PART_DOCUMENT and finishes at once.
+        /// </summary>
+        public void Run()
+        {
+            var swModel = (SolidWorks.Interop.sldworks.ModelDoc2)swApp.ActiveDoc;
+            if (swModel == null || swModel.GetType() != (int)SolidWorks.Interop.swconst.swDocumentTypes_e.swDocPART)
+            {
+                Message.ShowErrorMessage(APP_NAME, Message.NOT_PART_DOCUMENT);
+                OnCommandFinished(EventArgs.Empty);
+                return;
+            }
+
+            edit = new DesignTableEdit(swApp);
+            edit.CommandFinished += this.edit_CommandFinished;
+            edit.Show();
         }
 
         public void Dispose()

@@ -144,6 +144,19 @@ namespace Microsoft.Office.Interop.Excel
             get { return new Interior(sheet.Xl.Range(Row1, Col1, Row2, Col2)); }
         }
 
+        /// <summary>範囲にブックの名前を付ける(Range["名前"] で引ける)</summary>
+        public object Name
+        {
+            set { sheet.Xl.Range(Row1, Col1, Row2, Col2).AddToNamed((string)value, XLScope.Workbook); }
+        }
+
+        /// <summary>値を消す(書式は残す)</summary>
+        public object ClearContents()
+        {
+            sheet.Xl.Range(Row1, Col1, Row2, Col2).Clear(XLClearOptions.Contents);
+            return true;
+        }
+
         public dynamic Text
         {
             get { return First.GetFormattedString(); }

@@ -32,6 +32,7 @@ namespace Stubs
             DataGridViewCellReadOnly.Install();
             DataGridViewCellReplace.Install();
             DataGridViewCheckBoxValue.Install();
+            DataGridViewCellValueType.Install();
             BindingSourceSort.Install();
             // RTLD_NOW | RTLD_GLOBAL。テストの影コピーでも元のフォルダー(CodeBase)から読む
             dlopen(Path.Combine(Path.GetDirectoryName(new Uri(typeof(Windows).Assembly.CodeBase).LocalPath), "libkernel32.so"), 0x2 | 0x100);

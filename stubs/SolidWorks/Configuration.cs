@@ -44,6 +44,36 @@ namespace SolidWorks.Interop.sldworks
             get { return (string)el.Attribute("name") ?? string.Empty; }
         }
 
+        /// <summary>親構成(派生構成でなければ null)</summary>
+        public dynamic GetParent()
+        {
+            return el.Parent.Name == "configuration" ? Of(doc, el.Parent) : null;
+        }
+
+        /// <summary>コメント(comment 属性)</summary>
+        public string Comment
+        {
+            get { return (string)el.Attribute("comment") ?? string.Empty; }
+        }
+
+        /// <summary>説明(description 属性)</summary>
+        public string Description
+        {
+            get { return (string)el.Attribute("description") ?? string.Empty; }
+        }
+
+        /// <summary>部品表の部品番号の出所(partNoSource 属性。1 文書名、2 構成名、4 親の名前、8 AlternateName。省略時 1)</summary>
+        public int BOMPartNoSource
+        {
+            get { return (int?)el.Attribute("partNoSource") ?? 1; }
+        }
+
+        /// <summary>部品表に使う名前(alternateName 属性)</summary>
+        public string AlternateName
+        {
+            get { return (string)el.Attribute("alternateName") ?? string.Empty; }
+        }
+
         public int GetChildrenCount()
         {
             return el.Elements("configuration").Count();

@@ -87,6 +87,7 @@ namespace SolidWorks.Interop.swconst
     {
         swCustomInfoUnknown = 0,
         swCustomInfoNumber = 3,
+        swCustomInfoDouble = 5,
         swCustomInfoYesOrNo = 11,
         swCustomInfoText = 30,
         swCustomInfoDate = 64,
@@ -233,6 +234,8 @@ namespace SolidWorks.Interop.swconst
     public enum swUserPreferenceIntegerValue_e
     {
         swUnitsLinear = 47,
+        swUnitsAngular = 49,
+        swUnitSystem = 260,
     }
 
     public enum swDestroyNotifyType_e

@@ -74,6 +74,13 @@ namespace SolidWorks.Interop.sldworks
         }
 
         /// <summary>種類(swCustomInfoType_e)。ない名前は swCustomInfoUnknown</summary>
+        /// <summary>値(なければ空)</summary>
+        public string Get(string FieldName)
+        {
+            XElement p = Find(FieldName);
+            return p == null ? string.Empty : (string)p.Attribute("value") ?? string.Empty;
+        }
+
         public int GetType2(string FieldName)
         {
             XElement p = Find(FieldName);

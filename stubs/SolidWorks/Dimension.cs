@@ -43,11 +43,14 @@ namespace SolidWorks.Interop.sldworks
         /// <summary>アクティブな構成での値</summary>
         public double Value
         {
-            get
-            {
-                XElement v = Own(doc.ConfigurationManager.Active);
-                return double.Parse(v != null ? v.Value : (string)el.Attribute("value"), CultureInfo.InvariantCulture);
-            }
+            get { return ValueIn(doc.ConfigurationManager.Active); }
+        }
+
+        /// <summary>構成(要素)での値</summary>
+        private double ValueIn(XElement conf)
+        {
+            XElement v = Own(conf);
+            return double.Parse(v != null ? v.Value : (string)el.Attribute("value"), CultureInfo.InvariantCulture);
         }
 
         /// <summary>アクティブな構成での値(構成名の引数は見ない)</summary>
@@ -75,9 +78,13 @@ namespace SolidWorks.Interop.sldworks
             get { return (string)el.Attribute("driven") == "true" ? 1 : 2; }
         }
 
-        /// <summary>値(double[])。アクティブな構成の値ひとつ(構成の引数は見ない)</summary>
+        /// <summary>値(double[])。swAllConfiguration なら全構成の値(GetConfigurationNames の順)、ほかはアクティブな構成の値ひとつ(構成名の引数は見ない)</summary>
         public object GetValue3(int WhichConfigurations, object Config_names)
         {
+            if (WhichConfigurations == (int)SolidWorks.Interop.swconst.swInConfigurationOpts_e.swAllConfiguration)
+            {
+                return doc.Root.Descendants("configuration").Select(ValueIn).ToArray();
+            }
             return new double[] { Value };
         }
 
@@ -85,20 +92,25 @@ namespace SolidWorks.Interop.sldworks
         public int SetValue2(double NewValue, int WhichConfigurations)
         {
             XElement conf = doc.ConfigurationManager.Active;
-            string text = NewValue.ToString("R", CultureInfo.InvariantCulture);
             if (WhichConfigurations == 1 && conf != null)
             {
-                XElement v = el.Elements("value").FirstOrDefault(e => (string)e.Attribute("configuration") == (string)conf.Attribute("name"));
-                if (v == null) el.Add(v = new XElement("value", new XAttribute("configuration", (string)conf.Attribute("name"))));
-                v.Value = text;
+                SetIn((string)conf.Attribute("name"), NewValue);
             }
             else
             {
                 el.Elements("value").Remove();
-                el.SetAttributeValue("value", text);
+                el.SetAttributeValue("value", NewValue.ToString("R", CultureInfo.InvariantCulture));
             }
             doc.SetDirty();
             return 0;
+        }
+
+        /// <summary>構成の値を設定する(設計テーブルの反映)</summary>
+        internal void SetIn(string configuration, double value)
+        {
+            XElement v = el.Elements("value").FirstOrDefault(e => (string)e.Attribute("configuration") == configuration);
+            if (v == null) el.Add(v = new XElement("value", new XAttribute("configuration", configuration)));
+            v.Value = value.ToString("R", CultureInfo.InvariantCulture);
         }
 
         /// <summary>SetValue2 と同じ(構成名は見ない)</summary>

@@ -38,6 +38,13 @@ namespace SolidWorks.Interop.sldworks
             doc.SetDirty();
         }
 
+        /// <summary>グローバル変数か: 左辺が "名前" で、寸法("D1@Sketch1")でないもの</summary>
+        public bool get_GlobalVariable(int Index)
+        {
+            string left = equations[Index].Value.Split('=')[0].Trim();
+            return left.Length > 1 && left.StartsWith("\"") && left.EndsWith("\"") && !left.Contains("@");
+        }
+
         /// <summary>式の評価値(モデルファイルが持つ値。計算はしない)</summary>
         public double get_Value(int Index)
         {

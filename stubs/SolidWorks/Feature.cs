@@ -167,7 +167,36 @@ namespace SolidWorks.Interop.sldworks
 
         public bool IsSuppressed()
         {
+            return SuppressedIn(doc.ConfigurationManager.Active);
+        }
+
+        /// <summary>構成(要素)での抑制状態: その構成、親構成…の &lt;suppressed configuration&gt;、なければ suppressed 属性</summary>
+        private bool SuppressedIn(XElement conf)
+        {
+            for (; conf != null && conf.Name == "configuration"; conf = conf.Parent)
+            {
+                XElement s = el.Elements("suppressed").FirstOrDefault(e => (string)e.Attribute("configuration") == (string)conf.Attribute("name"));
+                if (s != null) return s.Value == "true";
+            }
             return (string)el.Attribute("suppressed") == "true";
+        }
+
+        /// <summary>抑制状態(bool[])。swAllConfiguration なら全構成(GetConfigurationNames の順)、ほかはアクティブな構成</summary>
+        public object IsSuppressed2(int Config_opt, object Config_names)
+        {
+            if (Config_opt == (int)swInConfigurationOpts_e.swAllConfiguration)
+            {
+                return doc.Root.Descendants("configuration").Select(SuppressedIn).ToArray();
+            }
+            return new[] { IsSuppressed() };
+        }
+
+        /// <summary>構成での抑制状態を設定する(設計テーブルの反映)</summary>
+        internal void SuppressIn(string configuration, bool suppressed)
+        {
+            XElement s = el.Elements("suppressed").FirstOrDefault(e => (string)e.Attribute("configuration") == configuration);
+            if (s == null) el.Add(s = new XElement("suppressed", new XAttribute("configuration", configuration)));
+            s.Value = suppressed ? "true" : "false";
         }
 
         /// <summary>フィーチャーツリーに並ぶ要素か: &lt;feature&gt; と、アセンブリ直下の構成部品 &lt;component&gt;</summary>
@@ -239,10 +268,11 @@ namespace SolidWorks.Interop.sldworks
             return (bool?)el.Attribute("base") ?? false;
         }
 
-        /// <summary>フィーチャーの定義(平面は RefPlaneFeatureData、穴ウィザードは &lt;hole&gt; の WizardHoleFeatureData2)</summary>
+        /// <summary>フィーチャーの定義(平面は RefPlaneFeatureData、穴ウィザードは &lt;hole&gt; の WizardHoleFeatureData2、ねじ山は CosmeticThreadFeatureData)</summary>
         public object GetDefinition()
         {
             if (this is RefPlane) return new RefPlaneFeatureData((RefPlane)this);
+            if (GetTypeName() == "CosmeticThread") return new CosmeticThreadFeatureData(el);
             XElement hole = GetTypeName() == "HoleWzd" ? el.Element("hole") : null;
             return hole == null ? null : new WizardHoleFeatureData2(hole);
         }

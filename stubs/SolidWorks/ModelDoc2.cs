@@ -157,6 +157,13 @@ namespace SolidWorks.Interop.sldworks
             return Root.Descendants("configuration").Count();
         }
 
+        /// <summary>名前の構成(なければ null)</summary>
+        public object GetConfigurationByName(string Name)
+        {
+            XElement conf = ConfigurationManager.Find(Name);
+            return conf == null ? null : Configuration.Of(this, conf);
+        }
+
         /// <summary>構成名(string[])</summary>
         public dynamic GetConfigurationNames()
         {
@@ -593,6 +600,22 @@ namespace SolidWorks.Interop.sldworks
             seg.el.Add(dim);
             SetDirty();
             return DisplayDimension.Of(this, dim);
+        }
+
+        /// <summary>設計テーブル(&lt;designtable&gt;。なければ null)</summary>
+        public object GetDesignTable()
+        {
+            XElement table = Root.Element("designtable");
+            return table == null ? null : DesignTable.Of(this, table);
+        }
+
+        /// <summary>空の設計テーブルを挿入する(既にあれば false)</summary>
+        public bool InsertFamilyTableNew()
+        {
+            if (Root.Element("designtable") != null) return false;
+            Root.Add(new XElement("designtable"));
+            SetDirty();
+            return true;
         }
 
         /// <summary>文書の式</summary>

@@ -31,6 +31,12 @@ namespace SolidWorks.Interop.sldworks
             Stubs.ActiveObject.Register("SldWorks.Application", this);
         }
 
+        /// <summary>ホストの表示言語(このスタンドインは日本語版)</summary>
+        public string GetCurrentLanguage()
+        {
+            return "japanese";
+        }
+
         /// <summary>アクティブな文書(なければ null)</summary>
         public dynamic ActiveDoc
         {

@@ -19,6 +19,8 @@ namespace SolidWorks.Interop.sldworks
         public int Standard2 { get { return (int)Held.Num(el, "Standard2"); } }
         /// <summary>規格名</summary>
         public string Standard { get { return (string)el.Attribute("Standard") ?? string.Empty; } }
+        /// <summary>ファスナーのサイズ(M5 など)</summary>
+        public string FastenerSize { get { return (string)el.Attribute("FastenerSize") ?? string.Empty; } }
         public double HoleDiameter { get { return Held.Num(el, "HoleDiameter"); } }
         public double ThruHoleDiameter { get { return Held.Num(el, "ThruHoleDiameter"); } }
         public double CounterBoreDiameter { get { return Held.Num(el, "CounterBoreDiameter"); } }
