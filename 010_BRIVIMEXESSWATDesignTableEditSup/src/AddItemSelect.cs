@@ -1008,7 +1008,7 @@ namespace BRIVIMEX.ES.SWAT.DesignTableEditSupport
                 }
                 else if (this.rdoHole.Checked)
                 {
-                    if (isJapanese)
+                    if (!isJapanese)
                     {
                         itmNm = "$HW-ｻｲｽﾞ";
                     }
@@ -1020,7 +1020,7 @@ namespace BRIVIMEX.ES.SWAT.DesignTableEditSupport
                 }
                 else if (this.rdoVariable.Checked)
                 {
-                    if (isJapanese)
+                    if (!isJapanese)
                     {
                         itmNm = "$値";
                     }
@@ -1028,12 +1028,12 @@ namespace BRIVIMEX.ES.SWAT.DesignTableEditSupport
                     {
                         itmNm = "$VALUE";
                     }
-                    // Here the folder name comes before the variable name, e.g. "$VALUE@F@Width".
-                    itmNm = itmNm + "@" + eqnFldName + "@" + cmbVariable.Text;
+                    // The variable name comes before the folder name, as in ItemName.
+                    itmNm = itmNm + "@" + cmbVariable.Text + "@" + eqnFldName;
                 }
                 else if (this.rdoThread.Checked)
                 {
-                    if (isJapanese)
+                    if (!isJapanese)
                     {
                         itmNm = "$ねじ山_寸法ﾃｷｽﾄ";
                     }

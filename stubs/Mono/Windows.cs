@@ -33,6 +33,7 @@ namespace Stubs
             DataGridViewCellReplace.Install();
             DataGridViewCheckBoxValue.Install();
             DataGridViewCellValueType.Install();
+            DataGridViewBoundColumns.Install();
             BindingSourceSort.Install();
             // RTLD_NOW | RTLD_GLOBAL。テストの影コピーでも元のフォルダー(CodeBase)から読む
             dlopen(Path.Combine(Path.GetDirectoryName(new Uri(typeof(Windows).Assembly.CodeBase).LocalPath), "libkernel32.so"), 0x2 | 0x100);
