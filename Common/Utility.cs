@@ -1,10 +1,12 @@
+using System;
+using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
 
 namespace BRIVIMEX.ES.SWAT.Common
 {
     /// <summary>
-    /// 共通処理(INIファイルの読み書き、文字列の検索)
+    /// 共通処理(INIファイルの読み書き、ログ、文字列の検索)
     /// </summary>
     public class Utility
     {
@@ -48,6 +50,25 @@ namespace BRIVIMEX.ES.SWAT.Common
         public static void SetIniFileString(string section, string key, string value, string path)
         {
             WritePrivateProfileString(section, key, value, path);
+        }
+        #endregion
+
+        #region ログ
+        /// <summary>次に書くログの行番号</summary>
+        public static int LogLineNo { get; set; }
+        /// <summary>ログファイルのパス</summary>
+        public static string LogFilePath { get; set; }
+        /// <summary>ログを書くか(デバッグ用)</summary>
+        public static bool WriteLogKey { get; set; }
+
+        /// <summary>
+        /// ログファイルに行番号と時刻を付けて1行書く(WriteLogKey が false なら書かない)
+        /// </summary>
+        /// <param name="text">内容</param>
+        public static void WriteLog(string text)
+        {
+            if (!WriteLogKey) return;
+            File.AppendAllText(LogFilePath, string.Format("{0}\t{1:yyyy/MM/dd HH:mm:ss}\t{2}", LogLineNo++, DateTime.Now, text) + Environment.NewLine);
         }
         #endregion
 

@@ -36,7 +36,7 @@ namespace Tests
         }
 
         /// <summary>書込み可の ProjA (部品2つ、他人の図面)と参照のみの ProjB</summary>
-        private static string TwoProjects()
+        internal static string TwoProjects()
         {
             return Vault(
                 new XElement("project", new XAttribute("name", "ProjB"),

@@ -17,7 +17,7 @@ namespace BRIVIMEX.ES.SWAT.LicenseCounter
   /// Decides whether the tool may run by checking license files under basePath; callers read
   /// IsLicensed, IsTrialLicense, LicensedFrom, LicensedTo and IsAllow after Validate.
   /// </summary>
-  class LicenseChecker
+  partial class LicenseChecker
   {
     private const string LICENSE_FILE_NAME = "License.txt";
     private const string TEMPORARY_LICENSE_FILE_NAME = "TemporaryLicense.txt";

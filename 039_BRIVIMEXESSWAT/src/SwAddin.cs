@@ -11,6 +11,7 @@ using SolidWorks.Interop.swpublished;
 using SolidWorksTools;
 using SolidWorksTools.File;
 using BRIVIMEX.ES.SWAT.Common;
+using BRIVIMEX.ES.SWAT.LicenseCounter;
 using BulkEditLabel = BRIVIMEX.ES.SWAT.BulkEditLabel;
 using Convert2Dto3D = BRIVIMEX.ES.SWAT.Convert2Dto3D;
 using ConditionalSuppress = BRIVIMEX.ES.SWAT.ConditionalSuppress;

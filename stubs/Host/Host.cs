@@ -3,7 +3,8 @@
 // スタンドインの SldWorks を作り、モデルファイルを開き(最後のものがアクティブ)、アドインを読み込んで ConnectToSW を呼び、
 // 結果を表示する。接続できたら登録されたメニュー項目を一覧する。--run はアクティブ文書の種類のメニューにある
 // そのコールバックを、状態のメソッドが許せば(0 以外)呼び、コマンドのウィンドウが閉じるまでメッセージを処理する。
-// 終わるときに(接続できていれば)DisconnectFromSW を呼ぶ。
+// ライセンス認証で接続が断られたとき(アドイン本体)、--run があれば ConnectToSW が認証の後に行うことをアドインの
+// 同じメンバーで行ってから(認証の後から始める)同じように呼ぶ。終わるときに(接続できていれば)DisconnectFromSW を呼ぶ。
 using System;
 using System.IO;
 using System.Linq;
@@ -20,7 +21,7 @@ namespace Stubs
         [STAThread]
         private static int Main(string[] args)
         {
-            string addinPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TemplateDesign.dll");
+            string addinPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BRIVIMEX.ES.SWAT.dll");
             string run = null;
             var files = new System.Collections.Generic.List<string>();
             for (int i = 0; i < args.Length; i++)
@@ -46,7 +47,12 @@ namespace Stubs
             const int cookie = 1;
             bool connected = addin.ConnectToSW(app, cookie);
             Console.WriteLine("ConnectToSW: " + connected);
-            if (!connected) return 2;
+            if (!connected)
+            {
+                if (run == null) return 2;
+                Console.WriteLine("ライセンス認証で断られました。ここからはライセンス認証の後から始めます");
+                BehindLicenceCheck(addin, app, cookie);
+            }
 
             foreach (SldWorks.MenuEntry m in app.menuItems)
             {
@@ -81,8 +87,25 @@ namespace Stubs
                 }
             }
 
-            addin.DisconnectFromSW();
+            if (connected) addin.DisconnectFromSW();
             return result;
+        }
+
+        /// <summary>
+        /// ConnectToSW がライセンス認証の後に行うこと(コマンドマネージャー、メニューとツールバー、文書のイベント、
+        /// ビューラベルの設定の読込み)を、アドインの同じメンバーで行う
+        /// </summary>
+        private static void BehindLicenceCheck(object addin, SldWorks app, int cookie)
+        {
+            Type t = addin.GetType();
+            const BindingFlags hidden = BindingFlags.Instance | BindingFlags.NonPublic;
+            t.GetField("swCmdMgr", hidden).SetValue(addin, app.GetCommandManager(cookie));
+            t.GetMethod("AddCommandMgr").Invoke(addin, null);
+            t.GetField("SwEventPtr", hidden).SetValue(addin, app);
+            t.GetField("openDocs", hidden).SetValue(addin, new System.Collections.Hashtable());
+            t.GetMethod("AttachEventHandlers").Invoke(addin, null);
+            PropertyInfo label = t.GetProperty("LabelInfo");
+            label.SetValue(addin, label.PropertyType.GetMethod("Read").Invoke(null, null));
         }
     }
 }

@@ -10,8 +10,28 @@ namespace SolidWorks.Interop.sldworks
     /// <summary>アセンブリ文書で選択が増えたときの通知</summary>
     public delegate int DAssemblyDocEvents_NewSelectionNotifyEventHandler();
 
+    /// <summary>再構築の前 / 後の通知</summary>
+    public delegate int DAssemblyDocEvents_RegenNotifyEventHandler();
+    public delegate int DAssemblyDocEvents_RegenPostNotifyEventHandler();
+    /// <summary>フィーチャーの定義を編集し始めるときの通知</summary>
+    public delegate int DAssemblyDocEvents_FeatureEditPreNotifyEventHandler(object EditFeature);
+
     public class AssemblyDoc : ModelDoc2
     {
+        public event DAssemblyDocEvents_RegenNotifyEventHandler RegenNotify;
+        public event DAssemblyDocEvents_RegenPostNotifyEventHandler RegenPostNotify;
+        public event DAssemblyDocEvents_FeatureEditPreNotifyEventHandler FeatureEditPreNotify;
+
+        internal override void OnRegen(bool post)
+        {
+            if (post) RegenPostNotify?.Invoke(); else RegenNotify?.Invoke();
+        }
+
+        internal override void OnFeatureEdit(Feature feature)
+        {
+            FeatureEditPreNotify?.Invoke(feature);
+        }
+
         internal AssemblyDoc(SldWorks app, XDocument xml, string path) : base(app, xml, path) { }
 
         /// <summary>SldWorks.CloseDoc でこの文書を閉じたときに起きる</summary>

@@ -289,6 +289,25 @@ namespace SolidWorks.Interop.swconst
         swTriadManipulatorDoNotShowOrigin = 64,
     }
 
+    /// <summary>文書テンプレートの種類(組み合わせて使う)</summary>
+    public enum swDocTemplateTypes_e
+    {
+        swDocTemplateTypeNONE = 0,
+        swDocTemplateTypePART = 1,
+        swDocTemplateTypeASSEMBLY = 2,
+        swDocTemplateTypeDRAWING = 4,
+    }
+
+    public enum swMessageBoxIcon_e
+    {
+        swMbStop = 4,
+    }
+
+    public enum swMessageBoxBtn_e
+    {
+        swMbOk = 2,
+    }
+
     /// <summary>穴ウィザードの穴の種類(番号のまま扱う)</summary>
     public enum swWzdHoleTypes_e
     {

@@ -13,8 +13,20 @@ namespace SolidWorks.Interop.sldworks
 
     public delegate int DDrawingDocEvents_DestroyNotify2EventHandler(int DestroyType);
 
+    /// <summary>再構築の前 / 後の通知</summary>
+    public delegate int DDrawingDocEvents_RegenNotifyEventHandler();
+    public delegate int DDrawingDocEvents_RegenPostNotifyEventHandler();
+
     public class DrawingDoc : ModelDoc2
     {
+        public event DDrawingDocEvents_RegenNotifyEventHandler RegenNotify;
+        public event DDrawingDocEvents_RegenPostNotifyEventHandler RegenPostNotify;
+
+        internal override void OnRegen(bool post)
+        {
+            if (post) RegenPostNotify?.Invoke(); else RegenNotify?.Invoke();
+        }
+
         internal XElement activeView;
 
         internal DrawingDoc(SldWorks app, XDocument xml, string path) : base(app, xml, path) { }

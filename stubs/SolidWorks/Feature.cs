@@ -282,7 +282,10 @@ namespace SolidWorks.Interop.sldworks
         {
             RefPlaneFeatureData data = Definition as RefPlaneFeatureData;
             if (data == null || data.plane != this) return false;
-            return data.plane.Define(data.Type, data.Distance, data.Angle, data.ReverseDirection, (object[])data.Selections);
+            doc.OnRegen(false);
+            bool ok = data.plane.Define(data.Type, data.Distance, data.Angle, data.ReverseDirection, (object[])data.Selections);
+            doc.OnRegen(true);
+            return ok;
         }
 
         /// <summary>色と質感(double[9]、material 属性)。設定していなければ null。構成の指定は見ない</summary>

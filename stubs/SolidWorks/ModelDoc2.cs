@@ -207,10 +207,34 @@ namespace SolidWorks.Interop.sldworks
         /// <summary>再構築。形状は計算しない。寸法の値が valid の範囲を外れていれば失敗(false)</summary>
         public bool ForceRebuild3(bool TopOnly)
         {
-            return Root.Descendants("dimension").Select(e => Dimension.Of(this, e)).All(d => d.Valid());
+            OnRegen(false);
+            bool ok = Root.Descendants("dimension").Select(e => Dimension.Of(this, e)).All(d => d.Valid());
+            OnRegen(true);
+            return ok;
+        }
+
+        /// <summary>再構築の前(post=false)と後(true)。文書の RegenNotify / RegenPostNotify が起きる</summary>
+        internal virtual void OnRegen(bool post)
+        {
+        }
+
+        /// <summary>フィーチャーの定義を編集し始める(AccessSelections)。部品・アセンブリの FeatureEditPreNotify が起きる</summary>
+        internal virtual void OnFeatureEdit(Feature feature)
+        {
         }
         /// <summary>文書ウィンドウの表示</summary>
         public bool Visible { get; set; } = true;
+
+        /// <summary>ホストのツールバー(swToolbar_e の番号)が表示されているか(アプリケーションで一つ)</summary>
+        public bool GetToolbarVisibility(int Toolbar)
+        {
+            return app.shownToolbars.Contains(Toolbar);
+        }
+
+        public void SetToolbarVisibility(int Toolbar, bool Visibility)
+        {
+            if (Visibility) app.shownToolbars.Add(Toolbar); else app.shownToolbars.Remove(Toolbar);
+        }
 
         public FeatureManager FeatureManager
         {
@@ -726,12 +750,16 @@ namespace SolidWorks.Interop.sldworks
         /// <summary>再構築。形状は計算しないので保持データは変わらない</summary>
         public bool EditRebuild3()
         {
+            OnRegen(false);
+            OnRegen(true);
             return true;
         }
 
         /// <summary>再構築。形状は計算しないので保持データは変わらない</summary>
         public void Rebuild(int Options)
         {
+            OnRegen(false);
+            OnRegen(true);
         }
 
         /// <summary>文書が参照するパス(文書のフォルダーからの相対でもよい)を絶対パスにする</summary>

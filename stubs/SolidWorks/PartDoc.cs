@@ -9,8 +9,28 @@ namespace SolidWorks.Interop.sldworks
     /// <summary>部品文書で選択が増えたときの通知</summary>
     public delegate int DPartDocEvents_NewSelectionNotifyEventHandler();
 
+    /// <summary>再構築の前 / 後の通知</summary>
+    public delegate int DPartDocEvents_RegenNotifyEventHandler();
+    public delegate int DPartDocEvents_RegenPostNotifyEventHandler();
+    /// <summary>フィーチャーの定義を編集し始めるときの通知</summary>
+    public delegate int DPartDocEvents_FeatureEditPreNotifyEventHandler(object EditFeature);
+
     public class PartDoc : ModelDoc2
     {
+        public event DPartDocEvents_RegenNotifyEventHandler RegenNotify;
+        public event DPartDocEvents_RegenPostNotifyEventHandler RegenPostNotify;
+        public event DPartDocEvents_FeatureEditPreNotifyEventHandler FeatureEditPreNotify;
+
+        internal override void OnRegen(bool post)
+        {
+            if (post) RegenPostNotify?.Invoke(); else RegenNotify?.Invoke();
+        }
+
+        internal override void OnFeatureEdit(Feature feature)
+        {
+            FeatureEditPreNotify?.Invoke(feature);
+        }
+
         internal PartDoc(SldWorks app, XDocument xml, string path) : base(app, xml, path) { }
 
         /// <summary>SldWorks.CloseDoc でこの文書を閉じたときに起きる</summary>

@@ -30,8 +30,10 @@ namespace SolidWorks.Interop.sldworks
         /// <summary>参照(Entity の配列)</summary>
         public object Selections { get; set; }
 
+        /// <summary>平面の定義の編集を始める(文書の FeatureEditPreNotify が起きる)</summary>
         public bool AccessSelections(object TopDoc, object Component)
         {
+            plane.doc.OnFeatureEdit(plane);
             return true;
         }
     }

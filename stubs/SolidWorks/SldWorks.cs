@@ -9,7 +9,7 @@ using SolidWorks.Interop.swconst;
 
 namespace SolidWorks.Interop.sldworks
 {
-    public class SldWorks : ISldWorks
+    public partial class SldWorks : ISldWorks
     {
         internal readonly List<ModelDoc2> docs = new List<ModelDoc2>();
         internal ModelDoc2 active;
@@ -86,8 +86,9 @@ namespace SolidWorks.Interop.sldworks
                 doc = ModelDoc2.Load(this, full);
                 doc.Visible = !hiddenTypes.Contains(Type);
                 docs.Add(doc);
+                DocumentLoadNotify2?.Invoke(doc.GetTitle(), full);
             }
-            active = doc;
+            Activate(doc);
             return doc;
         }
 
@@ -99,7 +100,8 @@ namespace SolidWorks.Interop.sldworks
             doc.path = null;
             doc.title = (doc is DrawingDoc ? "Draw" : doc is AssemblyDoc ? "Assem" : "Part") + (++untitled);
             docs.Add(doc);
-            active = doc;
+            Activate(doc);
+            FileNewNotify2?.Invoke(doc, doc.GetType(), TemplateName);
             return doc;
         }
 
@@ -146,7 +148,7 @@ namespace SolidWorks.Interop.sldworks
         {
             ModelDoc2 doc = docs.FirstOrDefault(d => d.Matches(Name));
             Errors = doc == null ? (int)swFileLoadError_e.swGenericError : 0;
-            if (doc != null) active = doc;
+            if (doc != null) Activate(doc);
             return doc;
         }
 
@@ -168,7 +170,7 @@ namespace SolidWorks.Interop.sldworks
             if (doc == null) return;
             docs.Remove(doc);
             doc.Destroy();
-            if (active == doc) active = docs.LastOrDefault();
+            if (active == doc) Activate(docs.LastOrDefault());
         }
 
         /// <summary>文書を閉じる(保存はしない。CloseDoc と同じ)</summary>
