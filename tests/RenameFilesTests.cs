@@ -25,9 +25,9 @@ namespace Tests
         public RenameFilesTests()
         {
             Registry.CurrentUser.DeleteSubKeyTree(@"Software\BRIVIMEX\SWAT\RenameFiles", false);
-            // 一時フォルダーの参照は仮想コンポーネントとみなされるので、モデルは一時フォルダーの外に置く
+            // 一時フォルダーの参照は仮想コンポーネントとみなされるので、モデルは一時フォルダーの外(ホーム)に置く(クローンが一時フォルダーにあっても)
             string tmp = Models.Copy("RenameFiles.SLDASM", "RenameSub.SLDASM", "RenamePlate.SLDPRT", "RenameBolt.SLDPRT");
-            dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Path.GetFileName(tmp));
+            dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), Path.GetFileName(tmp));
             Directory.CreateDirectory(dir);
             foreach (string file in Directory.GetFiles(tmp)) File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
             asm = Path.Combine(dir, "RenameFiles.SLDASM");
