@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using SolidWorks.Interop.sldworks;
 using SolidWorks.Interop.swconst;
 
+using BRIVIMEX.ES.SWAT.Common;
 using BRIVIMEX.ES.SWAT.InsertCheinDim.Properties;
 
 namespace BRIVIMEX.ES.SWAT.InsertCheinDim

@@ -20,7 +20,7 @@ namespace BRIVIMEX.ES.SWAT.InsertCheinDim
         //アプリケーション名
         public static string APP_NAME = Resources.APP_NAME;
 
-        //SLDWORKSオブジェクト(TaskPanelFormがフォーム作成時に読む)
+        //SLDWORKSオブジェクト
         internal static SldWorks swApp;
 
         //アイコンファイルのパス
@@ -70,7 +70,7 @@ namespace BRIVIMEX.ES.SWAT.InsertCheinDim
         {
             menu = new FrmMain((DrawingDoc)swApp.ActiveDoc);
             menu.CommandFinished += menu_CommandFinished;
-            menu.Show(iconPath);
+            menu.Show(swApp, iconPath);
             return true;
         }
 

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using SolidWorks.Interop.sldworks;
 
+using BRIVIMEX.ES.SWAT.Common;
 using BRIVIMEX.ES.SWAT.CreateGravityPoint.Properties;
 
 namespace BRIVIMEX.ES.SWAT.CreateGravityPoint

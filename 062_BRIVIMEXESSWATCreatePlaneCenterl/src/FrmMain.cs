@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using SolidWorks.Interop.sldworks;
 
+using BRIVIMEX.ES.SWAT.Common;
 using BRIVIMEX.ES.SWAT.CreatePlaneCenterline.Properties;
 
 namespace BRIVIMEX.ES.SWAT.CreatePlaneCenterline

@@ -5,6 +5,8 @@ using System.Windows.Forms;
 using SolidWorks.Interop.sldworks;
 using SolidWorks.Interop.swconst;
 
+using BRIVIMEX.ES.SWAT.Common;
+
 namespace BRIVIMEX.ES.SWAT.MeasureDistance
 {
     /// <summary>

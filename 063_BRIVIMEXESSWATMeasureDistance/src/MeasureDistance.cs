@@ -20,7 +20,7 @@ namespace BRIVIMEX.ES.SWAT.MeasureDistance
         //アプリケーション名
         public static string APP_NAME = Resources.APP_NAME;
 
-        //SLDWORKSオブジェクト(TaskPanelFormがフォーム作成時に読む)
+        //SLDWORKSオブジェクト
         internal static SldWorks swApp;
 
         //アイコンファイルのパス
@@ -56,7 +56,7 @@ namespace BRIVIMEX.ES.SWAT.MeasureDistance
         {
             menu = new FrmMain((ModelDoc2)swApp.ActiveDoc);
             menu.CommandFinished += menu_CommandFinished;
-            menu.Show(iconPath);
+            menu.Show(swApp, iconPath);
             return true;
         }
 

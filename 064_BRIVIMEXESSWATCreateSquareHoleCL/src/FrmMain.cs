@@ -6,6 +6,7 @@ using SolidWorks.Interop.sldworks;
 using SolidWorks.Interop.swconst;
 using View = SolidWorks.Interop.sldworks.View;
 
+using BRIVIMEX.ES.SWAT.Common;
 using BRIVIMEX.ES.SWAT.CreateSquareHoleCL.Properties;
 
 namespace BRIVIMEX.ES.SWAT.CreateSquareHoleCL

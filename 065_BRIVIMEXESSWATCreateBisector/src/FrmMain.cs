@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using SolidWorks.Interop.sldworks;
 using SolidWorks.Interop.swconst;
 
+using BRIVIMEX.ES.SWAT.Common;
 using BRIVIMEX.ES.SWAT.CreateBisector.Properties;
 
 namespace BRIVIMEX.ES.SWAT.CreateBisector

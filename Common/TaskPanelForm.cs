@@ -1,20 +1,14 @@
 using System;
 using System.Windows.Forms;
 using SolidWorks.Interop.sldworks;
-using BRIVIMEX.ES.SWAT.Common;
 
-namespace BRIVIMEX.ES.SWAT.CreatePlaneCenterline
+namespace BRIVIMEX.ES.SWAT.Common
 {
     /// <summary>
-    /// タスクペーンに登録するコントロールのベースになるフォーム
+    /// タスクペーンに登録するコントロールのベースになるフォーム(060～065 が共有する)
     /// </summary>
     public class TaskPanelForm : BaseForm
     {
-        /// <summary>
-        /// SolidWorksアプリケーションの取得(フォーム作成前にCreatePlaneCenterlineのコンストラクタで設定済み)
-        /// </summary>
-        SldWorks _swApp = CreatePlaneCenterline.swApp;
-
         /// <summary>
         /// タスクペインオブジェクト
         /// </summary>
@@ -43,12 +37,13 @@ namespace BRIVIMEX.ES.SWAT.CreatePlaneCenterline
         /// <summary>
         /// タスクペイン内に画面を表示する為のメソッド
         /// </summary>
+        /// <param name="swApp">SLDWORKSオブジェクト</param>
         /// <param name="iconPath">アイコンイメージのファイル</param>
-        public void Show(string iconPath)
+        public void Show(SldWorks swApp, string iconPath)
         {
             if (_taskPanelObject == null)
             {
-                _taskPanelObject = _swApp.CreateTaskpaneView2(iconPath, this.Text);
+                _taskPanelObject = swApp.CreateTaskpaneView2(iconPath, this.Text);
                 //64bit対応
                 if (IntPtr.Size == 4)
                 {
