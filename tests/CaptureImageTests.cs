@@ -8,6 +8,7 @@ using BRIVIMEX.ES.SWAT.CaptureImage;
 using SolidWorks.Interop.sldworks;
 using Xunit;
 using Capture = BRIVIMEX.ES.SWAT.CaptureImage.CaptureImage;
+using static Tests.Dialogs;
 
 namespace Tests
 {
@@ -67,11 +68,6 @@ namespace Tests
                 Assert.Empty(Application.OpenForms.OfType<RectCapture>());
                 return d;
             }
-        }
-
-        private static void Click(Form f, string name)
-        {
-            Dialogs.Find<Button>(f, name).PerformClick();
         }
 
         /// <summary>until が真になるまで(最長10秒)メッセージを回す</summary>

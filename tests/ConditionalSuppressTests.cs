@@ -7,6 +7,7 @@ using BRIVIMEX.ES.SWAT.ConditionalSuppress;
 using SolidWorks.Interop.sldworks;
 using Xunit;
 using CS = BRIVIMEX.ES.SWAT.ConditionalSuppress.ConditionalSuppress;
+using static Tests.Dialogs;
 
 namespace Tests
 {
@@ -42,11 +43,6 @@ namespace Tests
         private static string RuleFile(string name)
         {
             return Path.Combine(new AppFolder().CreateCommandFolder(AppFolder.SWATCommand.ConditionalSuppress), name + ".xml").Replace('\\', '/');
-        }
-
-        private static void Click(Form f, string name)
-        {
-            Dialogs.Find<Button>(f, name).PerformClick();
         }
 
         /// <summary>ルールを入力して「ルール設定」を押す(sign は条件コンボの番号)</summary>

@@ -8,6 +8,7 @@ using BRIVIMEX.ES.SWAT.DesignTableEditSupport;
 using SolidWorks.Interop.sldworks;
 using Xunit;
 using DTES = BRIVIMEX.ES.SWAT.DesignTableEditSupport.DesignTableEditSupport;
+using static Tests.Dialogs;
 
 namespace Tests
 {
@@ -64,11 +65,6 @@ namespace Tests
         private static string Headers(Form f)
         {
             return string.Join("|", Grid(f).Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText));
-        }
-
-        private static void Click(Form f, string name)
-        {
-            Dialogs.Find<Button>(f, name).PerformClick();
         }
 
         /// <summary>セルをダブルクリックする</summary>

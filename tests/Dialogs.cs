@@ -152,6 +152,12 @@ namespace Tests
             return (T)parent.Controls.Find(name, true).First();
         }
 
+        /// <summary>名前のボタンを押す</summary>
+        public static void Click(Control parent, string name)
+        {
+            Find<Button>(parent, name).PerformClick();
+        }
+
         /// <summary>非公開フィールドを読む</summary>
         public static object Field(object o, string name)
         {

@@ -8,6 +8,7 @@ using BRIVIMEX.ES.SWAT.HoleColoring;
 using SolidWorks.Interop.sldworks;
 using Xunit;
 using HC = BRIVIMEX.ES.SWAT.HoleColoring.HoleColoring;
+using static Tests.Dialogs;
 
 namespace Tests
 {
@@ -49,11 +50,6 @@ namespace Tests
                 Assert.True(finished);
                 return d;
             }
-        }
-
-        private static void Click(Form f, string name)
-        {
-            Dialogs.Find<Button>(f, name).PerformClick();
         }
 
         /// <summary>ルール設定画面で、種類と穴径(null は制限なし)と色のルールを追加する</summary>

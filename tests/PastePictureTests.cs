@@ -10,6 +10,7 @@ using System.Xml.Linq;
 using BRIVIMEX.ES.SWAT.PastePicture;
 using SolidWorks.Interop.sldworks;
 using Xunit;
+using static Tests.Dialogs;
 
 namespace Tests
 {
@@ -48,11 +49,6 @@ namespace Tests
         private static DataGridView Grid(FrmMain f)
         {
             return Dialogs.Find<DataGridView>(f, "dgvMain");
-        }
-
-        private static void Click(Form f, string name)
-        {
-            Dialogs.Find<Button>(f, name).PerformClick();
         }
 
         /// <summary>[画像読込み]で画像の行を加え、レイヤー・高さ・幅・角度を入れて選択する</summary>

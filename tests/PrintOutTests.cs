@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using BRIVIMEX.ES.SWAT.PrintOut;
 using SolidWorks.Interop.sldworks;
 using Xunit;
+using static Tests.Dialogs;
 
 namespace Tests
 {
@@ -23,11 +24,6 @@ namespace Tests
                 new PrintOut(app).Run();
                 return d;
             }
-        }
-
-        private static void Click(Form f, string name)
-        {
-            Dialogs.Find<Button>(f, name).PerformClick();
         }
 
         [Fact]

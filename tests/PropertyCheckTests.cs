@@ -9,6 +9,7 @@ using ClosedXML.Excel;
 using SolidWorks.Interop.sldworks;
 using Xunit;
 using Check = BRIVIMEX.ES.SWAT.PropertyCheck.PropertyCheck;
+using static Tests.Dialogs;
 
 namespace Tests
 {
@@ -52,11 +53,6 @@ namespace Tests
                 Assert.True(finished);
                 return d;
             }
-        }
-
-        private static void Click(Form f, string name)
-        {
-            Dialogs.Find<Button>(f, name).PerformClick();
         }
 
         [Fact]

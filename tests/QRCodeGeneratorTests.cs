@@ -7,6 +7,7 @@ using BRIVIMEX.ES.SWAT.QRCodeGenerator;
 using SolidWorks.Interop.sldworks;
 using Xunit;
 using Resources = BRIVIMEX.ES.SWAT.QRCodeGenerator.Properties.Resources;
+using static Tests.Dialogs;
 
 namespace Tests
 {
@@ -31,11 +32,6 @@ namespace Tests
             cmd.CommandFinished += (s, e) => finished = true;
             Assert.True(cmd.Run());
             return Application.OpenForms.OfType<FrmQRCodeGenerator>().Single();
-        }
-
-        private static void Click(Form f, string name)
-        {
-            Dialogs.Find<Button>(f, name).PerformClick();
         }
 
         private static T Opened<T>() where T : Form

@@ -6,6 +6,7 @@ using System.Xml.Linq;
 using BRIVIMEX.ES.SWAT.RegistBomProperty;
 using SolidWorks.Interop.sldworks;
 using Xunit;
+using static Tests.Dialogs;
 
 namespace Tests
 {
@@ -45,11 +46,6 @@ namespace Tests
                 f.cmbBomTables.SelectedItem = table;
                 Click(f, "btnOk");
             }).Form<FrmMain>(act);
-        }
-
-        private static void Click(Form f, string name)
-        {
-            Dialogs.Find<Button>(f, name).PerformClick();
         }
 
         private static DataGridView Grid(FrmMain f)

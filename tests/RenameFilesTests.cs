@@ -9,6 +9,7 @@ using BRIVIMEX.ES.SWAT.RenameFiles;
 using Microsoft.Win32;
 using SolidWorks.Interop.sldworks;
 using Xunit;
+using static Tests.Dialogs;
 
 namespace Tests
 {
@@ -69,11 +70,6 @@ namespace Tests
             g.CurrentCell = g.Rows[row].Cells[FrmFiles.CLM_NEW_FILE_NAME];
             g.EditingControl.Text = name;
             g.CurrentCell = g.Rows[row].Cells[1];
-        }
-
-        private static void Click(Form f, string name)
-        {
-            Dialogs.Find<Button>(f, name).PerformClick();
         }
 
         private static string[] Paths(string file)

@@ -7,6 +7,7 @@ using BRIVIMEX.ES.SWAT.SearchForReference;
 using SolidWorks.Interop.sldworks;
 using SolidWorks.Interop.swdocumentmgr;
 using Xunit;
+using static Tests.Dialogs;
 
 namespace Tests
 {
@@ -31,11 +32,6 @@ namespace Tests
             write("sub/old.sldasm", @"<model type=""assembly""><component name=""old-1"" path=""old.sldprt"" /></model>");
             write("sub/old.sldprt", @"<model type=""part"" />");
             return "C:" + dir.Replace('/', '\\');
-        }
-
-        private static void Click(Form f, string name)
-        {
-            Dialogs.Find<Button>(f, name).PerformClick();
         }
 
         private static DataGridViewRow Row(Form f, string name)
