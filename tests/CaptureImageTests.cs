@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using BRIVIMEX.ES.SWAT.CaptureImage;
 using SolidWorks.Interop.sldworks;
@@ -67,16 +66,6 @@ namespace Tests
                 Assert.True(finished);
                 Assert.Empty(Application.OpenForms.OfType<RectCapture>());
                 return d;
-            }
-        }
-
-        /// <summary>until が真になるまで(最長10秒)メッセージを回す</summary>
-        private static void Pump(Func<bool> until)
-        {
-            for (int i = 0; i < 500 && !until(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
             }
         }
 

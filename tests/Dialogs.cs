@@ -158,6 +158,16 @@ namespace Tests
             Find<Button>(parent, name).PerformClick();
         }
 
+        /// <summary>until が真になるまで(最長15秒)メッセージを回す</summary>
+        public static void Pump(Func<bool> until)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(15); !until() && DateTime.Now < end;)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
         /// <summary>非公開フィールドを読む</summary>
         public static object Field(object o, string name)
         {

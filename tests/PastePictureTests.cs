@@ -4,7 +4,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using BRIVIMEX.ES.SWAT.PastePicture;
@@ -70,15 +69,6 @@ namespace Tests
             int err = 0, warn = 0;
             ((ModelDoc2)app.ActiveDoc).Save3(1, ref err, ref warn);
             return Models.Read(path).Descendants("feature").Where(e => (string)e.Attribute("type") == "SketchBitmap").ToArray();
-        }
-
-        private static void Pump(Func<bool> until)
-        {
-            for (int i = 0; i < 250 && !until(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
         }
 
         private static double Num(XElement e, string name)

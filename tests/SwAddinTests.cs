@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using BRIVIMEX.ES.SWAT;
 using BRIVIMEX.ES.SWAT.Common;
@@ -9,6 +8,7 @@ using Microsoft.Win32;
 using SolidWorks.Interop.sldworks;
 using SolidWorks.Interop.swdocumentmgr;
 using Xunit;
+using static Tests.Dialogs;
 
 namespace Tests
 {
@@ -57,15 +57,6 @@ namespace Tests
             {
                 for (int i = 1; i <= 60; i++) key.SetValue("Application" + i.ToString("00"), 1, RegistryValueKind.DWord);
                 if (no > 0) key.DeleteValue("Application" + no.ToString("00"));
-            }
-        }
-
-        private static void Until(Func<bool> done)
-        {
-            for (DateTime end = DateTime.Now.AddSeconds(15); !done() && DateTime.Now < end;)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
             }
         }
 
@@ -119,7 +110,7 @@ namespace Tests
             }))
             {
                 addin.GetBodyInfo();
-                Until(() => during != null && Call(addin, "MenuControl_Part") == 1);
+                Pump(() => during != null && Call(addin, "MenuControl_Part") == 1);
             }
             Assert.Equal(new[] { 0, 0, 0, 0, 0 }, during);
             Assert.Equal(1, Call(addin, "MenuControl_Part"));
@@ -272,7 +263,7 @@ namespace Tests
                 {
                     Assert.Equal(1, Call(addin, Enable(app, callback)));
                     Call(addin, callback);
-                    Until(() => opened != null && Call(addin, "MenuControl_Always") == 1);
+                    Pump(() => opened != null && Call(addin, "MenuControl_Always") == 1);
                 }
             }
             finally
