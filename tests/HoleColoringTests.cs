@@ -104,13 +104,17 @@ namespace Tests
         [Fact]
         public void HolesTakeTheColourOfTheFirstMatchingRule()
         {
-            Reset();
+            string xml = Reset();
             SldWorks app = Open(out ModelDoc2 doc);
             Start(app, (f, dlg) =>
             {
                 f.cbAuto.Checked = true;
                 dlg.Form<FrmHoleColoring>(e =>
                 {
+                    // 先頭に足して消したルールは色を付けず、保存もされない
+                    Add(e, dlg, 2, 4, 7, Color.Magenta);
+                    Dialogs.Find<DataGridView>(e, "dgvFilter").Rows[0].Selected = true;
+                    Click(e, "btnDel");
                     Add(e, dlg, 2, 5, 6, Color.Red);
                     Add(e, dlg, 2, null, null, Color.Lime);
                     Add(e, dlg, 1, 5, 6, Color.Blue);
@@ -126,6 +130,7 @@ namespace Tests
             Assert.Equal("0 1 0 1 1 0.5 0.4 0 0", features["Hole2"]);
             Assert.Null(features["Tap1"]);
             Assert.Equal("1 1 0 1 1 0.5 0.4 0 0", features["Hole3"]);
+            Assert.DoesNotContain("#FF00FF", File.ReadAllText(xml));
         }
 
         [Fact]

@@ -91,6 +91,7 @@ namespace Tests
             Model(Path.Combine(dir, "P1.SLDPRT"), "part");
             Model(Path.Combine(user, "P3.SLDPRT"), "part");
             Model(Path.Combine(opt, "P4.SLDPRT"), "part");
+            Model(Path.Combine(dir, "del", "P3.SLDPRT"), "part");
             Model(Path.Combine(dir, "Sub.SLDASM"), "assembly", Comp("Gone.SLDPRT"));
             string asm = Model(Path.Combine(dir, "Asm.SLDASM"), "assembly",
                 Comp("old/P1.SLDPRT"), Comp("Sub.SLDASM"), Comp("/nowhere/P3.SLDPRT"), Comp("/nowhere/P4.SLDPRT"));
@@ -103,6 +104,10 @@ namespace Tests
             var d = new Dialogs().File(asm).Form<FrmMatchList>(f =>
             {
                 var grid = Dialogs.Find<DataGridView>(f, "dgvList");
+                // 足してから消した検索フォルダーは探さず、保存もしない
+                Dialogs.Find<TextBox>(f, "txtPath").Text = Path.Combine(dir, "del");
+                Click(f, "btnAdd");
+                Click(f, "btnDel");
                 Dialogs.Find<TextBox>(f, "txtPath").Text = user;
                 Click(f, "btnAdd");
                 Click(f, "btnFindAll");
@@ -132,7 +137,9 @@ namespace Tests
             Assert.Equal(before, File.ReadAllText(Directory.GetFiles(Path.Combine(dir, "backup"), "Asm.SLDASM", SearchOption.AllDirectories).Single()));
             Assert.Equal(asm, ((ModelDoc2)app.ActiveDoc).GetPathName());
             // 検索フォルダーは次回のために残る
-            Assert.Contains(user, File.ReadAllText(Path.Combine(Stubs.IoMap.Map(new AppFolder().CreateCommandFolder(AppFolder.SWATCommand.OpenAssemblyEx)), "OpenAssemblyEx.xml")));
+            string xml = File.ReadAllText(Path.Combine(Stubs.IoMap.Map(new AppFolder().CreateCommandFolder(AppFolder.SWATCommand.OpenAssemblyEx)), "OpenAssemblyEx.xml"));
+            Assert.Contains(user, xml);
+            Assert.DoesNotContain(Path.Combine(dir, "del"), xml);
         }
 
         [Fact]
