@@ -160,13 +160,34 @@ namespace Tests
             var ini = File.ReadAllText(Path.Combine(MODULE, "SNLManager.ini"));
             Assert.Contains("Lic_Stand=2", ini);
             Assert.Contains("OutputFolder=" + dir, ini);
-            // 次に開くと設定が戻る
+        }
+
+        [Fact]
+        public void 次の起動では保存したライセンス数で集計する()
+        {
+            string dir = Temp(), next = Temp();
+            using (var d = new Dialogs())
+            using (MainForm f = Open())
+            {
+                Fill(f, d, dir);
+                Find<Button>(f, "btnOK").PerformClick();
+            }
             using (var d = new Dialogs())
             using (var f = new MainForm())
             {
-                Assert.Equal("2", Find<NumericUpDown>(f, "numLicSt").Text);
+                f.Show();
                 Assert.Equal("18", Find<ComboBox>(f, "cmbendH").Text);
+                Find<TextBox>(f, "tbxOutputPath").Text = next;
+                Find<Button>(f, "btnOK").PerformClick();
+                Assert.True(d.Saw("集計が完了しました。"));
             }
+            using (XLWorkbook sw = Book(next, "SOLIDWORKS"))
+            {
+                // Standard の列が残り、理論稼働時間は 10時間 x ライセンス数 2
+                Assert.Equal("Standard", sw.Worksheet("使用数").Cell(1, 2).GetString());
+                Assert.Equal(20, sw.Worksheet("稼働率").Cell(2, 2).GetDouble());
+            }
+            Assert.Contains("Lic_Stand=2", File.ReadAllText(Path.Combine(MODULE, "SNLManager.ini")));
         }
 
         private static string Groups(string dir, params string[] names)
@@ -230,8 +251,8 @@ namespace Tests
             {
                 d.Form<VersionDispMenu>(v => { shown = Find<Label>(v, "lblLicense").Text; v.Close(); });
                 Find<Button>(f, "btnVersion").PerformClick();
-                // ライセンスファイルはないので認証は断る。期間は空のまま表示する
-                Assert.True(d.Saw("ライセンスファイルが見つかりません。"));
+                // ライセンスファイルはないので認証は断る(028 の認証のメッセージ)。期間は空のまま表示する
+                Assert.True(d.Saw("ライセンスが認証されていません。" + Environment.NewLine + "ライセンスファイルが見つかりません。"));
             }
             Assert.Equal("ライセンス期間:  ～ ", shown);
         }

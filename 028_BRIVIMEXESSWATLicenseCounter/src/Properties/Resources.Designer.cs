@@ -67,6 +67,7 @@ namespace BRIVIMEX.ES.SWAT.LicenseCounter.Properties
         internal static string MSG_042 { get { return ResourceManager.GetString("MSG_042", resourceCulture); } }
         internal static string MSG_043 { get { return ResourceManager.GetString("MSG_043", resourceCulture); } }
         internal static string MSG_044 { get { return ResourceManager.GetString("MSG_044", resourceCulture); } }
+        internal static string MSG_NOT_LICENSED { get { return ResourceManager.GetString("MSG_NOT_LICENSED", resourceCulture); } }
         internal static string chart_Title1 { get { return ResourceManager.GetString("chart_Title1", resourceCulture); } }
         internal static string chart_Title2 { get { return ResourceManager.GetString("chart_Title2", resourceCulture); } }
         internal static string chart_Title3 { get { return ResourceManager.GetString("chart_Title3", resourceCulture); } }
