@@ -120,6 +120,68 @@ namespace Tests
         }
 
         [Fact]
+        public void 反映を断られた後の構成の切り替えで切り替えた構成の値が出る()
+        {
+            string path = Open(out SldWorks app);
+            object shown = null;
+            var r = Start(app, f =>
+            {
+                Grid(f)[2, 0].Value = "0";
+                Dialogs.Click(f, "btnRef");
+                Dialogs.Find<ComboBox>(f, "cmbConfigName").Text = "長い";
+                shown = Grid(f)[2, 0].Value;
+                Grid(f)[2, 0].Value = "35";
+                Dialogs.Click(f, "btnRef");
+            });
+            Save(app);
+            Assert.True(r.d.Saw("寸法値が正しくありません。"));
+            Assert.Equal(30.0, shown);
+            XElement d = Dim(path, "Boss-Extrude1", 0);
+            Assert.Equal(10, Value(d, "既定"));
+            Assert.Equal(35, Value(d, "長い"));
+        }
+
+        [Fact]
+        public void 反映した名前と内側矢印は別の構成で再び反映しても残る()
+        {
+            string path = Open(out SldWorks app);
+            Start(app, f =>
+            {
+                Grid(f)[0, 2].Value = "高さ";
+                Grid(f)[3, 2].Value = true;
+                Dialogs.Click(f, "btnRef");
+                Dialogs.Find<ComboBox>(f, "cmbConfigName").Text = "長い";
+                Grid(f)[2, 0].Value = "35";
+                Dialogs.Click(f, "btnRef");
+            });
+            Save(app);
+            XElement d = Dim(path, "Sketch1", 1);
+            Assert.Equal("高さ", (string)d.Attribute("name"));
+            Assert.Equal("true", (string)d.Attribute("inside"));
+            Assert.Equal(35, Value(Dim(path, "Boss-Extrude1", 0), "長い"));
+        }
+
+        [Fact]
+        public void 寸法値のセルに打った数字でない文字は反映で断られる()
+        {
+            Open(out SldWorks app);
+            object after = null;
+            var r = Start(app, f =>
+            {
+                DataGridView g = Grid(f);
+                g.CurrentCell = g[2, 1];
+                g.BeginEdit(false);
+                g.EditingControl.Text = "5O";
+                g.EndEdit();
+                Dialogs.Click(f, "btnRef");
+                after = g[2, 1].Value;
+            });
+            Assert.True(r.d.Saw("寸法値が正しくありません。"));
+            Assert.Equal(50.0, after);
+            Assert.False(((ModelDoc2)app.ActiveDoc).GetSaveFlag());
+        }
+
+        [Fact]
         public void 抑制フィーチャの表示切替と寸法名の検索で行が絞られる()
         {
             Open(out SldWorks app);

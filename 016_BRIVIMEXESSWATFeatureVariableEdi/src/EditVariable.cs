@@ -823,7 +823,6 @@ namespace BRIVIMEX.ES.SWAT.FeatureVariableEdit {
             // Grid edits are stored first because the search redraws the grid from the Edit
             // arrays.
             if ( GridCheck() == 0 ) {
-                ReturnFlg = false;
                 int AllFeatCount;
                 int index = 0;
                 string AllDimNameCh;
@@ -971,6 +970,8 @@ namespace BRIVIMEX.ES.SWAT.FeatureVariableEdit {
                 }
                 MakeDataGrid( AllFeatName, AllDimName, AllDimVal, AllFeatFlg, AllSearchDispFlg, AllDispDimType, AllCheckedArc, AllDrivenState );
             }
+            // No control is put back after a refused search, so the flag GridCheck set is cleared.
+            ReturnFlg = false;
         }
         /// <summary>
         /// グリッドに入力されているフィーチャ名が重複していないか確認
@@ -1185,8 +1186,11 @@ namespace BRIVIMEX.ES.SWAT.FeatureVariableEdit {
                         // This switches through all configurations and ends on the one in the
                         // combo box.
                         SaveFirstFeatDim( AllDimCountSave, AllConfigName, ref AllFeatNameSave, ref AllDimNameSave, ref AllDimValSave, ref AllDimFullNameSave, ref AllDimObjSave, ref AllFeatFlgSave, ref AllSearchDispFlgSave, ref AllDisDimObjSave, ref AllDispDimTypeSave, ref AllCheckedArcSave, ref AllDrivenStateSave );
-                        // The Edit arrays are not reset here, so the grid keeps the user's
-                        // entries.
+                        // Names and arrow sides are shared by all configurations, so Edit takes
+                        // them from the re-read state; otherwise the next apply would take the old
+                        // ones in the other columns for changes. The grid keeps the user's entries.
+                        AllDimNameEdit = ( string[,] )AllDimNameSave.Clone();
+                        AllCheckedArcEdit = ( bool[,] )AllCheckedArcSave.Clone();
                         btnReturn.Enabled = true;
                         return;
                     }
@@ -1236,6 +1240,9 @@ namespace BRIVIMEX.ES.SWAT.FeatureVariableEdit {
                     // Save now reflects the model after the apply; the grid below is drawn from
                     // it, not from Edit.
                     SaveFirstFeatDim( AllDimCountSave, AllConfigName, ref AllFeatNameSave, ref AllDimNameSave, ref AllDimValSave, ref AllDimFullNameSave, ref AllDimObjSave, ref AllFeatFlgSave, ref AllSearchDispFlgSave, ref AllDisDimObjSave, ref AllDispDimTypeSave, ref AllCheckedArcSave, ref AllDrivenStateSave );
+                    // Shared names and arrow sides are taken into Edit as in the branch above.
+                    AllDimNameEdit = ( string[,] )AllDimNameSave.Clone();
+                    AllCheckedArcEdit = ( bool[,] )AllCheckedArcSave.Clone();
                     index = -1;
                     AllFeatCount = AllDimCountSave;
                     string[] AllFeatName = new string[AllDimCountSave];
@@ -1271,6 +1278,8 @@ namespace BRIVIMEX.ES.SWAT.FeatureVariableEdit {
                     btnReturn.Enabled = true;
                 }
             }
+            // No control is put back after a refused apply, so the flag GridCheck set is cleared.
+            ReturnFlg = false;
         }
 
         /// <summary>
