@@ -823,6 +823,7 @@ namespace BRIVIMEX.ES.SWAT.FeatureVariableEdit {
             // Grid edits are stored first because the search redraws the grid from the Edit
             // arrays.
             if ( GridCheck() == 0 ) {
+                ReturnFlg = false;
                 int AllFeatCount;
                 int index = 0;
                 string AllDimNameCh;
