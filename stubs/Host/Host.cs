@@ -1,6 +1,7 @@
 // スタンドイン: CADホストのプログラムの役(アドインを読み込み、メニューからコマンドを呼ぶ)。
-// Host.exe [--addin アセンブリ] [--run コールバック] [モデルファイル…]
-// スタンドインの SldWorks を作り、モデルファイルを開き(最後のものがアクティブ)、アドインを読み込んで ConnectToSW を呼び、
+// Host.exe [--addin アセンブリ] [--load ホストのアドイン] [--run コールバック] [モデルファイル…]
+// スタンドインの SldWorks を作り、--load のホストのアドイン(SldWorks.Simulation)を利用者が有効にするように読み込み
+// (結果 0 は読み込んだ)、モデルファイルを開き(最後のものがアクティブ)、アドインを読み込んで ConnectToSW を呼び、
 // 結果を表示する。接続できたら登録されたメニュー項目を一覧する。--run はアクティブ文書の種類のメニューにある
 // そのコールバックを、状態のメソッドが許せば(0 以外)呼び、コマンドのウィンドウが閉じるまでメッセージを処理する。
 // ライセンス認証で接続が断られたとき(アドイン本体)、--run があれば ConnectToSW が認証の後に行うことをアドインの
@@ -24,14 +25,15 @@ namespace Stubs
             string addinPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BRIVIMEX.ES.SWAT.dll");
             string run = null;
             var files = new System.Collections.Generic.List<string>();
+            var app = new SldWorks();
             for (int i = 0; i < args.Length; i++)
             {
                 if (args[i] == "--addin") addinPath = args[++i];
+                else if (args[i] == "--load") Console.WriteLine("LoadAddIn: " + app.LoadAddIn(args[++i]));
                 else if (args[i] == "--run") run = args[++i];
                 else files.Add(args[i]);
             }
 
-            var app = new SldWorks();
             foreach (string file in files)
             {
                 int errors = 0, warnings = 0;
@@ -93,7 +95,7 @@ namespace Stubs
 
         /// <summary>
         /// ConnectToSW がライセンス認証の後に行うこと(コマンドマネージャー、メニューとツールバー、文書のイベント、
-        /// ビューラベルの設定の読込み)を、アドインの同じメンバーで行う
+        /// ビューラベルの設定の読込みとその変更の受取り)を、アドインの同じメンバーで行う
         /// </summary>
         private static void BehindLicenceCheck(object addin, SldWorks app, int cookie)
         {
@@ -106,6 +108,8 @@ namespace Stubs
             t.GetMethod("AttachEventHandlers").Invoke(addin, null);
             PropertyInfo label = t.GetProperty("LabelInfo");
             label.SetValue(addin, label.PropertyType.GetMethod("Read").Invoke(null, null));
+            EventInfo change = label.PropertyType.GetEvent("Change");
+            change.AddEventHandler(label.GetValue(addin), Delegate.CreateDelegate(change.EventHandlerType, addin, t.GetMethod("LabelInfoChange", hidden)));
         }
     }
 }
