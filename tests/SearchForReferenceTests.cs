@@ -69,6 +69,8 @@ namespace Tests
                 });
                 Click(f, "btnSerch");
                 Assert.True(d.Saw("ファイルの移動が終了しました。"));
+                // コマンドは終わる: その画面はどれも表示されていない(選択画面は隠れたまま。ホストはこれを待たない)
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), x => x.Visible && x.GetType().Namespace == typeof(SelectLeaveDoc).Namespace);
                 f.Close();
             }
             Assert.Equal(new[] { "lone.sldprt", "old.sldasm", "old.sldprt" }, offered);

@@ -3,7 +3,8 @@
 // スタンドインの SldWorks を作り、--load のホストのアドイン(SldWorks.Simulation)を利用者が有効にするように読み込み
 // (結果 0 は読み込んだ)、モデルファイルを開き(最後のものがアクティブ)、アドインを読み込んで ConnectToSW を呼び、
 // 結果を表示する。接続できたら登録されたメニュー項目を一覧する。--run はアクティブ文書の種類のメニューにある
-// そのコールバックを、状態のメソッドが許せば(0 以外)呼び、コマンドのウィンドウが閉じるまでメッセージを処理する。
+// そのコールバックを、状態のメソッドが許せば(0 以外)呼び、コマンドの表示されたウィンドウがなくなるまでメッセージを処理する
+// (ホストと同じく、アドインが隠したままのフォームは待たない)。
 // ライセンス認証で接続が断られたとき(アドイン本体)、--run があれば ConnectToSW が認証の後に行うことをアドインの
 // 同じメンバーで行ってから(認証の後から始める)同じように呼ぶ。終わるときに(接続できていれば)DisconnectFromSW を呼ぶ。
 using System;
@@ -81,7 +82,7 @@ namespace Stubs
                 else
                 {
                     target.GetType().GetMethod(run).Invoke(target, null);
-                    while (Application.OpenForms.Count > 0)
+                    while (Application.OpenForms.Cast<Form>().Any(f => f.Visible))
                     {
                         Application.DoEvents();
                         Thread.Sleep(20);
