@@ -162,7 +162,8 @@ namespace Tests
             Pick(part, "AXIS", "Axis1");
             Dialogs.Find<TextBox>(pln, "txtAngle").Text = "30";
             Click(pln, "btnOK");
-            Assert.Equal(6, Dialogs.Find<DataGridView>(menu, "dgvPlane").Rows.Count);
+            // 一覧に平面の名前が出る
+            Assert.Equal(new[] { "Front Plane", "Top Plane", "Right Plane", "Plane1", "Plane2", "Plane3" }, Dialogs.Find<DataGridView>(menu, "dgvPlane").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].FormattedValue));
             Click(menu, "btnComplete");
 
             XElement m = Saved();
