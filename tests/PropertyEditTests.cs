@@ -58,6 +58,43 @@ namespace Tests
             Assert.Equal(new[] { "品番=P-2" }, Props(model.Element("configuration")));
         }
 
+        /// <summary>一覧の新しい行に名前と値を打ち、対象のコンボボックスをクリックして target に替える</summary>
+        private static void AddRow(FrmPropertyEdit f, string name, string value, int target)
+        {
+            DataGridView g = Dialogs.Find<DataGridView>(f, "dgvProperty");
+            int row = g.NewRowIndex;
+            foreach (var cell in new[] { g[0, row], g[1, row] })
+            {
+                g.CurrentCell = cell;
+                g.BeginEdit(true);
+                g.EditingControl.Text = cell.ColumnIndex == 0 ? name : value;
+            }
+            var cmb = Dialogs.Find<ComboBox>(f, "cmbTarget");
+            cmb.Focus();
+            cmb.SelectedIndex = target;
+        }
+
+        [Fact]
+        public void 一覧の新しい行に打ったプロパティを追加する()
+        {
+            string path = Path.Combine(Models.Copy("PropEdit.SLDPRT"), "PropEdit.SLDPRT");
+            Start((f, t) =>
+            {
+                AddRow(f, "担当", "山田", 1);
+                // 構成の最後の行を Delete で消してから打つ
+                DataGridView g = Dialogs.Find<DataGridView>(f, "dgvProperty");
+                g.Focus();
+                g.CurrentCell = g[0, 0];
+                g.Rows[0].Selected = true;
+                typeof(DataGridView).GetMethod("ProcessDeleteKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(g, new object[] { Keys.Delete });
+                AddRow(f, "図番", "D-1", 0);
+                Assert.Equal(new[] { "材質=SS400", "重量=1.0", "担当=山田", "=" }, g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "=" + r.Cells[1].Value));
+            }, path);
+            XElement model = Models.Read(path);
+            Assert.Equal(new[] { "材質=SS400", "重量=1.0", "担当=山田" }, Props(model));
+            Assert.Equal(new[] { "図番=D-1" }, Props(model.Element("configuration")));
+        }
+
         [Fact]
         public void 開いていなければ選んだファイルを編集して閉じる()
         {

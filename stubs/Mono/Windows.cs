@@ -5,6 +5,7 @@
 // 行のセルの置き換え(DataGridViewCellReplace)、チェックボックスの TrueValue / FalseValue(DataGridViewCheckBoxValue)、
 // 初期化中の BindingSource.Sort(BindingSourceSort)、バインドしたグリッドの行の削除(DataGridViewBoundRowRemove)、
 // UpDownBase.Text の設定後の編集の検証(UpDownBaseText)、バインドした列の DataPropertyName(DataGridViewColumnDataPropertyName)、
+// バインドしたグリッドの新しい行への入力(DataGridViewBoundNewRow)、
 // kernel32 の INI 関数(native/kernel32.c から作る libkernel32.so)。
 // Mono の設定は kernel32.dll を __Internal(プロセス全体の記号)へ向けるので、ライブラリを RTLD_GLOBAL で読み込んでおく。
 using System;
@@ -39,6 +40,7 @@ namespace Stubs
             DataGridViewBoundRowRemove.Install();
             UpDownBaseText.Install();
             DataGridViewColumnDataPropertyName.Install();
+            DataGridViewBoundNewRow.Install();
             // RTLD_NOW | RTLD_GLOBAL。テストの影コピーでも元のフォルダー(CodeBase)から読む
             dlopen(Path.Combine(Path.GetDirectoryName(new Uri(typeof(Windows).Assembly.CodeBase).LocalPath), "libkernel32.so"), 0x2 | 0x100);
         }
