@@ -69,9 +69,7 @@ namespace Tests
                 g.BeginEdit(true);
                 g.EditingControl.Text = cell.ColumnIndex == 0 ? name : value;
             }
-            var cmb = Dialogs.Find<ComboBox>(f, "cmbTarget");
-            cmb.Focus();
-            cmb.SelectedIndex = target;
+            Dialogs.Find<ComboBox>(f, "cmbTarget").SelectedIndex = target;
         }
 
         [Fact]

@@ -1,10 +1,9 @@
 // スタンドイン環境: データにバインドした DataGridView の新しい行への入力(.NET Framework の動き)。
 // .NET は新しい行に打った値をバインド先に新しく足した項目に入れ、その行はそのまま今の行で、下に次の新しい行ができる。
-// グリッドを離れる(ボタンを押す)と行を確定し、項目はリスト(DataTable)に入る。
 // Mono は新しい行に入ると今の行を消してから項目を足し(今のセルを動かす途中で範囲外を読んで例外)、
-// セルの確定のたびに今のセルを次の新しい行へ移し(打った名前と値が二行に分かれる)、離れても行を確定しない。
+// セルの確定のたびに今のセルを次の新しい行へ移し(打った名前と値が二行に分かれる)、足した項目を確定しない。
 // Harmony で一度だけ差し込む: 新しい行に入ったら、その行を足した項目(行の位置で結ばれる)の行にして項目を足し、
-// EndEdit では今のセルを動かさず、グリッドを離れたら打った行を確定する。
+// EndEdit で新しい行のセルを確定したら、今のセルは動かさずに項目を確定する(リストの DataTable に入る)。
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Reflection;
@@ -30,7 +29,6 @@ namespace Stubs
             harmony.Patch(AccessTools.Method(typeof(DataGridView), "OnListChanged"), new HarmonyMethod(typeof(DataGridViewBoundNewRow).GetMethod(nameof(ListPrefix))));
             harmony.Patch(AccessTools.Method(typeof(DataGridView), "EndEdit", new[] { typeof(DataGridViewDataErrorContexts) }),
                 transpiler: new HarmonyMethod(typeof(DataGridViewBoundNewRow).GetMethod(nameof(EndEditTranspiler))));
-            harmony.Patch(AccessTools.Method(typeof(DataGridView), "OnLeave"), postfix: new HarmonyMethod(typeof(DataGridViewBoundNewRow).GetMethod(nameof(LeavePostfix))));
         }
 
         /// <summary>新しい行に入った: 行はそのままで、足した項目の行にする</summary>
@@ -51,25 +49,20 @@ namespace Stubs
             return __instance.Rows.Count - (editingRow.GetValue(__instance) == null ? 0 : 1) < ((CurrencyManager)dataManager.GetValue(__instance)).Count;
         }
 
-        /// <summary>EndEdit の終わりの、次の新しい行への今のセルの移動を外す</summary>
+        /// <summary>EndEdit の終わりの、次の新しい行への今のセルの移動を項目の確定に替える</summary>
         public static IEnumerable<CodeInstruction> EndEditTranspiler(IEnumerable<CodeInstruction> instructions)
         {
             MethodInfo move = AccessTools.Method(typeof(DataGridView), "MoveCurrentCell");
             foreach (CodeInstruction ins in instructions)
             {
-                yield return ins.Calls(move) ? new CodeInstruction(OpCodes.Call, typeof(DataGridViewBoundNewRow).GetMethod(nameof(NoMove))) : ins;
+                yield return ins.Calls(move) ? new CodeInstruction(OpCodes.Call, typeof(DataGridViewBoundNewRow).GetMethod(nameof(EndNewRow))) : ins;
             }
         }
 
-        public static void NoMove(DataGridView grid, int x, int y, bool select, bool isControl, bool isShift, bool scroll)
+        public static void EndNewRow(DataGridView grid, int x, int y, bool select, bool isControl, bool isShift, bool scroll)
         {
-        }
-
-        /// <summary>グリッドを離れたら、打った行(入っただけの新しい行は除く)を確定する</summary>
-        public static void LeavePostfix(DataGridView __instance)
-        {
-            var cm = (CurrencyManager)dataManager.GetValue(__instance);
-            if (cm != null && !(bool)newRowEditing.GetValue(__instance)) cm.EndCurrentEdit();
+            var cm = (CurrencyManager)dataManager.GetValue(grid);
+            if (cm != null) cm.EndCurrentEdit();
         }
     }
 }
