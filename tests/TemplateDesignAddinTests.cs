@@ -1,5 +1,7 @@
 using System.IO;
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using SolidWorks.Interop.sldworks;
 using System.Xml.Linq;
@@ -52,17 +54,21 @@ namespace Tests
             var addin = new TemplateDesignAddin();
             addin.ConnectToSW(app, 5);
             Assert.Contains(app.menuItems, m => m.DocType == 2 && m.Callback == "DesignSession");
-            string extra = Path.Combine(dir, "TdExtra.SLDPRT");
+            string extra = Path.Combine(dir, "TdExtra.SLDPRT"), current = null;
             using (var d = new Dialogs())
             {
-                // 034: 参照切替・置換・削除・追加。003: TdBase の長さと全幅を入力し、TdPin のピン長さを Excel から。004: TdBolt を抑制、TdPin を非表示
+                // 034: 参照切替・置換・削除・追加。003: TdBolt(M8)の現在値を見て、TdBase の長さと全幅を入力し、TdPin のピン長さを Excel から。
+                // 004: TdBolt を抑制、TdSub を非表示(マウスでクリックする)
                 d.File(extra).File(extra).File(ChangeSizeTests.Book(dir, "TdPin|Default|SLDPRT|ピン長さ|25"));
                 d.Form<FrmRecombineCompo>(f => RecombineCompoTests.Plan(f, dir));
                 d.Form<Frm_changeSize>(f =>
                 {
                     _ = f.BindingContext;
                     var grid = Dialogs.Find<DataGridView>(f, "dgv_DimensionList");
-                    Dialogs.Find<TreeView>(f, "trv_CompTree").SelectedNode = Dialogs.Find<TreeView>(f, "trv_CompTree").Nodes[0].Nodes[0];
+                    var tree = Dialogs.Find<TreeView>(f, "trv_CompTree");
+                    tree.SelectedNode = tree.Nodes[0].Nodes[1];
+                    current = grid.Rows[0].Cells[0].Value + "|" + grid.Rows[0].Cells[1].Value;
+                    tree.SelectedNode = tree.Nodes[0].Nodes[0];
                     ChangeSizeTests.Input(grid, "長さ", "95.5");
                     ChangeSizeTests.Input(grid, "全幅", "70");
                     Dialogs.Find<Button>(f, "button_Import").PerformClick();
@@ -71,15 +77,23 @@ namespace Tests
                 d.Form<Frm_changeStatus>(f =>
                 {
                     var grid = Dialogs.Find<TreeGridView>(f, "tgv_CompTree");
-                    RecombineCompoTests.Handler(f, "tgv_CompTree_CellContentClick", grid, new DataGridViewCellEventArgs(1, 2));
-                    RecombineCompoTests.Handler(f, "tgv_CompTree_CellContentClick", grid, new DataGridViewCellEventArgs(2, 5));
+                    foreach (var cell in new[] { grid[1, 2], grid[2, 4] })
+                    {
+                        Rectangle r = grid.GetCellDisplayRectangle(cell.ColumnIndex, cell.RowIndex, false);
+                        var e = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+                        foreach (string m in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                        {
+                            typeof(DataGridView).GetMethod(m, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { e });
+                        }
+                    }
                     Dialogs.Find<Button>(f, "btn_Enter").PerformClick();
                 });
                 addin.DesignSession();
                 Assert.True(d.Saw("設計変更をモデルに反映しました。"));
             }
+            Assert.Equal("ボルト長さ|10", current);
 
-            Assert.Equal(new[] { "TdBase-1 TdBase.SLDPRT Default  ", "TdBolt-1 TdBolt.SLDPRT M8 true ", "TdExtra-1 TdExtra.SLDPRT Long  ", "TdSub-1 TdSub.SLDASM Default  ", "TdExtra-2 TdExtra.SLDPRT Default  " },
+            Assert.Equal(new[] { "TdBase-1 TdBase.SLDPRT Default  ", "TdBolt-1 TdBolt.SLDPRT M8 true ", "TdExtra-1 TdExtra.SLDPRT Long  ", "TdSub-1 TdSub.SLDASM Default  true", "TdExtra-2 TdExtra.SLDPRT Default  " },
                 Models.Read(Path.Combine(dir, "TdDesign.SLDASM")).Elements("component").Select(c => string.Join(" ", (string)c.Attribute("name"),
                     Path.GetFileName((string)c.Attribute("path")), (string)c.Attribute("configuration"), (string)c.Attribute("suppressed"), (string)c.Attribute("hidden"))));
             Assert.Equal("true", (string)Models.Read(Path.Combine(dir, "TdSub.SLDASM")).Element("component").Attribute("hidden"));

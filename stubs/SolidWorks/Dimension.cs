@@ -53,10 +53,10 @@ namespace SolidWorks.Interop.sldworks
             return double.Parse(v != null ? v.Value : (string)el.Attribute("value"), CultureInfo.InvariantCulture);
         }
 
-        /// <summary>アクティブな構成での値(構成名の引数は見ない)</summary>
+        /// <summary>名前の構成での値(その名前の構成がなければ(空の名前も)アクティブな構成での値)</summary>
         public double GetValue2(string ConfigName)
         {
-            return Value;
+            return ValueIn(doc.ConfigurationManager.Find(ConfigName) ?? doc.ConfigurationManager.Active);
         }
 
         /// <summary>寸法名。空の名前や同じフィーチャーの別の寸法が持つ名前は受け付けない(例外は出さない)</summary>
