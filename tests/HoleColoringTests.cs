@@ -113,9 +113,10 @@ namespace Tests
                 {
                     // 先頭に足して消したルールは色を付けず、保存もされない
                     Add(e, dlg, 2, 4, 7, Color.Magenta);
-                    Dialogs.Find<DataGridView>(e, "dgvFilter").Rows[0].Selected = true;
-                    Click(e, "btnDel");
                     Add(e, dlg, 2, 5, 6, Color.Red);
+                    var grid = Dialogs.Find<DataGridView>(e, "dgvFilter");
+                    grid.CurrentCell = grid[1, 0];
+                    Click(e, "btnDel");
                     Add(e, dlg, 2, null, null, Color.Lime);
                     Add(e, dlg, 1, 5, 6, Color.Blue);
                     e.Close();

@@ -105,11 +105,14 @@ namespace Tests
             {
                 var grid = Dialogs.Find<DataGridView>(f, "dgvList");
                 // 足してから消した検索フォルダーは探さず、保存もしない
-                Dialogs.Find<TextBox>(f, "txtPath").Text = Path.Combine(dir, "del");
-                Click(f, "btnAdd");
+                foreach (string path in new[] { Path.Combine(dir, "del"), user })
+                {
+                    Dialogs.Find<TextBox>(f, "txtPath").Text = path;
+                    Click(f, "btnAdd");
+                }
+                var paths = Dialogs.Find<DataGridView>(f, "dgvFindPath");
+                paths.CurrentCell = paths[1, 0];
                 Click(f, "btnDel");
-                Dialogs.Find<TextBox>(f, "txtPath").Text = user;
-                Click(f, "btnAdd");
                 Click(f, "btnFindAll");
                 rows = Rows(grid);
 
