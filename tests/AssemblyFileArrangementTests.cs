@@ -5,6 +5,7 @@ using System.Xml.Linq;
 using BRIVIMEX.ES.SWAT.AssemblyFileArrangement;
 using SolidWorks.Interop.sldworks;
 using Xunit;
+using static Tests.Models;
 
 namespace Tests
 {
@@ -23,16 +24,10 @@ namespace Tests
             Directory.CreateDirectory(dest);
         }
 
-        /// <summary>コードが扱う Windows 形式のパス(MONO_IOMAP で /… に読み替わる)</summary>
-        private static string W(string path)
-        {
-            return "C:" + path.Replace('/', '\\');
-        }
-
         /// <summary>src にモデルファイルを書く(参照はファイル名、同じフォルダーからの相対)</summary>
         private void Model(string name, params string[] refs)
         {
-            string type = name.EndsWith(".SLDASM") ? "assembly" : name.EndsWith(".SLDDRW") ? "drawing" : "part";
+            string type = name.EndsWith(".SLDASM") ? "assembly" : name.EndsWith(".slddrw") ? "drawing" : "part";
             var root = new XElement("model", new XAttribute("type", type));
             foreach (string r in refs)
             {
@@ -43,8 +38,8 @@ namespace Tests
         }
 
         /// <summary>
-        /// アドインと同じく起動し、参照でアセンブリ(コードには Windows 形式のパスで渡す)と整理先 target、
-        /// 部品フォルダー parts を選んで実行する
+        /// アドインと同じく起動し、参照でアセンブリと整理先 target、部品フォルダー parts を選んで実行する
+        /// (ダイアログは Windows と同じく Windows 形式のパスを返す)
         /// </summary>
         private Dialogs Run(string target, string parts = null)
         {
@@ -55,15 +50,14 @@ namespace Tests
             using (var d = new Dialogs())
             {
                 string assy = Path.Combine(src, "Assy.SLDASM");
-                d.File(assy).Folder(W(target));
+                d.File(assy).Folder(target);
                 Dialogs.Find<Button>(f, "btnSelect").PerformClick();
-                Assert.Equal(assy, Dialogs.Find<TextBox>(f, "txtFolderName").Text);
-                Dialogs.Find<TextBox>(f, "txtFolderName").Text = W(assy);
+                Assert.Equal(W(assy), Dialogs.Find<TextBox>(f, "txtFolderName").Text);
                 Dialogs.Find<Button>(f, "btnFolderRefer").PerformClick();
                 if (parts != null)
                 {
                     Dialogs.Find<RadioButton>(f, "rdoMoveFolder").Checked = true;
-                    d.Folder(W(parts));
+                    d.Folder(parts);
                     Dialogs.Find<Button>(f, "btnMoveFolder").PerformClick();
                 }
                 Dialogs.Find<Button>(f, "btnExe").PerformClick();
@@ -89,25 +83,25 @@ namespace Tests
         [Fact]
         public void サブアセンブリごとのフォルダーへ移し参照を付け替える()
         {
-            Model("Assy.SLDASM", "Sub.SLDASM", "Plate.SLDPRT");
-            Model("Sub.SLDASM", "Deep.SLDASM", "Bolt.SLDPRT");
+            Model("Assy.SLDASM", "Plate.SLDPRT", "Sub.SLDASM");
+            Model("Sub.SLDASM", "Deep.SLDASM", "Bolt.SLDPRT", "Plate.SLDPRT");
             Model("Deep.SLDASM", "Pin.SLDPRT");
             Model("Plate.SLDPRT");
             Model("Bolt.SLDPRT");
             Model("Pin.SLDPRT");
-            Model("Sub.SLDDRW", "Sub.SLDASM");
+            Model("Sub.slddrw", "Sub.SLDASM");
             Dialogs d = Run(dest);
             Assert.True(d.Saw("整理が完遂しました。"));
             Assert.True(finished);
             Assert.Empty(Directory.GetFiles(src));
-            foreach (string f in new[] { "Assy.SLDASM", "Plate.SLDPRT", "Sub/Sub.SLDASM", "Sub/Bolt.SLDPRT", "Sub/Sub.SLDDRW", "Sub/Deep/Deep.SLDASM", "Sub/Deep/Pin.SLDPRT" })
+            foreach (string f in new[] { "Assy.SLDASM", "Plate.SLDPRT", "Sub/Sub.SLDASM", "Sub/Bolt.SLDPRT", "Sub/Sub.slddrw", "Sub/Deep/Deep.SLDASM", "Sub/Deep/Pin.SLDPRT" })
             {
                 Assert.True(File.Exists(Path.Combine(dest, f)), f);
             }
-            Assert.Equal(new[] { W(dest) + "\\Sub\\Sub.SLDASM", "Plate.SLDPRT" }, Paths(Path.Combine(dest, "Assy.SLDASM")));
+            Assert.Equal(new[] { "Plate.SLDPRT", W(dest) + "\\Sub\\Sub.SLDASM" }, Paths(Path.Combine(dest, "Assy.SLDASM")));
             Assert.Equal(W(dest) + "\\Sub\\Deep\\Deep.SLDASM", Paths(Path.Combine(dest, "Sub/Sub.SLDASM"))[0]);
             Assert.True(Whole(Path.Combine(dest, "Assy.SLDASM")));
-            Assert.True(Whole(Path.Combine(dest, "Sub/Sub.SLDDRW")));
+            Assert.True(Whole(Path.Combine(dest, "Sub/Sub.slddrw")));
         }
 
         [Fact]
@@ -123,6 +117,7 @@ namespace Tests
             Assert.True(File.Exists(Path.Combine(parts, "Plate.SLDPRT")));
             Assert.True(File.Exists(Path.Combine(dest, "Sub/Bolt.SLDPRT")));
             Assert.Equal(W(parts) + "\\Plate.SLDPRT", Paths(Path.Combine(dest, "Assy.SLDASM"))[0]);
+            Assert.True(Whole(Path.Combine(dest, "Assy.SLDASM")));
         }
 
         [Fact]

@@ -30,8 +30,8 @@ namespace Tests
             Assert.Equal(new[] { "BomPin.SLDPRT", "BomPlate.SLDPRT", "PackAssy.SLDASM", "PackSub.SLDASM" },
                 Directory.GetFiles(dst).Select(Path.GetFileName).OrderBy(n => n).ToArray());
             Assert.Equal(new[] { Path.Combine(dst, "PackSub.SLDASM"), Path.Combine(dst, "BomPin.SLDPRT") },
-                Models.Read(Path.Combine(dst, "PackAssy.SLDASM")).Elements("component").Select(c => (string)c.Attribute("path")));
-            Assert.Equal(Path.Combine(dst, "BomPlate.SLDPRT"), (string)Models.Read(Path.Combine(dst, "PackSub.SLDASM")).Element("component").Attribute("path"));
+                Models.Read(Path.Combine(dst, "PackAssy.SLDASM")).Elements("component").Select(c => Stubs.IoMap.Map((string)c.Attribute("path"))));
+            Assert.Equal(Path.Combine(dst, "BomPlate.SLDPRT"), Stubs.IoMap.Map((string)Models.Read(Path.Combine(dst, "PackSub.SLDASM")).Element("component").Attribute("path")));
             // もとのファイルはそのまま
             Assert.Equal("PackSub.SLDASM", (string)Models.Read(Path.Combine(src, "PackAssy.SLDASM")).Element("component").Attribute("path"));
         }

@@ -62,8 +62,8 @@ namespace Tests
             Assert.True(r.finished);
             Assert.Equal(new[]
             {
-                "Simulation.SLDPRT|" + dir + "|静解析 1|" + dir + "|" + dir,
-                "Simulation.SLDPRT|" + dir + "|静解析 2|C:\\NoSuchFolder|" + dir,
+                "Simulation.SLDPRT|" + Models.W(dir) + "|静解析 1|" + dir + "|" + dir,
+                "Simulation.SLDPRT|" + Models.W(dir) + "|静解析 2|C:\\NoSuchFolder|" + dir,
             }, rows);
             Assert.True(r.d.Saw("結果の保存先が初期値と異なるスタディがあります。"));
             Assert.True(r.d.Saw("削除する行が選択されていません。"));

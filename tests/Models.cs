@@ -19,6 +19,12 @@ namespace Tests
             return dir;
         }
 
+        /// <summary>ファイルやフォルダーのダイアログが Windows と同じく返す形のパス(C:\…。MONO_IOMAP で /… に読み替わる)</summary>
+        public static string W(string path)
+        {
+            return "C:" + path.Replace('/', '\\');
+        }
+
         /// <summary>保存されたモデルファイルを読む</summary>
         public static XElement Read(string path)
         {

@@ -10,6 +10,7 @@ using EPDM.Interop.epdm;
 using Microsoft.Win32;
 using SolidWorks.Interop.sldworks;
 using Xunit;
+using static Tests.Models;
 
 namespace Tests
 {
@@ -31,9 +32,10 @@ namespace Tests
             return new XElement("component", new XAttribute("name", Path.GetFileNameWithoutExtension(path) + "-1"), new XAttribute("path", path));
         }
 
+        /// <summary>参照(Windows 形式で書かれたものは /… に読み替えて)</summary>
         private static string[] Refs(string path)
         {
-            return XDocument.Load(path).Root.Descendants().Select(e => (string)e.Attribute("path") ?? (string)e.Attribute("model")).Where(r => r != null).ToArray();
+            return XDocument.Load(path).Root.Descendants().Select(e => (string)e.Attribute("path") ?? (string)e.Attribute("model")).Where(r => r != null).Select(Stubs.IoMap.Map).ToArray();
         }
 
         /// <summary>設定(ini、検索フォルダーの xml)を消す</summary>
@@ -97,21 +99,21 @@ namespace Tests
             string before = File.ReadAllText(asm);
             var app = new SldWorks();
             app.SetUserPreferenceToggle(0, true);
-            app.SetSearchFolders(0, opt);
+            app.SetSearchFolders(0, W(opt));
 
             string[] rows = null, sub = null;
             var d = new Dialogs().File(asm).Form<FrmMatchList>(f =>
             {
                 var grid = Dialogs.Find<DataGridView>(f, "dgvList");
-                Dialogs.Find<TextBox>(f, "txtPath").Text = user;
+                Dialogs.Find<TextBox>(f, "txtPath").Text = W(user);
                 Click(f, "btnAdd");
                 Click(f, "btnFindAll");
                 rows = Rows(grid);
 
                 grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "Sub.SLDASM").Selected = true;
                 Click(f, "btnSubList");
-                ClickCell(grid, 3, Row(grid, dir));
-                ClickCell(grid, 3, Row(grid, user));
+                ClickCell(grid, 3, Row(grid, W(dir)));
+                ClickCell(grid, 3, Row(grid, W(user)));
                 Click(f, "btnSaveOpen");
             }).Form<FrmSubList>(f =>
             {
@@ -122,17 +124,17 @@ namespace Tests
 
             Assert.Equal(new[]
             {
-                "P1.SLDPRT|" + Path.Combine(dir, "old") + "|", "|" + dir + "|【C】",
-                "Sub.SLDASM|" + dir + "|【S】【L】",
-                "P3.SLDPRT|/nowhere|", "|" + user + "|",
-                "P4.SLDPRT|/nowhere|", "|" + opt + "|【S】",
+                "P1.SLDPRT|" + W(Path.Combine(dir, "old")) + "|", "|" + W(dir) + "|【C】",
+                "Sub.SLDASM|" + W(dir) + "|【S】【L】",
+                "P3.SLDPRT|/nowhere|", "|" + W(user) + "|",
+                "P4.SLDPRT|/nowhere|", "|" + W(opt) + "|【S】",
             }, rows);
-            Assert.Equal(new[] { "Gone.SLDPRT|" + dir + "|" }, sub);
+            Assert.Equal(new[] { "Gone.SLDPRT|" + W(dir) + "|" }, sub);
             Assert.Equal(new[] { Path.Combine(dir, "P1.SLDPRT"), "Sub.SLDASM", Path.Combine(user, "P3.SLDPRT"), "/nowhere/P4.SLDPRT" }, Refs(asm));
             Assert.Equal(before, File.ReadAllText(Directory.GetFiles(Path.Combine(dir, "backup"), "Asm.SLDASM", SearchOption.AllDirectories).Single()));
             Assert.Equal(asm, ((ModelDoc2)app.ActiveDoc).GetPathName());
             // 検索フォルダーは次回のために残る
-            Assert.Contains(user, File.ReadAllText(Path.Combine(Stubs.IoMap.Map(new AppFolder().CreateCommandFolder(AppFolder.SWATCommand.OpenAssemblyEx)), "OpenAssemblyEx.xml")));
+            Assert.Contains(W(user), File.ReadAllText(Path.Combine(Stubs.IoMap.Map(new AppFolder().CreateCommandFolder(AppFolder.SWATCommand.OpenAssemblyEx)), "OpenAssemblyEx.xml")));
         }
 
         [Fact]
@@ -141,12 +143,13 @@ namespace Tests
             Reset();
             string loc = Models.Copy();
             string view = Path.Combine(loc, "View");
-            string v = CheckInSearchTests.Vault(loc, "V", view, "Top.SLDASM|" + CheckInSearchTests.Me + "|" + Environment.MachineName);
-            // ボールトの最新版(Top は古い版)。ビューにあるのはチェックアウトした Top だけ
+            string v = CheckInSearchTests.Vault(loc, "V", W(view), "Top.SLDASM|" + CheckInSearchTests.Me + "|" + Environment.MachineName);
+            // ボールトの最新版(Top は古い版)。ビューにあるのはチェックアウトした Top だけ。ダイアログの Windows 形式のパスでは、
+            // 下位フォルダーへの検索はコードが足す区切り Path.DirectorySeparatorChar(Mono では /)と合わないので、P はボールトの最上位に置く
             Model(Path.Combine(v, "Top.SLDASM"), "assembly", Comp("Sub.SLDASM"));
             Model(Path.Combine(v, "Sub.SLDASM"), "assembly", Comp("Q.SLDPRT"));
             Model(Path.Combine(v, "Q.SLDPRT"), "part");
-            Model(Path.Combine(v, "new", "P.SLDPRT"), "part");
+            Model(Path.Combine(v, "P.SLDPRT"), "part");
             string top = Model(Path.Combine(view, "Top.SLDASM"), "assembly", Comp("Sub.SLDASM"), Comp("old/P.SLDPRT"));
             var app = new SldWorks();
 
@@ -155,7 +158,7 @@ namespace Tests
             {
                 var grid = Dialogs.Find<DataGridView>(f, "dgvList");
                 Assert.True(Dialogs.Find<CheckBox>(f, "cbGetLast").Checked);
-                Dialogs.Find<TextBox>(f, "txtPath").Text = view;
+                Dialogs.Find<TextBox>(f, "txtPath").Text = W(view);
                 Click(f, "btnAdd");
                 Click(f, "btnFindAll");
                 rows = Rows(grid);
@@ -164,10 +167,10 @@ namespace Tests
             });
             Assert.True(Run(app, d));
 
-            Assert.Equal(new[] { "P.SLDPRT|" + Path.Combine(view, "old") + "|", "|" + Path.Combine(view, "new") + "|" }, rows);
+            Assert.Equal(new[] { "P.SLDPRT|" + W(Path.Combine(view, "old")) + "|", "|" + W(view) + "|" }, rows);
             // 下位アセンブリは最新版を取得し、チェックアウト中の Top は上書きしない
             Assert.True(File.Exists(Path.Combine(view, "Sub.SLDASM")));
-            Assert.Equal(new[] { "Sub.SLDASM", Path.Combine(view, "new", "P.SLDPRT") }, Refs(top));
+            Assert.Equal(new[] { "Sub.SLDASM", Path.Combine(view, "P.SLDPRT") }, Refs(top));
             Assert.Equal(top, ((ModelDoc2)app.ActiveDoc).GetPathName());
         }
 
@@ -202,7 +205,7 @@ namespace Tests
             Assert.True(Run(app, d));
 
             Assert.True(d.Saw("保存する前にもう一度検索して下さい"));
-            Assert.Equal(new[] { "New.SLDPRT|" + dir + "|【C】" }, rows);
+            Assert.Equal(new[] { "New.SLDPRT|" + W(dir) + "|【C】" }, rows);
             Assert.Equal(new[] { Path.Combine(dir, "New.SLDPRT") }, Refs(drw));
             Assert.Equal(drw, ((ModelDoc2)app.ActiveDoc).GetPathName());
         }

@@ -80,7 +80,7 @@ namespace Tests
                 list.SelectedIndex = 1;
                 typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(list, new object[] { EventArgs.Empty });
                 Click(f, "btn_Delete");
-                Assert.Equal(new object[] { ng }, list.Items.Cast<object>());
+                Assert.Equal(new object[] { Models.W(ng) }, list.Items.Cast<object>());
                 Click(f, "btn_Add");
                 Click(f, "btn_Execute");
             });

@@ -15,8 +15,9 @@ namespace Tests
     public class SearchForReferenceTests
     {
         /// <summary>
-        /// 一時フォルダーにモデルファイルを作り、コードと同じ Windows 形式(C:\…)のパスを返す。
-        /// keep.sldasm は p1 / p2 を使い keep.slddrw に描かれる。old.sldasm は old.sldprt を使う。lone.sldprt は何にも使われない
+        /// 一時フォルダーにホストの名付ける大文字の拡張子でモデルファイルを作り、そのフォルダーを返す
+        /// (フォルダーの参照ダイアログはそれを Windows と同じ C:\… の形で返す)。
+        /// keep.SLDASM は p1 / p2 を使い keep.SLDDRW に描かれる。old.SLDASM は old.SLDPRT を使う。lone.SLDPRT は何にも使われない
         /// </summary>
         private static string Tree()
         {
@@ -24,14 +25,14 @@ namespace Tests
             Directory.CreateDirectory(Path.Combine(dir, "top", "sub"));
             Directory.CreateDirectory(Path.Combine(dir, "dest"));
             Action<string, string> write = (name, xml) => File.WriteAllText(Path.Combine(dir, "top", name), xml);
-            write("keep.sldasm", @"<model type=""assembly""><component name=""p1-1"" path=""sub\p1.sldprt"" /><component name=""p2-1"" path=""p2.sldprt"" /></model>");
-            write("keep.slddrw", @"<model type=""drawing""><sheet name=""Sheet1""><view name=""Drawing View1"" model=""keep.sldasm"" /></sheet></model>");
-            write("p2.sldprt", @"<model type=""part"" />");
-            write("lone.sldprt", @"<model type=""part"" />");
-            write("sub/p1.sldprt", @"<model type=""part"" />");
-            write("sub/old.sldasm", @"<model type=""assembly""><component name=""old-1"" path=""old.sldprt"" /></model>");
-            write("sub/old.sldprt", @"<model type=""part"" />");
-            return "C:" + dir.Replace('/', '\\');
+            write("keep.SLDASM", @"<model type=""assembly""><component name=""p1-1"" path=""sub\p1.SLDPRT"" /><component name=""p2-1"" path=""p2.SLDPRT"" /></model>");
+            write("keep.SLDDRW", @"<model type=""drawing""><sheet name=""Sheet1""><view name=""Drawing View1"" model=""keep.SLDASM"" /></sheet></model>");
+            write("p2.SLDPRT", @"<model type=""part"" />");
+            write("lone.SLDPRT", @"<model type=""part"" />");
+            write("sub/p1.SLDPRT", @"<model type=""part"" />");
+            write("sub/old.SLDASM", @"<model type=""assembly""><component name=""old-1"" path=""old.SLDPRT"" /></model>");
+            write("sub/old.SLDPRT", @"<model type=""part"" />");
+            return dir;
         }
 
         private static DataGridViewRow Row(Form f, string name)
@@ -52,18 +53,18 @@ namespace Tests
             {
                 new SerchForReference(sw).Run();
                 SelectLeaveDoc f = Application.OpenForms.OfType<SelectLeaveDoc>().Single();
-                d.Folder(dir + @"\top");
+                d.Folder(dir + "/top");
                 Click(f, "btnRef");
-                Row(f, "keep.sldasm").Cells[0].Value = true;
+                Row(f, "keep.SLDASM").Cells[0].Value = true;
                 d.Form<SelectMoveFiles>(m =>
                 {
                     DataGridView grid = Dialogs.Find<DataGridView>(m, "dgvFiles");
                     offered = grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value).OrderBy(n => n).ToArray();
                     // 行の打ち方はコードの全選択と同じ(現在のセルをその行へ)
-                    grid.CurrentCell = Row(m, "old.sldasm").Cells[1];
-                    Row(m, "old.sldasm").Cells[0].Value = true;
-                    follows = (bool)Row(m, "old.sldprt").Cells[0].Value && !(bool)Row(m, "lone.sldprt").Cells[0].Value;
-                    d.Folder(dir + @"\dest").Form<FixMoveFiles>(x => Click(x, "btnOK"));
+                    grid.CurrentCell = Row(m, "old.SLDASM").Cells[1];
+                    Row(m, "old.SLDASM").Cells[0].Value = true;
+                    follows = (bool)Row(m, "old.SLDPRT").Cells[0].Value && !(bool)Row(m, "lone.SLDPRT").Cells[0].Value;
+                    d.Folder(dir + "/dest").Form<FixMoveFiles>(x => Click(x, "btnOK"));
                     Click(m, "btnRef");
                     Click(m, "btnSerch");
                 });
@@ -71,12 +72,11 @@ namespace Tests
                 Assert.True(d.Saw("ファイルの移動が終了しました。"));
                 f.Close();
             }
-            Assert.Equal(new[] { "lone.sldprt", "old.sldasm", "old.sldprt" }, offered);
+            Assert.Equal(new[] { "lone.SLDPRT", "old.SLDASM", "old.SLDPRT" }, offered);
             Assert.True(follows);
-            string unix = dir.Substring(2).Replace('\\', '/');
-            Assert.True(File.Exists(unix + "/dest/sub/old.sldasm") && File.Exists(unix + "/dest/sub/old.sldprt"));
-            Assert.False(File.Exists(unix + "/top/sub/old.sldasm") || File.Exists(unix + "/top/sub/old.sldprt"));
-            Assert.True(File.Exists(unix + "/top/lone.sldprt") && File.Exists(unix + "/top/keep.slddrw"));
+            Assert.True(File.Exists(dir + "/dest/sub/old.SLDASM") && File.Exists(dir + "/dest/sub/old.SLDPRT"));
+            Assert.False(File.Exists(dir + "/top/sub/old.SLDASM") || File.Exists(dir + "/top/sub/old.SLDPRT"));
+            Assert.True(File.Exists(dir + "/top/lone.SLDPRT") && File.Exists(dir + "/top/keep.SLDDRW"));
         }
 
         [Fact]
@@ -89,7 +89,7 @@ namespace Tests
             {
                 new SerchForReference(sw).Run();
                 SelectLeaveDoc f = Application.OpenForms.OfType<SelectLeaveDoc>().Single();
-                d.Folder(Tree() + @"\top");
+                d.Folder(Tree() + "/top");
                 Click(f, "btnRef");
                 Click(f, "btnSerch");
                 Assert.Equal(new[] { "非参照ファイル移動|ファイルを選択してください。" }, d.Messages);

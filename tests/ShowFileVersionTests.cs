@@ -26,7 +26,7 @@ namespace Tests
                     d.File(Path.Combine(dir, "SfvPart.SLDPRT"));
                     add.PerformClick();
                     rows = Dialogs.Find<DataGridView>(f, "dgvFiles").Rows.Cast<DataGridViewRow>()
-                        .Select(r => r.Cells[0].Value + "|" + r.Cells[1].Value + "|" + (r.Cells[2].Value.Equals(dir) ? "dir" : r.Cells[2].Value)).ToArray();
+                        .Select(r => r.Cells[0].Value + "|" + r.Cells[1].Value + "|" + (r.Cells[2].Value.Equals(Models.W(dir)) ? "dir" : r.Cells[2].Value)).ToArray();
                     f.Close();
                 });
                 new ShowFileVersion(new SldWorks()).Run();

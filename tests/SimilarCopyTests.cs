@@ -106,9 +106,9 @@ namespace Tests
             Assert.Equal(new[] { "Assy.SLDASM", "Sub-1", "Bolt-1", "Plate-1", "Plate-2", "Virtual-1" }, hidden);
             Assert.Equal("アセンブリ件数：2 部品ドキュメント件数：3 図面件数：0 合計：5", counts);
             // 図面は参照するモデルの後ろ(同じモデルの図面どうしの順はフォルダーの読み出し順)
-            Assert.Equal(new[] { "Assy.SLDASM", "Assy.slddrw", "Sub-1", "Bolt-1", "Plate-1", "Plate.slddrw", "Plate.slddrw", "Plate-2", "Virtual-1" },
-                names.Select(n => n == "Plate2.slddrw" ? "Plate.slddrw" : n));
-            Assert.Contains("Plate2.slddrw", names);
+            Assert.Equal(new[] { "Assy.SLDASM", "Assy.SLDDRW", "Sub-1", "Bolt-1", "Plate-1", "Plate.SLDDRW", "Plate.SLDDRW", "Plate-2", "Virtual-1" },
+                names.Select(n => n == "Plate2.SLDDRW" ? "Plate.SLDDRW" : n));
+            Assert.Contains("Plate2.SLDDRW", names);
             Assert.Equal("アセンブリ件数：2 部品ドキュメント件数：3 図面件数：3 合計：8", shown);
             Assert.Equal("アセンブリ件数：2 部品ドキュメント件数：1 図面件数：3 合計：6 True,True,True,True,False,True,True,False,False", changed);
         }
@@ -129,13 +129,13 @@ namespace Tests
             });
             Assert.True(d.Saw("コピーが完了しました。"));
             string[] files = Directory.GetFiles(outDir, "*", SearchOption.AllDirectories).Select(p => p.Substring(outDir.Length + 1)).OrderBy(p => p, StringComparer.Ordinal).ToArray();
-            Assert.Equal(new[] { "N-Assy.SLDASM", "N-Plate.SLDPRT", "N-Plate.slddrw", "N-Plate2.slddrw", "drw/N-Assy.slddrw", "sub/N-Bolt.SLDPRT", "sub/N-Sub.SLDASM" }, files);
+            Assert.Equal(new[] { "N-Assy.SLDASM", "N-Plate.SLDDRW", "N-Plate.SLDPRT", "N-Plate2.SLDDRW", "drw/N-Assy.SLDDRW", "sub/N-Bolt.SLDPRT", "sub/N-Sub.SLDASM" }, files);
             string O(string n) => Path.Combine(outDir, n);
             Assert.Equal(new[] { O("sub/N-Sub.SLDASM"), O("N-Plate.SLDPRT"), O("N-Plate.SLDPRT"), Path.Combine(dir, "Virtual^Assy.SLDPRT") }, Refs(O("N-Assy.SLDASM")));
             Assert.Equal(new[] { O("sub/N-Bolt.SLDPRT") }, Refs(O("sub/N-Sub.SLDASM")));
-            Assert.Equal(new[] { O("N-Plate.SLDPRT") }, Refs(O("N-Plate.slddrw")));
-            Assert.Equal(new[] { O("N-Plate.SLDPRT") }, Refs(O("N-Plate2.slddrw")));
-            Assert.Equal(new[] { O("N-Assy.SLDASM") }, Refs(O("drw/N-Assy.slddrw")));
+            Assert.Equal(new[] { O("N-Plate.SLDPRT") }, Refs(O("N-Plate.SLDDRW")));
+            Assert.Equal(new[] { O("N-Plate.SLDPRT") }, Refs(O("N-Plate2.SLDDRW")));
+            Assert.Equal(new[] { O("N-Assy.SLDASM") }, Refs(O("drw/N-Assy.SLDDRW")));
             // 元のファイルはそのまま
             Assert.Equal(new[] { "sub/Sub.SLDASM", "Plate.SLDPRT", "Plate.SLDPRT", "Virtual^Assy.SLDPRT" }, Refs(Path.Combine(dir, "Assy.SLDASM"), false));
         }

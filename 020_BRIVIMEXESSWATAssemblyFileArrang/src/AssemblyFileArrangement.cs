@@ -72,7 +72,8 @@ namespace BRIVIMEX.ES.SWAT.AssemblyFileArrangement
         private SldWorks swApp;
         /// <summary>
         /// One entry per file, as "source|target folder|referencing file|target folder\referencing
-        /// file name". The top assembly's last two fields are empty.
+        /// file name". The top assembly's last two fields are empty. A part reached again gets one
+        /// more entry per further referencing file, with the same target and an empty last field.
         /// </summary>
         private List<string> moveFileList = new List<string>();
 
@@ -350,9 +351,9 @@ namespace BRIVIMEX.ES.SWAT.AssemblyFileArrangement
                 string[] lsGetPath1 = (lsSet[0]).Split('\\');
                 string lsFileName = lsGetPath1[lsGetPath1.Length - 1];
 
-                // Files whose target is the destination top folder keep their references
-                // untouched.
-                if (lsSet[1] != txtMoveFolder.Text)
+                // Files that the top assembly finds beside it in the destination top folder keep
+                // their references untouched.
+                if (lsSet[1] != txtMoveFolder.Text || (lsSet[2] != txtFolderName.Text && lsSet[2] != ""))
                 {
                     string[] lsGetPath2 = (lsSet[2]).Split('\\');
                     string lsOldFileName = lsGetPath2[lsGetPath2.Length - 1];
@@ -405,8 +406,10 @@ namespace BRIVIMEX.ES.SWAT.AssemblyFileArrangement
                 iCnt = swApp.GetDocumentDependenciesCount(moveFileName, 1, 0);
             }
 
-            // Files with no dependencies are leaves. A file reached twice keeps a single entry,
-            // and only in separate-folder mode is its target replaced by the parts folder.
+            // Files with no dependencies are leaves. A file reached twice is copied to a single
+            // target, and only in separate-folder mode is that target replaced by the parts
+            // folder. Each further referencing file gets an entry with that target, to be
+            // re-pointed too.
             if (iCnt == 0)
             {
                 bool fBreak = false;
@@ -419,6 +422,7 @@ namespace BRIVIMEX.ES.SWAT.AssemblyFileArrangement
                         {
                             this.moveFileList[li] = lsSet[0] + "|" + this.txtPartsFolder.Text + "|" + lsSet[2] + "|" + lsSet[3];
                         }
+                        this.moveFileList.Add(moveFileName + "|" + this.moveFileList[li].Split('|')[1] + "|" + oldFileName + "|");
                         fBreak = true;
                         break;
                     }

@@ -4,10 +4,17 @@
 // \ を / に、先頭の "C:" などのドライブ文字を取り除いて(旧 MONO_IOMAP と同じ)解決する。
 // Windows 形式のフォルダーで探した Directory.GetFiles の結果は \ 区切りにする。
 // Mono では空になる Environment.GetFolderPath(ProgramFiles) は Windows の "C:\Program Files" (を同じく変換したもの)を返す。
-// \ を含むパスは Windows と同じに扱う: Path.GetFileName / GetDirectoryName は \ でも区切り、Windows 形式のフォルダーを
-// 渡した Directory.GetDirectories も \ 区切りで返し、DriveInfo("C:") はルート "/" のドライブになる。
+// \ を含むパスは Windows と同じに扱う: Path.GetFileName / GetDirectoryName は \ でも区切り、Path.Combine は \ でつなぎ、
+// Windows 形式のフォルダーを渡した Directory.GetDirectories も \ 区切りで返し、DriveInfo("C:") はルート "/" のドライブになる。
+// Windows はファイル名のパターン("*.sldprt" など)の大文字小文字を区別しないが、Mono は区別する: パターン付きの
+// Directory.GetFiles / GetDirectories / Enumerate… が使う既定の設定を区別しないものにする。
+// ファイルとフォルダーのダイアログは Windows では "C:\…" を返すが、Mono は "/…" を返す: 一覧と同じく Windows 形式
+// ("C:" と \ 区切り。Map で元に戻る)にして返す(FileDialog.FileName / FileNames、FolderBrowserDialog.SelectedPath)。
+// 選んだ画像を開く Bitmap(パス) も Windows 形式のパスを読み替える。
 using System;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using HarmonyLib;
 
 namespace Stubs
@@ -42,8 +49,36 @@ namespace Stubs
             harmony.Patch(typeof(DriveInfo).GetConstructor(new[] { typeof(string) }), new HarmonyMethod(typeof(IoMap).GetMethod(nameof(DrivePrefix))));
             harmony.Patch(typeof(Path).GetMethod("GetFileName", new[] { typeof(string) }), new HarmonyMethod(typeof(IoMap).GetMethod(nameof(FileNamePrefix))));
             harmony.Patch(typeof(Path).GetMethod("GetDirectoryName", new[] { typeof(string) }), new HarmonyMethod(typeof(IoMap).GetMethod(nameof(DirectoryNamePrefix))));
+            harmony.Patch(typeof(Path).GetMethod("Combine", new[] { typeof(string), typeof(string) }), new HarmonyMethod(typeof(IoMap).GetMethod(nameof(CombinePrefix))));
             harmony.Patch(typeof(Directory).GetMethod("GetFiles", new[] { typeof(string), typeof(string) }), postfix: new HarmonyMethod(typeof(IoMap).GetMethod(nameof(FilesPostfix))));
             harmony.Patch(typeof(Directory).GetMethod("GetDirectories", new[] { typeof(string) }), postfix: new HarmonyMethod(typeof(IoMap).GetMethod(nameof(FilesPostfix))));
+            Type options = typeof(Directory).Assembly.GetType("System.IO.EnumerationOptions");
+            PropertyInfo casing = options.GetProperty("MatchCasing");
+            foreach (string name in new[] { "Compatible", "CompatibleRecursive" })
+            {
+                casing.SetValue(options.GetProperty(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null), Enum.ToObject(casing.PropertyType, 2)); // CaseInsensitive
+            }
+            harmony.Patch(typeof(FileDialog).GetProperty("FileName").GetGetMethod(), postfix: new HarmonyMethod(typeof(IoMap).GetMethod(nameof(PickedPostfix))));
+            harmony.Patch(typeof(FolderBrowserDialog).GetProperty("SelectedPath").GetGetMethod(), postfix: new HarmonyMethod(typeof(IoMap).GetMethod(nameof(PickedPostfix))));
+            harmony.Patch(typeof(FileDialog).GetProperty("FileNames").GetGetMethod(), postfix: new HarmonyMethod(typeof(IoMap).GetMethod(nameof(PickedsPostfix))));
+            // 画像ファイルの Bitmap は GetFullPath を通らずにネイティブの GDI+ へパスを渡す
+            harmony.Patch(typeof(System.Drawing.Bitmap).GetConstructor(new[] { typeof(string), typeof(bool) }), new HarmonyMethod(typeof(IoMap).GetMethod(nameof(BitmapPrefix))));
+        }
+
+        public static void BitmapPrefix(ref string filename)
+        {
+            filename = Map(filename);
+        }
+
+        /// <summary>ダイアログで選んだ Unix 形式のパスを Windows 形式へ</summary>
+        public static void PickedPostfix(ref string __result)
+        {
+            if (__result != null && __result.StartsWith("/")) __result = "C:" + __result.Replace('/', '\\');
+        }
+
+        public static void PickedsPostfix(string[] __result)
+        {
+            for (int i = 0; i < __result.Length; i++) PickedPostfix(ref __result[i]);
         }
 
         public static void DrivePrefix(ref string driveName)
@@ -65,6 +100,15 @@ namespace Stubs
             __result = i < 0 ? "" : path.Substring(0, i);
             // "C:\a" のフォルダーは "C:\"、"C:\" にはフォルダーが無い(Windows と同じ)
             if (i == 2 && path[1] == ':') __result = path.Length == 3 ? null : path.Substring(0, 3);
+            return false;
+        }
+
+        public static bool CombinePrefix(string path1, string path2, ref string __result)
+        {
+            if (path1 == null || path2 == null || path1.IndexOf('\\') < 0) return true;
+            // 後ろがルートからのパスならそのもの、でなければ \ でつなぐ(Windows と同じ)
+            if (path2.StartsWith("\\") || path2.StartsWith("/") || (path2.Length > 1 && path2[1] == ':')) __result = path2;
+            else __result = path1 + ("\\/:".IndexOf(path1[path1.Length - 1]) < 0 ? "\\" : "") + path2;
             return false;
         }
 

@@ -53,7 +53,7 @@ namespace SolidWorks.Interop.sldworks
         internal bool Matches(string name)
         {
             return string.Equals(title, name, StringComparison.OrdinalIgnoreCase)
-                || string.Equals(path, name, StringComparison.OrdinalIgnoreCase)
+                || string.Equals(Stubs.IoMap.Map(path), Stubs.IoMap.Map(name), StringComparison.OrdinalIgnoreCase)
                 || string.Equals(Path.GetFileName(path), name, StringComparison.OrdinalIgnoreCase)
                 || string.Equals(Path.GetFileNameWithoutExtension(path), name, StringComparison.OrdinalIgnoreCase);
         }
@@ -762,10 +762,10 @@ namespace SolidWorks.Interop.sldworks
             OnRegen(true);
         }
 
-        /// <summary>文書が参照するパス(文書のフォルダーからの相対でもよい)を絶対パスにする</summary>
+        /// <summary>文書が参照するパス(文書のフォルダーからの相対でもよい。Windows 形式でもよい)を絶対パスにする</summary>
         internal string Resolve(string name)
         {
-            return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(path), name));
+            return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(path), Stubs.IoMap.Map(name)));
         }
     }
 }
