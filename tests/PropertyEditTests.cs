@@ -58,7 +58,7 @@ namespace Tests
             Assert.Equal(new[] { "品番=P-2" }, Props(model.Element("configuration")));
         }
 
-        /// <summary>一覧の新しい行に名前と値を打ち、対象のコンボボックスをクリックして target に替える</summary>
+        /// <summary>一覧の新しい行に名前と値を打ち、対象を target に替える</summary>
         private static void AddRow(FrmPropertyEdit f, string name, string value, int target)
         {
             DataGridView g = Dialogs.Find<DataGridView>(f, "dgvProperty");
@@ -81,7 +81,6 @@ namespace Tests
                 AddRow(f, "担当", "山田", 1);
                 // 構成の最後の行を Delete で消してから打つ
                 DataGridView g = Dialogs.Find<DataGridView>(f, "dgvProperty");
-                g.Focus();
                 g.CurrentCell = g[0, 0];
                 g.Rows[0].Selected = true;
                 typeof(DataGridView).GetMethod("ProcessDeleteKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(g, new object[] { Keys.Delete });
