@@ -26,7 +26,8 @@ namespace Tests
             string ini = Path.Combine(new BRIVIMEX.ES.SWAT.Common.AppFolder().CreateCommandFolder(BRIVIMEX.ES.SWAT.Common.AppFolder.SWATCommand.CaptureImage), Capture.APP_INI_NAME);
             if (!keepIni) File.Delete(ini);
             string dir = Models.Copy();
-            Capture.SavePath = dir;
+            // 参照ダイアログが返すのと同じ Windows 形式の保存先
+            Capture.SavePath = "C:" + dir.Replace('/', '\\');
             Capture.FilePrefix = "cap";
             Capture.FileType = type;
             Capture.SaveTypeJPG = Capture.enmSaveTypeJPG.QUALITY;
@@ -83,8 +84,19 @@ namespace Tests
             string dir = Reset(Capture.enmFileType.BMP);
             Capture.TransColor = Color.FromArgb(255, 200, 30, 40);
             var app = App();
-            Start(app, (f, d) => Click(f, "btnCaptureFull"));
-            string file = Directory.GetFiles(dir).Single();
+            string to = Directory.CreateDirectory(Path.Combine(dir, "img")).FullName;
+            Start(app, (f, d) =>
+            {
+                // 保存先は設定画面の参照で選ぶ
+                Click(f, "btnConfig");
+                FrmConfig c = Application.OpenForms.OfType<FrmConfig>().Single();
+                d.Folder(to);
+                Click(c, "btnPathRef");
+                Click(c, "btnOK");
+                Click(f, "btnCaptureFull");
+            });
+            Assert.Empty(Directory.GetFiles(dir));
+            string file = Directory.GetFiles(to).Single();
             Assert.Matches(@"cap\d{14}\.bmp$", file);
             using (Bitmap b = Load(file))
             {

@@ -45,7 +45,6 @@ namespace Tests
         {
             SwDMClassFactory.AcceptKeys = true;
             SldWorks sw = new SldWorks();
-            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
             string dir = Tree();
             string[] offered = null;
             bool follows = false;
@@ -86,11 +85,16 @@ namespace Tests
         {
             SwDMClassFactory.AcceptKeys = true;
             SldWorks sw = new SldWorks();
-            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
+            // 新しいマシン: デスクトップのフォルダーがまだ無い(Mono は XDG_DESKTOP_DIR をデスクトップにする)
+            string desktop = Path.Combine(Models.Copy(), "Desktop");
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", desktop);
             using (Dialogs d = new Dialogs())
             {
                 new SerchForReference(sw).Run();
+                Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", null);
                 SelectLeaveDoc f = Application.OpenForms.OfType<SelectLeaveDoc>().Single();
+                Assert.True(Directory.Exists(desktop));
+                Assert.Empty(Dialogs.Find<DataGridView>(f, "dgvFiles").Rows);
                 d.Folder(Tree() + "/top");
                 Click(f, "btnRef");
                 Click(f, "btnSerch");

@@ -10,7 +10,8 @@
 // Directory.GetFiles / GetDirectories / Enumerate… が使う既定の設定を区別しないものにする。
 // ファイルとフォルダーのダイアログは Windows では "C:\…" を返すが、Mono は "/…" を返す: 一覧と同じく Windows 形式
 // ("C:" と \ 区切り。Map で元に戻る)にして返す(FileDialog.FileName / FileNames、FolderBrowserDialog.SelectedPath)。
-// 選んだ画像を開く Bitmap(パス) も Windows 形式のパスを読み替える。
+// 選んだ画像を開く Bitmap(パス)と、画像をファイルへ書く Image.Save(パス, …) も Windows 形式のパスを読み替える。
+// Windows のプロファイルにいつもあるデスクトップ、ドキュメント、ピクチャのフォルダーは、無ければ作って返す。
 using System;
 using System.IO;
 using System.Reflection;
@@ -63,6 +64,10 @@ namespace Stubs
             harmony.Patch(typeof(FileDialog).GetProperty("FileNames").GetGetMethod(), postfix: new HarmonyMethod(typeof(IoMap).GetMethod(nameof(PickedsPostfix))));
             // 画像ファイルの Bitmap は GetFullPath を通らずにネイティブの GDI+ へパスを渡す
             harmony.Patch(typeof(System.Drawing.Bitmap).GetConstructor(new[] { typeof(string), typeof(bool) }), new HarmonyMethod(typeof(IoMap).GetMethod(nameof(BitmapPrefix))));
+            foreach (MethodInfo save in typeof(System.Drawing.Image).GetMethods())
+            {
+                if (save.Name == "Save" && save.GetParameters()[0].ParameterType == typeof(string)) harmony.Patch(save, new HarmonyMethod(typeof(IoMap).GetMethod(nameof(BitmapPrefix))));
+            }
         }
 
         public static void BitmapPrefix(ref string filename)
@@ -115,6 +120,8 @@ namespace Stubs
         public static void FolderPostfix(Environment.SpecialFolder folder, ref string __result)
         {
             if (folder == Environment.SpecialFolder.ProgramFiles && string.IsNullOrEmpty(__result)) __result = Map(@"C:\Program Files");
+            if ((folder == Environment.SpecialFolder.Desktop || folder == Environment.SpecialFolder.MyDocuments || folder == Environment.SpecialFolder.MyPictures)
+                && !string.IsNullOrEmpty(__result)) Directory.CreateDirectory(__result);
         }
 
         public static void FilesPostfix(string path, ref string[] __result)
