@@ -27,7 +27,7 @@ namespace Tests
             if (!keepIni) File.Delete(ini);
             string dir = Models.Copy();
             // 参照ダイアログが返すのと同じ Windows 形式の保存先
-            Capture.SavePath = "C:" + dir.Replace('/', '\\');
+            Capture.SavePath = Models.W(dir);
             Capture.FilePrefix = "cap";
             Capture.FileType = type;
             Capture.SaveTypeJPG = Capture.enmSaveTypeJPG.QUALITY;
