@@ -239,6 +239,10 @@ namespace BRIVIMEX.ES.SWAT.BatSimulation
                     {
                         // ファイルを非表示で開く
                         modeDoc = OpenModelDoc(targetFile, false);
+                        if (modeDoc == null)
+                        {
+                            continue;
+                        }
                         // The document is made visible only while the Simulation object is fetched
                         // and is hidden again before ActiveDoc is read; the study lookup below
                         // depends on ActiveDoc belonging to this file.
@@ -369,6 +373,10 @@ namespace BRIVIMEX.ES.SWAT.BatSimulation
             {
                 // ファイルを非表示で開く
                 SolidWorks.Interop.sldworks.ModelDoc2 mDoc = OpenModelDoc(path, false);
+                if (mDoc == null)
+                {
+                    return false;
+                }
                 mDoc.Visible = true;
                 // SolidWorks.Simulationの取得
                 COSMOSWORKS = (SolidWorks.Interop.cosworks.CosmosWorks)CWObject.CosmosWorks;
