@@ -933,7 +933,14 @@ namespace TemplateDesign.ChangeSize
             // Setting SelectedNode raises AfterSelect, which reloads the grid and sets
             // selectedModelPath. importRunning keeps its error dialogs from appearing for every
             // row.
-            trv_CompTree.SelectedNode = cNode;
+            if (trv_CompTree.SelectedNode == cNode)
+            {
+                trv_CompTree_AfterSelect(trv_CompTree, new TreeViewEventArgs(cNode));
+            }
+            else
+            {
+                trv_CompTree.SelectedNode = cNode;
+            }
             //拡張子判断
             if (selectedModelPath != string.Empty)
             {
