@@ -966,7 +966,7 @@ namespace BRIVIMEX.ES.SWAT.Convert2Dto3D
                             }
                             SketchSegment DrwSgm = sktchSgm.Draw();
 
-                            if (flgNeedAngleGuide)
+                            if (flgNeedAngleGuide && DrwSgm != null)
                             {
                                 // Rotating by minus the guide's angle turns a segment parallel to
                                 // the guide onto the sketch X axis. For example, a guide at 0.5236
@@ -1644,7 +1644,7 @@ namespace BRIVIMEX.ES.SWAT.Convert2Dto3D
             }
             swFeat.Select(true);
             //削除
-            int ret = swModel.Extension.DeleteSelection2((int)swDeleteSelectionOptions_e.swDelete_Absorbed);
+            int ret = swModel.Extension.DeleteSelection2(0);
             //保存Fetureのリストから削除
             if (swCombine != null)
             {

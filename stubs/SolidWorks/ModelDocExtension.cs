@@ -143,7 +143,7 @@ namespace SolidWorks.Interop.sldworks
             return segs.Count > 0;
         }
 
-        /// <summary>選択中のフィーチャーを消す。吸収していたフィーチャー(プロファイルのスケッチ)は残り、消したものの位置へ上がる。消した数を返す</summary>
+        /// <summary>選択中のフィーチャーを消す。吸収していたフィーチャー(プロファイルのスケッチ)は Options に swDelete_Absorbed(1)があれば一緒に消え、なければ残って消したものの位置へ上がる。消した数を返す</summary>
         public int DeleteSelection2(int Options)
         {
             var feats = doc.selected.Where(e => e.Name == "feature").ToList();
@@ -151,7 +151,7 @@ namespace SolidWorks.Interop.sldworks
             {
                 var subs = f.Elements("feature").ToList();
                 subs.ForEach(e => e.Remove());
-                f.AddBeforeSelf(subs);
+                if ((Options & 1) == 0) f.AddBeforeSelf(subs);
                 f.Remove();
             }
             doc.selected.Clear();
