@@ -321,6 +321,16 @@ namespace BRIVIMEX.ES.SWAT.Convert2Dto3D
                 // calculate the vector scale
                 var vectorScale = Math.Sqrt((vectorX * vectorX) + (vectorY * vectorY));
 
+                // For a half circle the chord midpoint is the center, so the chord normal on the
+                // side the arc turns to is used instead.
+                if (vectorScale == 0)
+                {
+                    var turn = arc.GetRotationDir() < 0 ? -1.0 : 1.0;
+                    vectorX = -(start.Y - end.Y) * turn;
+                    vectorY = (start.X - end.X) * turn;
+                    vectorScale = Math.Sqrt((vectorX * vectorX) + (vectorY * vectorY));
+                }
+
                 // Newly creates a relative offset to record the offset origin
                 var radius = arc.GetRadius() + this.detailingObjectToDimOffset;
 
