@@ -537,7 +537,12 @@ namespace BRIVIMEX.ES.SWAT.Convert2Dto3D
                             break;
 
                         case (int)swSelectType_e.swSelSKETCHSEGS:
-                            SketchLine sktLine = (SketchLine)swSelMgr.GetSelectedObject6(1, -1);
+                            SketchLine sktLine = swSelMgr.GetSelectedObject6(1, -1) as SketchLine;
+                            // 線以外のスケッチセグメントのときは距離を変更しない
+                            if (sktLine == null)
+                            {
+                                return 0;
+                            }
                             SketchPoint swPoint1 = (SketchPoint)sktLine.GetStartPoint2();
                             SketchPoint swPoint2 = (SketchPoint)sktLine.GetEndPoint2();
                             // The length is the straight distance from the segment's start point
