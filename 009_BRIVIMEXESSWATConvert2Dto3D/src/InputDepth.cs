@@ -122,7 +122,11 @@ namespace BRIVIMEX.ES.SWAT.Convert2Dto3D
                 }
                 else
                 {
-                    SketchLine swLine = (SketchLine)swSelMgr.GetSelectedObject6(1, -1);
+                    SketchLine swLine = swSelMgr.GetSelectedObject6(1, -1) as SketchLine;
+                    if (swLine == null)
+                    {
+                        return 0;
+                    }
                     SketchPoint swStartPt = (SketchPoint)swLine.GetStartPoint2();
                     SketchPoint swEndPt = (SketchPoint)swLine.GetEndPoint2();
                     dDepth = Math.Sqrt(Math.Pow(swEndPt.X - swStartPt.X, 2) + Math.Pow(swEndPt.Y - swStartPt.Y, 2));
