@@ -865,6 +865,9 @@ namespace BRIVIMEX.ES.SWAT.DispDirection
         /// </summary>
         private void FrmDispDirection_Activated(object sender, EventArgs e)
         {
+            this.Resize -= this.FrmDispDirection_Resize;
+            base.ResizeBegin -= this.FrmDispDirection_ResizeBegin;
+            base.ResizeEnd -= this.FrmDispDirection_ResizeEnd;
             this.Resize += this.FrmDispDirection_Resize;
             base.ResizeBegin += this.FrmDispDirection_ResizeBegin;
             base.ResizeEnd += this.FrmDispDirection_ResizeEnd;
