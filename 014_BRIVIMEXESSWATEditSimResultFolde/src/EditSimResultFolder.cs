@@ -31,6 +31,8 @@ namespace BRIVIMEX.ES.SWAT.EditSimResultFolder
         #region >> Private Variables
 
         private FrmMain objForm = null;
+
+        private SldWorks ownApp = null;
         
         #endregion
 
@@ -49,6 +51,7 @@ namespace BRIVIMEX.ES.SWAT.EditSimResultFolder
         public EditSimResultFolder(SldWorks _swApp)
         {
             sldApp = _swApp;
+            ownApp = _swApp;
         }
 
         #region >>>> Public Methods
@@ -72,6 +75,8 @@ namespace BRIVIMEX.ES.SWAT.EditSimResultFolder
         /// <returns></returns>
         public bool Run()
         {
+            sldApp = ownApp;
+
             if (!CheckEnvironment())
                 return false;
 
@@ -104,8 +109,8 @@ namespace BRIVIMEX.ES.SWAT.EditSimResultFolder
                 CommandFinished(this, e);
             }
 
-            // Clears the shared application once the command ends; Run needs a new instance or
-            // constructor call before it can check again.
+            // Clears the shared application once the command ends; Run sets it again from this
+            // instance before it checks.
             sldApp = null;
         }
 
