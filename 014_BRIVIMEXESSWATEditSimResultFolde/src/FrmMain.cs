@@ -334,6 +334,10 @@ namespace BRIVIMEX.ES.SWAT.EditSimResultFolder
                 {
                     // モデルを開く。(先に開いておかないと API が上手くいかない…
                     docActive = OpenModelDoc(filePath, false);
+                    if (docActive == null)
+                    {
+                        continue;
+                    }
 
                     // SolidWSorks シミュレーション アドイン制御オブジェクトを取得する。
                     docActive.Visible = true;
@@ -371,6 +375,10 @@ namespace BRIVIMEX.ES.SWAT.EditSimResultFolder
                         }
 
                         // 対象のスタディであれば、
+                        if (study.StaticStudyOptions == null)
+                        {
+                            break;
+                        }
                         study.StaticStudyOptions.ResultFolder = row.Cells[this.ColSaveTo.Index].Value.ToString();
                         exists = true;
                         break;
@@ -460,6 +468,10 @@ namespace BRIVIMEX.ES.SWAT.EditSimResultFolder
             {
                 // モデルを開く。(先に開いておかないと API が上手くいかない…
                 ModelDoc2 docActive = OpenModelDoc(path, false);
+                if (docActive == null)
+                {
+                    return false;
+                }
 
                 // SolidWSorks シミュレーション アドイン制御オブジェクトを取得する。
                 docActive.Visible = true;
@@ -508,7 +520,9 @@ namespace BRIVIMEX.ES.SWAT.EditSimResultFolder
                     newRow.Cells[this.ColFileName.Index].Value = Path.GetFileName(path);
                     newRow.Cells[this.ColFilePath.Index].Value = Path.GetDirectoryName(path);
                     newRow.Cells[this.ColStudy.Index].Value = studyManager.GetStudy(i).Name;
-                    curResultFolder = studyManager.GetStudy(i).StaticStudyOptions.ResultFolder;
+                    curResultFolder = studyManager.GetStudy(i).StaticStudyOptions != null
+                        ? studyManager.GetStudy(i).StaticStudyOptions.ResultFolder
+                        : dmmResultFolder;
                     newRow.Cells[this.ColSaveTo.Index].Value = curResultFolder;
                     newRow.Cells[this.ColDefault.Index].Value = dmmResultFolder;
                     SetRowColor(newRow); // 行の色を修正。
