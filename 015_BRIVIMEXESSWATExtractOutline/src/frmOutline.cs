@@ -170,8 +170,8 @@ namespace BRIVIMEX.ES.SWAT.ExtractOutline
             {
                 return;
             }
-            // Nothing is written unless the layer is added and made current; both calls must
-            // return 1.
+            // Nothing is written unless the layer exists or is added, and is made current; each
+            // call made must return 1.
             if (!this.CreateLayer())
             {
                 return;
@@ -356,7 +356,9 @@ namespace BRIVIMEX.ES.SWAT.ExtractOutline
             string[] objLayerList = (string[])swLayerMgr.GetLayerList();
             int nRetVal = 0;
 
-            nRetVal = swLayerMgr.AddLayer(ExtractOutlineDialog.CSTR_LAYER_NAME, string.Empty, 0x8000FF, 7, 4);
+            nRetVal = (objLayerList != null && Array.IndexOf(objLayerList, ExtractOutlineDialog.CSTR_LAYER_NAME) >= 0)
+                ? 1
+                : swLayerMgr.AddLayer(ExtractOutlineDialog.CSTR_LAYER_NAME, string.Empty, 0x8000FF, 7, 4);
             if (nRetVal.Equals(1))
             {
                 nRetVal = swLayerMgr.SetCurrentLayer(ExtractOutlineDialog.CSTR_LAYER_NAME);
