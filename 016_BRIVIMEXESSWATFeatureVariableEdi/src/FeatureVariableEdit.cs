@@ -18,9 +18,15 @@ namespace BRIVIMEX.ES.SWAT.FeatureVariableEdit
 
         public bool Run()
         {
-            // The active document's path is the key for the configuration lookup, so this assumes
-            // a document is open.
-            string path = ((ModelDoc2)swApp.ActiveDoc).GetPathName();
+            // The active document's path is the key for the configuration lookup; with no
+            // document open, editing is refused.
+            ModelDoc2 activeDoc = (ModelDoc2)swApp.ActiveDoc;
+            if (activeDoc == null)
+            {
+                Message.ShowErrorMessage(APP_NAME, Properties.Resources.MSG_007);
+                return false;
+            }
+            string path = activeDoc.GetPathName();
             // A null name means no active configuration, so editing is refused.
             if (swApp.GetActiveConfigurationName(path) == null)
             {
