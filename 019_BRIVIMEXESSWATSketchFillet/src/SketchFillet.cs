@@ -74,6 +74,14 @@ namespace BRIVIMEX.ES.SWAT.SketchFillet
                     return false;
                 }
             }
+            else
+            {
+                Common.Message.ShowWarningMessage(
+                        DLL_NAME, BRIVIMEX.ES.SWAT.SketchFillet.Properties.Resources.MSG_010
+                    );
+                OnCommandFinished(null);
+                return false;
+            }
             Feature swFeature = (Feature)swModel.GetActiveSketch2();
             if (swFeature == null)
             {
