@@ -319,7 +319,7 @@ namespace BRIVIMEX.ES.SWAT.PropertyCheck
 
             // 変数宣言
             Excel.Sheets sheets = null;
-            Excel.Worksheet myWorkSheet = xlsSheet;
+            Excel.Worksheet myWorkSheet = null;
             Excel.Range cells = null, range = null, range1 = null, range2 = null;
 
             try
@@ -444,8 +444,8 @@ namespace BRIVIMEX.ES.SWAT.PropertyCheck
 
                 if (range.Value != null)
                 {
-                    // 他の値はStringにキャスト出来ないのでDoubleに型を無理矢理変更
-                    value = ((double)range.Value).ToString();
+                    // 値の型に関わらず文字列に変換する
+                    value = range.Value.ToString();
                 }
             }
             catch
@@ -549,7 +549,7 @@ namespace BRIVIMEX.ES.SWAT.PropertyCheck
                     }
                     else
                     {
-                        cellInterior.Color = setColor;
+                        cellInterior.Color = ColorTranslator.ToOle(setColor);
                     }
 
                     retFlg = true;

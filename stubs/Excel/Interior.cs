@@ -16,14 +16,14 @@ namespace Microsoft.Office.Interop.Excel
             this.range = range;
         }
 
-        /// <summary>塗りつぶしの色(OLE の色の数値、または System.Drawing.Color)</summary>
+        /// <summary>塗りつぶしの色(OLE の色の数値)。COM と同じく、数値にならない値(System.Drawing.Color など)は例外</summary>
         public object Color
         {
             get { return color; }
             set
             {
                 color = value;
-                range.Style.Fill.BackgroundColor = XLColor.FromColor(value is Color ? (Color)value : ColorTranslator.FromOle(Convert.ToInt32(value)));
+                range.Style.Fill.BackgroundColor = XLColor.FromColor(ColorTranslator.FromOle(Convert.ToInt32(value)));
             }
         }
 
