@@ -280,8 +280,14 @@ namespace BRIVIMEX.ES.SWAT.PropertyCheck
                 {
                     // The rule file is saved even when a check fails or an exception is thrown, so
                     // the yellow marks and cleared cells set by the checks are written back for
-                    // the user to see. The file must therefore be writable, not only readable.
-                    workbook.Save();
+                    // the user to see. If the file cannot be written, the marks are not kept.
+                    try
+                    {
+                        workbook.Save();
+                    }
+                    catch
+                    {
+                    }
                     workbook.Close(Type.Missing, Type.Missing, Type.Missing);
                 }
                 // COM references are released child before parent, with the sheet, workbook and
