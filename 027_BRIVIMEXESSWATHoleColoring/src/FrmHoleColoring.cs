@@ -244,6 +244,7 @@ namespace BRIVIMEX.ES.SWAT.HoleColoring
                 }
                 catch (System.Data.ConstraintException)
                 {
+                    row.CancelEdit();
                     Message.ShowErrorMessage(Resources.APP_NAME, Resources.MSG_DUPE);
                 }
             }
