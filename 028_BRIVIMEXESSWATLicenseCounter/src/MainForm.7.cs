@@ -257,7 +257,7 @@ namespace BRIVIMEX.ES.SWAT.LicenseCounter
             if (dtEndtDate < dtStartDate)
             {
                 MessageBox.Show(strMessage, Program.APP_NAME);
-                picker.Value = dtEndtDate;
+                picker.Value = (picker == startDate) ? dtEndtDate : dtStartDate;
                 this.ActiveControl = picker;
                 return false;
             }
