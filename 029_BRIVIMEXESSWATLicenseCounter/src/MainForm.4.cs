@@ -623,7 +623,7 @@ namespace BRIVIMEX.ES.SWAT.LicenseCounter
             if (et < st)
             {
                 MessageBox.Show(msg, Program.APP_NAME);
-                picker.Value = et;
+                picker.Value = (picker == this.startDate) ? et : st;
                 this.ActiveControl = picker;
                 return false;
             }
