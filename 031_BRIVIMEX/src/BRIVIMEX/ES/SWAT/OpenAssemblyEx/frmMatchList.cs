@@ -102,7 +102,10 @@ namespace BRIVIMEX.ES.SWAT.OpenAssemblyEx
             {
                 txtPath.Text = DlgRefFld.SelectedPath;
             }
-            OpenAssemblyEx.cEf.ReGetVInfos();
+            if (OpenAssemblyEx.cEf != null)
+            {
+                OpenAssemblyEx.cEf.ReGetVInfos();
+            }
         }
 
         //リストへの検索パス追加
