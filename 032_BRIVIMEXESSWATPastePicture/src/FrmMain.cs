@@ -1492,9 +1492,8 @@ namespace BRIVIMEX.ES.SWAT.PastePicture
                 if (myskview.GetSketchPointsCount2() != 0)
                 {
                     //初期化
-                    SolidWorks.Interop.sldworks.SketchPoint[] mysk = new SolidWorks.Interop.sldworks.SketchPoint[100];
-
                     Object[] mysk3 = (Object[])(myskview.GetSketchPoints2());
+                    SolidWorks.Interop.sldworks.SketchPoint[] mysk = new SolidWorks.Interop.sldworks.SketchPoint[mysk3.Length];
                     for (int i = 0; i < mysk3.Length; i++)
                     {
                         mysk[i] = (SolidWorks.Interop.sldworks.SketchPoint)mysk3[i];
