@@ -1682,6 +1682,7 @@ namespace TemplateDesign.RecombineCompo
                 var childNode = childNodes[childCnt];
 
                 childNode.Cells[(int)TreeGridNodeColumnNo.CONFIGURATION].Value = compoList[idx].beforeConfiguration;
+                int childLevel = compoList[idx].level;
 
                 idx++;
 
@@ -1690,6 +1691,11 @@ namespace TemplateDesign.RecombineCompo
                     TreeGridNodeCollection nodes = childNode.Nodes;
 
                     func_SetBeforeConfiguration(nodes, compoList, idx);
+                }
+
+                while (idx < compoList.Count && compoList[idx].level > childLevel)
+                {
+                    idx++;
                 }
             }
         }
@@ -1800,6 +1806,10 @@ namespace TemplateDesign.RecombineCompo
 
                         // パスからモデルドキュメントを取得する
                         ModelDoc2 newModeldoc = func_GetOpenDocumentByName(filePath, "");
+                        if (newModeldoc == null)
+                        {
+                            return;
+                        }
 
                         // The file's configuration names are cached before the list is filled;
                         // updateInstance later looks them up by this path.
