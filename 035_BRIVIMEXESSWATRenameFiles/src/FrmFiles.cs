@@ -408,6 +408,7 @@ namespace BRIVIMEX.ES.SWAT.RenameFiles
             catch (Exception ex)
             {
                 SetExceptMsg(ex, false);
+                bResult = false;
            }
 
             return bResult;
@@ -1580,6 +1581,7 @@ namespace BRIVIMEX.ES.SWAT.RenameFiles
                         {
                             vMgrAll.RenameVirtualComp(true);
                         }
+                        break;
                     }
                 }
             }
