@@ -231,9 +231,12 @@ namespace BRIVIMEX.ES.SWAT.SearchForReference
                 return false;
             }
 
-            // Prefix match ignoring case, so with FilePath "C:\Data" a file under "C:\Data2" is
-            // also accepted unless FilePath ends with a separator.
-            if (String.Compare(swRefFile.Substring(0, iLen),FilePath, true) == 0)
+            // Prefix match ignoring case; the next character must be a separator unless FilePath
+            // already ends with one.
+            if (String.Compare(swRefFile.Substring(0, iLen),FilePath, true) == 0
+            && (iLen == 0 || swRefFile.Length == iLen
+                || FilePath[iLen - 1] == '\\' || FilePath[iLen - 1] == '/'
+                || swRefFile[iLen] == '\\' || swRefFile[iLen] == '/'))
             {
                 return true;
             }
