@@ -219,7 +219,7 @@ namespace BRIVIMEX.ES.SWAT.Sketch3DPoint
             // 
             // sfd
             // 
-            this.sfd.CheckFileExists = true;
+            this.sfd.CheckFileExists = false;
             resources.ApplyResources(this.sfd, "sfd");
             // 
             // groupBox2
