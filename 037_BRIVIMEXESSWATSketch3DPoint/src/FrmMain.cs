@@ -333,11 +333,6 @@ namespace BRIVIMEX.ES.SWAT.Sketch3DPoint
                 return;
             }
 
-            // The grid is rebuilt empty before loading because GetFileInfo writes rows by index
-            // starting at 0.
-            GridColumnInit();   // グリッドの列追加
-            chkFillet_CheckedChanged(sender, e);
-
             switch (fType)
             {
                 case FileType.EXCEL:
@@ -362,6 +357,11 @@ namespace BRIVIMEX.ES.SWAT.Sketch3DPoint
                         filletCol = frm.Fillet;
                     }
 
+                    // The grid is rebuilt empty before loading because GetFileInfo writes rows by index
+                    // starting at 0.
+                    GridColumnInit();   // グリッドの列追加
+                    chkFillet_CheckedChanged(sender, e);
+
                     Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
                     // ファイル読み込み。
                     if (!GetFileInfo(fileName, startRow, xCoordCol, yCoordCol, zCoordCol, filletCol))
@@ -371,6 +371,8 @@ namespace BRIVIMEX.ES.SWAT.Sketch3DPoint
                     Cursor.Current = System.Windows.Forms.Cursors.Default;
                     break;
                 case FileType.TXT:
+                    GridColumnInit();
+                    chkFillet_CheckedChanged(sender, e);
                     Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
                     // ファイル読み込み。
                     if (!GetFileInfo(fileName))
