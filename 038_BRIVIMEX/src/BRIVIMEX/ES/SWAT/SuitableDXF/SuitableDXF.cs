@@ -30,7 +30,7 @@ namespace BRIVIMEX.ES.SWAT.SuitableDXF
             ModelDoc2 md = swApp.ActiveDoc;
 
             // Any other document type ends the command here with an error message.
-            if (md.GetType() != (int)swDocumentTypes_e.swDocDRAWING) // Not Drawing!
+            if (md == null || md.GetType() != (int)swDocumentTypes_e.swDocDRAWING) // Not Drawing!
             {
                 Common.Message.ShowErrorMessage(APP_NAME, Common.Message.NOT_DRAW_DOCUMENT);
                 // Raised directly without a null check, so a subscriber must be attached before
