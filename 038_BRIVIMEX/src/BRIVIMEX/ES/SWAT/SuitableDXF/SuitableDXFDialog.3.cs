@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text;
 using System.Windows.Forms;
 using BRIVIMEX.ES.SWAT.Common;
@@ -21,9 +22,12 @@ namespace BRIVIMEX.ES.SWAT.SuitableDXF
             // Expects the first selected object to be a feature whose specific feature is a
             // sketch. Selection indexes start at 1.
             ModelDoc2 swModel = swApp.ActiveDoc;
+            if (swModel == null) return;
             SelectionMgr swSelMgr = swModel.SelectionManager;
-            Feature swFeat = swSelMgr.GetSelectedObject5(1);
-            Sketch swSketch = swFeat.GetSpecificFeature2();
+            Feature swFeat = swSelMgr.GetSelectedObject5(1) as Feature;
+            if (swFeat == null) return;
+            Sketch swSketch = swFeat.GetSpecificFeature2() as Sketch;
+            if (swSketch == null) return;
 
             double[] splineArray = null;
             double X_coordinate = 0, Y_coordinate = 0;
@@ -38,7 +42,9 @@ namespace BRIVIMEX.ES.SWAT.SuitableDXF
             int utilValX = 0, utilValY = 0;
             int lowOutTanX = 0, utilOutTanX = 0, lowOutTanY = 0, utilOutTanY = 0, lowInTanX = 0, utilInTanX = 0;
 
-            ConvertObjectToList(swSketch.GetSplineParams2(), ref splineArray);
+            object splineParams = swSketch.GetSplineParams2();
+            if (splineParams == null) return;
+            ConvertObjectToList(splineParams, ref splineArray);
 
             for (int i = 0; i < splineArray.Length; i++)
             {
@@ -141,12 +147,12 @@ namespace BRIVIMEX.ES.SWAT.SuitableDXF
                 if (trigger == 1)
                 {
                     
-                    if (double.TryParse(dxfFiles[i].ToString(), out val) == true)
+                    if (double.TryParse(dxfFiles[i].ToString(), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out val) == true)
                     {
                         if (dxfFiles[i].ToString().IndexOf(".") > 0)
                         {
                             // The element becomes a double. WriteDxfFile turns it back into text.
-                            dxfFiles[i] = (Math.Round(Double.Parse(dxfFiles[i].ToString()), RoundVal));
+                            dxfFiles[i] = (Math.Round(Double.Parse(dxfFiles[i].ToString(), CultureInfo.InvariantCulture), RoundVal));
                         }
                     }
                 }
