@@ -2290,11 +2290,16 @@ namespace BRIVIMEX.ES.SWAT
         #region モデル・図面一括置換え
         public void ReplaceModel()
         {
+            runningFunction = true;
             if (AgreementDisp((int)AgreementDispMenu.AgreeCheckName.ReplaceModel))
             {
                 repmo = new ReplaceModel.ReplaceModel(swApp);
                 repmo.CommandFinished += repmo_CommandFinished;
                 repmo.Run();
+            }
+            else
+            {
+                runningFunction = false;
             }
         }
         private void repmo_CommandFinished(object sender, EventArgs e)
