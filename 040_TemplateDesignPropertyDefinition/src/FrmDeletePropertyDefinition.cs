@@ -117,6 +117,13 @@ namespace TemplateDesign.PropertyDefinition {
                 if (dialog.ShowDialog() == DialogResult.OK) {
                     //定義ファイルフルパス
                     this.txt_FilePath.Text = dialog.FileName;
+                    //初期化
+                    this.delProperties.Clear();
+                    this.delModelList.Clear();
+                    this.changeFlg = 0;
+                    this.selModelId = null;
+                    this.dgv_ModelDef.Rows.Clear();
+                    this.dgv_PropertyDef.Rows.Clear();
                     //定義ファイルデータ読み込み
                     this.SetModelDefList();
                 }
