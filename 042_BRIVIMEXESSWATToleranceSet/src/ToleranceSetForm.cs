@@ -172,12 +172,23 @@ namespace BRIVIMEX.ES.SWAT.ToleranceSet
                 }
             }
 
-            // The variable is reused as the new suffix, one past the highest found, so the example
-            // above creates "Default4" as a child of the current configuration.
+            // The variable is reused as the new suffix, one past the highest found (or the next
+            // free one if that name is already used), so the example above creates "Default4" as
+            // a child of the current configuration.
             ChildrenCount = ConfTag + 1;
+
+            while (swDoc.GetConfigurationByName(BaseConfName + ChildrenCount.ToString()) != null)
+            {
+                ChildrenCount++;
+            }
 
             //新規構成作成
             swConfNew = (Configuration)swConfMgr.AddConfiguration((BaseConfName + ChildrenCount.ToString()), "", "", 64, BaseConfName, "Derived description");
+
+            if (swConfNew == null)
+            {
+                return;
+            }
 
             swDoc.ShowConfiguration2((BaseConfName + ChildrenCount.ToString()));
 
