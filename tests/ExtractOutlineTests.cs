@@ -183,6 +183,31 @@ namespace Tests
         }
 
         [Fact]
+        public void 外形線を開き直して再び実行しても既存の画層に線を描く()
+        {
+            string path = Open(out SldWorks app, out DrawingDoc draw);
+            using (var d = new Dialogs())
+            {
+                Start(app, dlg =>
+                {
+                    // 2回目は画層「外形線抽出」がすでにある
+                    for (int i = 0; i < 2; i++)
+                    {
+                        var f = Open<frmOutline>(dlg, "btnOutline");
+                        Dialogs.Find<ListBox>(f, "lstViews").SelectedIndex = 0;
+                        Dialogs.Find<Button>(f, "btnPreview").PerformClick();
+                        Dialogs.Find<Button>(f, "btnExecute").PerformClick();
+                        f.Close();
+                    }
+                }, out _);
+            }
+            // 外周の6本が2回ずつ描かれる
+            var lines = Lines(draw, path, null).GroupBy(s => s).ToArray();
+            Assert.Equal(6, lines.Length);
+            Assert.All(lines, g => Assert.Equal(2, g.Count()));
+        }
+
+        [Fact]
         public void 設定はOKで保たれキャンセルでは変わらない()
         {
             Open(out SldWorks app, out DrawingDoc draw);
