@@ -76,6 +76,29 @@ namespace Tests
         }
 
         [Fact]
+        public void 追加後に消えたファイルは飛ばし次のファイルを解析する()
+        {
+            string gone = Path.Combine(Models.Copy("Simulation.SLDPRT"), "Simulation.SLDPRT");
+            string dir = Models.Copy("Simulation.SLDPRT");
+            string[] status = null;
+            Start(App(), gone, (f, grid) =>
+            {
+                using (var d = new Dialogs())
+                {
+                    d.File(Path.Combine(dir, "Simulation.SLDPRT"));
+                    Dialogs.Find<Button>(f, "btnRef").PerformClick();
+                }
+                // 1つ目のファイルは一覧に加えたあとで消された
+                File.Delete(gone);
+                ClickHeader(grid);
+                Dialogs.Find<Button>(f, "btnExecute").PerformClick();
+                status = grid.Rows.Cast<DataGridViewRow>().Select(x => (string)x.Cells["ColStatus"].Value).ToArray();
+            });
+            Assert.Equal(new[] { "", "", "完了", "エラー" }, status);
+            Assert.Equal("true", (string)Models.Read(Path.Combine(dir, "Simulation.SLDPRT")).Element("study").Attribute("solved"));
+        }
+
+        [Fact]
         public void 未選択の実行と削除とスタディのないファイルは警告する()
         {
             string dir = Models.Copy("Simulation.SLDPRT", "NoStudy.SLDPRT");
