@@ -99,5 +99,45 @@ namespace Tests
             Assert.Equal(new[] { "M-001" }, saved.Models.Select(m => m.ModelId));
             Assert.Equal(new[] { "材質" }, saved.GetPropertyDefByPropertyType(saved.Models[0], "ユーザ定義"));
         }
+
+        [Fact]
+        public void 参照で別の定義ファイルを選ぶと削除の印を捨てる()
+        {
+            Cls_IniInfo ini = Open("TemplateModel.SLDPRT", out SldWorks app, out string dir);
+            string other = Directory.CreateDirectory(Path.Combine(dir, "other")).FullName;
+            foreach (string folder in new[] { dir, other })
+            {
+                var def = new XmlDefinitionFileInfo { FilePath = Path.Combine(folder, "PropertyDefinitionFile.xml") };
+                def.SetPropertyDef(new[] { new XmlDefinitionFileInfo.Property("材質") }.ToList(), "M-001", "ユーザ定義");
+                def.SetPropertyDef(new[] { new XmlDefinitionFileInfo.Property("重量") }.ToList(), "M-002", "ユーザ定義");
+                XmlDefinitionFileInfo.Save(def);
+            }
+            bool[] visible = null;
+            string chosen = null;
+            using (var d = new Dialogs())
+            {
+                // 変更を捨てる確認に OK で答え、別のフォルダーの定義ファイルを選ぶ
+                d.Button(DialogResult.OK).File(Path.Combine(other, "PropertyDefinitionFile.xml"));
+                d.Form<FrmDeletePropertyDefinition>(f =>
+                {
+                    var models = Dialogs.Find<DataGridView>(f, "dgv_ModelDef");
+                    models.CurrentCell = models[1, 0];
+                    models[0, 1].Value = true;
+                    Dialogs.Click(f, "btn_DeleteModelDef");
+                    Dialogs.Click(f, "btn_Reference");
+                    chosen = Dialogs.Find<TextBox>(f, "txt_FilePath").Text;
+                    visible = models.Rows.Cast<DataGridViewRow>().Select(r => r.Visible).ToArray();
+                    Dialogs.Click(f, "btn_Save");
+                    f.Close();
+                });
+                new FrmDeletePropertyDefinition(ini).ShowDialog();
+                Assert.True(d.Saw("保存せずに移行してもよろしいでしょうか"));
+            }
+            // 選んだのは別のフォルダーの定義ファイル
+            Assert.Contains("other", chosen);
+            var saved = XmlDefinitionFileInfo.Load(Path.Combine(other, "PropertyDefinitionFile.xml"));
+            Assert.Equal(new[] { "M-001", "M-002" }, saved.Models.Select(m => m.ModelId));
+            Assert.Equal(new[] { true, true }, visible);
+        }
     }
 }
