@@ -105,5 +105,14 @@ namespace Tests
                 Assert.NotEqual(XLColor.Yellow.Color.ToArgb(), wb.Worksheet(1).Cell(2, 4).Style.Fill.BackgroundColor.Color.ToArgb());
             }
         }
+
+        [Fact]
+        public void 同じ部品の続く行も選択済みのノードに取り込む()
+        {
+            Dialogs d = Run((dd, dir) => dd.File(Book(dir, "TdBase|Default|SLDPRT|長さ|95", "TdBase|Default|SLDPRT|全幅|70")),
+                (f, tree, grid) => Dialogs.Find<Button>(f, "button_Import").PerformClick(), out Tree comps, out _);
+            Assert.False(d.Saw("インポートされていない寸法値が存在します。"));
+            Assert.Equal(new[] { "D1@Sketch1=95", "幅=70" }, comps[1].sizeList.Select(s => s.sizeName + "=" + s.dimVal));
+        }
     }
 }
