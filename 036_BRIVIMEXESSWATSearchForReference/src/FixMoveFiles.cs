@@ -61,7 +61,7 @@ namespace BRIVIMEX.ES.SWAT.SearchForReference {
 			}
 			dgvFiles.DataSource = dt;
 
-			//Sta 2015/11/16 ES-15110892
+			// 列の設定(ファイル名、フォルダー)
 			int col = 0;
 			this.dgvFiles.Columns[col].Width = COLUMN_WIDTH;
 			this.dgvFiles.Columns[col].Frozen = false;
@@ -80,7 +80,6 @@ namespace BRIVIMEX.ES.SWAT.SearchForReference {
 			this.dgvFiles.Columns[col].DefaultCellStyle.BackColor = System.Drawing.Color.White;
 			this.dgvFiles.Columns[col].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
 			this.dgvFiles.Columns[col++].HeaderText = Properties.Resources.DGV_002;
-			//End ES-15110892
 		}
 
 		private void btnRef_Click(object sender, EventArgs e) {

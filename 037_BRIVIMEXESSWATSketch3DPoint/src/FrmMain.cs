@@ -150,7 +150,7 @@ namespace BRIVIMEX.ES.SWAT.Sketch3DPoint
                         // The last row is the grid's new-row placeholder and holds no point.
                         if (row.Index == this.grd.Rows.Count - 1)
                         {
-                            // 行追加132用IF
+                            // 行追加用の最終行で終わる
                             break;
                         }
 
@@ -1501,7 +1501,7 @@ namespace BRIVIMEX.ES.SWAT.Sketch3DPoint
                 {
                     if (row.Index == this.grd.Rows.Count - 1)
                     {
-                        // 行追加132用IF
+                        // 行追加用の最終行で終わる
                         break;
                     }
                     // フィレットへの入力を削除
@@ -1529,7 +1529,7 @@ namespace BRIVIMEX.ES.SWAT.Sketch3DPoint
                 {
                     if (row.Index.Equals(this.grd.Rows.Count - 1))
                     {
-                        // 行追加132用IF
+                        // 行追加用の最終行で終わる
                         break;
                     }
                     // Fillets apply only at interior points. Row 0 is the first point and
