@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using DllFunction = BRIVIMEX.ES.SWAT.BatSimulation.Properties.Resources;
+using Resources = BRIVIMEX.ES.SWAT.BatSimulation.Properties.Resources;
 using System.IO;
 using BRIVIMEX.ES.SWAT.Common;
 using Message = BRIVIMEX.ES.SWAT.Common.Message;
@@ -123,7 +123,7 @@ namespace BRIVIMEX.ES.SWAT.BatSimulation
             if (count.Equals(0))
             {
                 // メッセージを表示
-                Message.ShowWarningMessage(DllFunction.DLL_NAME, DllFunction.MSG_001);
+                Message.ShowWarningMessage(Resources.DLL_NAME, Resources.MSG_001);
             }
 
             // Delete and Execute are enabled only while the list holds rows.
@@ -146,7 +146,7 @@ namespace BRIVIMEX.ES.SWAT.BatSimulation
         {
             ofdTarget.Multiselect = true;       // 複数選択の可否
             ofdTarget.DefaultExt = string.Empty;
-            ofdTarget.Filter = DllFunction.FIL_001 + @"( *.sldasm;*.sldprt)|*.sldasm;*.sldprt";
+            ofdTarget.Filter = Resources.FIL_001 + @"( *.sldasm;*.sldprt)|*.sldasm;*.sldprt";
             if (ofdTarget.ShowDialog(this) == DialogResult.OK)
             {
                 var appendFile = false;
@@ -164,7 +164,7 @@ namespace BRIVIMEX.ES.SWAT.BatSimulation
                 if (!appendFile)
                 {
                     // メッセージを表示
-                    Message.ShowWarningMessageOwnerSpecified(this, DllFunction.DLL_NAME, DllFunction.MSG_002);
+                    Message.ShowWarningMessageOwnerSpecified(this, Resources.DLL_NAME, Resources.MSG_002);
                 }
             }
 
@@ -194,7 +194,7 @@ namespace BRIVIMEX.ES.SWAT.BatSimulation
                 if (Execute().Equals(0))
                 {
                     // メッセージを表示
-                    Message.ShowWarningMessage(DllFunction.DLL_NAME, DllFunction.MSG_003);
+                    Message.ShowWarningMessage(Resources.DLL_NAME, Resources.MSG_003);
                 }
             }
             finally
@@ -305,11 +305,11 @@ namespace BRIVIMEX.ES.SWAT.BatSimulation
 
                                 if (swErr.Equals(SolidWorks.Interop.cosworks.swsRunAnalysisError_e.swsRunAnalysisError_Success))
                                 {
-                                    row.Cells[ColStatus.Index].Value = DllFunction.CEL_001;
+                                    row.Cells[ColStatus.Index].Value = Resources.CEL_001;
                                 }
                                 else
                                 {
-                                    row.Cells[ColStatus.Index].Value = DllFunction.CEL_002;
+                                    row.Cells[ColStatus.Index].Value = Resources.CEL_002;
                                 }
                                 break;
                             }

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using SWTOOLS = SolidWorks.Interop.sldworks;
+using SldWorks = SolidWorks.Interop.sldworks;
 using BRIVIMEX.ES.SWAT.EditAssemblyTree.Properties;
 
 namespace BRIVIMEX.ES.SWAT.EditAssemblyTree
@@ -17,16 +17,16 @@ namespace BRIVIMEX.ES.SWAT.EditAssemblyTree
         public static string APP_NAME = Resources.APP_NAME;
 
         // SolidWorksオブジェクト
-        SWTOOLS.SldWorks swApp;
-        SWTOOLS.ModelDoc2 swModelDoc;
-        SWTOOLS.AssemblyDoc swAssemblyDoc;
+        SldWorks.SldWorks swApp;
+        SldWorks.ModelDoc2 swModelDoc;
+        SldWorks.AssemblyDoc swAssemblyDoc;
 
         // コンポーネント情報テーブル
         DataTable componentTable = new DataTable();
         // SolidWorks上のフォルダ一覧
         List<string> folders = new List<string>();
         // アセンブリツリー最上部のフォルダ
-        SWTOOLS.Feature topFolder;
+        SldWorks.Feature topFolder;
         #endregion
 
         #region :: 定数の定義 ::
@@ -51,7 +51,7 @@ namespace BRIVIMEX.ES.SWAT.EditAssemblyTree
         /// コンストラクタ
         /// </summary>
         /// <param name="_swApp"></param>
-        public frmEditAssemblyTree(SWTOOLS.SldWorks _swApp)
+        public frmEditAssemblyTree(SldWorks.SldWorks _swApp)
         {
             this.swApp = _swApp;
             InitializeComponent();
@@ -88,9 +88,9 @@ namespace BRIVIMEX.ES.SWAT.EditAssemblyTree
         private void btnRun_Click(object sender, EventArgs e)
         {
             // アセンブリ情報を取得
-            this.swModelDoc = (SWTOOLS.ModelDoc2)swApp.ActiveDoc;
+            this.swModelDoc = (SldWorks.ModelDoc2)swApp.ActiveDoc;
             // The active document must be an assembly, or this cast fails.
-            this.swAssemblyDoc = (SWTOOLS.AssemblyDoc)swModelDoc;
+            this.swAssemblyDoc = (SldWorks.AssemblyDoc)swModelDoc;
 
             // ソートの昇順・降順の設定
             bool ascending = this.rdbAscending.Checked;
@@ -221,10 +221,10 @@ namespace BRIVIMEX.ES.SWAT.EditAssemblyTree
             this.componentTable.Columns.Add(COULMUN_NAME);
             this.componentTable.Columns.Add(COULMUN_TYPE);
             this.componentTable.Columns.Add(COULMUN_FOLDER);
-            this.componentTable.Columns.Add(COULMUN_COMPONENT, typeof(SWTOOLS.Component2));
+            this.componentTable.Columns.Add(COULMUN_COMPONENT, typeof(SldWorks.Component2));
 
             // 末尾のフィーチャを取得し、テーブルに格納
-            SWTOOLS.Feature swFeature = (SWTOOLS.Feature)swModelDoc.FirstFeature();
+            SldWorks.Feature swFeature = (SldWorks.Feature)swModelDoc.FirstFeature();
 
             // Folder features are read as open/close pairs. The first FtrFolder feature opens a
             // folder and the next one closes it. A folder met while another is open therefore ends
@@ -257,7 +257,7 @@ namespace BRIVIMEX.ES.SWAT.EditAssemblyTree
                 if (swFeature.GetTypeName() == TYPE_REFERENCE)
                 {
                     DataRow row = this.componentTable.NewRow();
-                    SWTOOLS.Component2 swComponent = (SWTOOLS.Component2)swFeature.GetSpecificFeature2();
+                    SldWorks.Component2 swComponent = (SldWorks.Component2)swFeature.GetSpecificFeature2();
                     row[COULMUN_NAME] = swComponent.Name2;
                     // GetExtension keeps the leading dot, which matches the format of TYPE_PART
                     // and TYPE_ASSY.
@@ -269,7 +269,7 @@ namespace BRIVIMEX.ES.SWAT.EditAssemblyTree
                     }
                     this.componentTable.Rows.Add(row);
                 }
-                swFeature = (SWTOOLS.Feature)swFeature.GetNextFeature();
+                swFeature = (SldWorks.Feature)swFeature.GetNextFeature();
             }
         }
 
@@ -315,8 +315,8 @@ namespace BRIVIMEX.ES.SWAT.EditAssemblyTree
             {
                 for (int j = sortList.Length - 1; j > 0; j--)
                 {
-                    SWTOOLS.Component2 comp1 = nameToComponent(sortList[j - 1]);
-                    SWTOOLS.Component2 comp2 = nameToComponent(sortList[j]);
+                    SldWorks.Component2 comp1 = nameToComponent(sortList[j - 1]);
+                    SldWorks.Component2 comp2 = nameToComponent(sortList[j]);
                     if ((comp1 != null) && (comp2 != null))
                     {
                         this.swAssemblyDoc.ReorderComponents(nameToComponent(sortList[j - 1]), nameToComponent(sortList[j]), 2);
@@ -331,14 +331,14 @@ namespace BRIVIMEX.ES.SWAT.EditAssemblyTree
         /// </summary>
         /// <param name="compName"></param>
         /// <returns></returns>
-        private SWTOOLS.Component2 nameToComponent(string compName)
+        private SldWorks.Component2 nameToComponent(string compName)
         {
             for (int j = 0; j < this.componentTable.Rows.Count; j++)
             {
                 // Returns the first row whose name matches, so if two rows share a name, the later
                 // one is never returned.
                 if (compName == this.componentTable.Rows[j][COULMUN_NAME].ToString())
-                    return (SWTOOLS.Component2)this.componentTable.Rows[j][COULMUN_COMPONENT];
+                    return (SldWorks.Component2)this.componentTable.Rows[j][COULMUN_COMPONENT];
             }
             return null;
         }
