@@ -106,7 +106,7 @@ namespace TemplateDesign.ChangeStatus
         {
             try
             {
-                if (isfirst == true || e.ColumnIndex == 0)
+                if (isfirst == true || e.ColumnIndex == D_MODEL_IDX)
                     return;
 
                 AdvancedDataGridView.TreeGridNode selfnode = tgv_CompTree.GetNodeForRow(e.RowIndex);   //チェックボックスがクリックされたノード

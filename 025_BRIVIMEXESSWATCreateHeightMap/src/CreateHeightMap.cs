@@ -172,8 +172,8 @@ namespace BRIVIMEX.ES.SWAT.CreateHeightMap
             //---------------------------------------------------------
             if (!File.Exists(ini))
             {
-                // With no ini file, the default is 3 digits, the same as EFFECTIVE_DECIMAL_PLACE.
-                return 3;
+                // With no ini file, the default is EFFECTIVE_DECIMAL_PLACE digits.
+                return EFFECTIVE_DECIMAL_PLACE;
             }
 
             //---------------------------------------------------------

@@ -311,9 +311,9 @@ namespace BRIVIMEX.ES.SWAT.LicenseCounter
                     }
                     // The TIMESTAMP line sets the date applied to the following OUT/IN lines,
                     // which carry only a time of day.
-                    if (line.Contains("TIMESTAMP"))
-                        str1 = line.Substring(line.LastIndexOf("TIMESTAMP")).Replace("TIMESTAMP", "").Trim();
-                    if (line.Contains("OUT:") || line.Contains("IN:"))
+                    if (line.Contains(TIMESTAMP))
+                        str1 = line.Substring(line.LastIndexOf(TIMESTAMP)).Replace(TIMESTAMP, "").Trim();
+                    if (line.Contains(OUT) || line.Contains(IN))
                     {
                         string tenkikitime = this.ChangeDateGraph(str1);
                         if (!string.IsNullOrEmpty(tenkikitime))
@@ -357,11 +357,11 @@ namespace BRIVIMEX.ES.SWAT.LicenseCounter
             {
                 int num = 0;
                 string str4 = stringList[index1];
-                if (str4.Contains("OUT:"))
+                if (str4.Contains(OUT))
                 {
                     ++num;
-                    string str5 = str4.Substring(str4.IndexOf("OUT:"));
-                    string str6 = str5.Replace("OUT:", "IN:");
+                    string str5 = str4.Substring(str4.IndexOf(OUT));
+                    string str6 = str5.Replace(OUT, IN);
                     for (int index2 = index1 + 1; index2 < stringList.Count; ++index2)
                     {
                         string str7 = stringList[index2];
@@ -397,10 +397,10 @@ namespace BRIVIMEX.ES.SWAT.LicenseCounter
                 // Read at the start of each iteration, so an IN appended by an earlier iteration
                 // becomes the "last record" for later ones.
                 string str2 = stringList[stringList.Count - 1];
-                if (str5.Contains("OUT:"))
+                if (str5.Contains(OUT))
                 {
-                    string str3 = str5.Substring(str5.IndexOf("OUT:"));
-                    string str4 = str3.Replace("OUT:", "IN:");
+                    string str3 = str5.Substring(str5.IndexOf(OUT));
+                    string str4 = str3.Replace(OUT, IN);
                     bool flag = false;
                     for (int index1 = index + 1; index1 < stringList.Count; ++index1)
                     {
@@ -419,7 +419,7 @@ namespace BRIVIMEX.ES.SWAT.LicenseCounter
                         // altered as well.
                         str5 = str5.Replace(strArray1[0], strArray2[0]);
                         str5 = str5.Replace(strArray1[1], strArray2[1]);
-                        str5 = str5.Replace("OUT:", "IN:");
+                        str5 = str5.Replace(OUT, IN);
                         stringList.Add(str5);
                     }
                 }
@@ -444,9 +444,9 @@ namespace BRIVIMEX.ES.SWAT.LicenseCounter
             for (int index = 0; index < stringList.Count; ++index)
             {
                 string nameDollar = stringList[index];
-                if (nameDollar.Contains("OUT:"))
+                if (nameDollar.Contains(OUT))
                     nameDollar = this.LCounter(nameDollar, 1);
-                if (nameDollar.Contains("IN:"))
+                if (nameDollar.Contains(IN))
                     nameDollar = this.LCounter(nameDollar, -1);
                 if (!(nameDollar == "ERROR"))
                     this.snList.Add(nameDollar);
@@ -513,14 +513,14 @@ namespace BRIVIMEX.ES.SWAT.LicenseCounter
                 stringBuilder.Append(s.Trim() + ",");
                 if (InOutkbn == MainForm.CountKbn.InOut)
                 {
-                    if (line.Contains("IN:"))
+                    if (line.Contains(IN))
                         stringBuilder.Append("IN:,");
-                    else if (line.Contains("OUT:"))
+                    else if (line.Contains(OUT))
                         stringBuilder.Append("OUT:,");
                     else
                         return false;
                 }
-                else if (line.Contains("DENIED:"))
+                else if (line.Contains(DENIED))
                 {
                     stringBuilder.Append("DENIED:,");
                 }
@@ -685,8 +685,8 @@ namespace BRIVIMEX.ES.SWAT.LicenseCounter
                     _range.Select();
                     _workbook.SaveAs(this.outPath, XlFileFormat.xlOpenXMLWorkbook, Type.Missing, Type.Missing, Type.Missing, Type.Missing, XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                     string fileName = System.IO.Path.GetFileNameWithoutExtension(this.outPath).Substring(Resources.outPath1.Length);
-                    // Format 6 is xlCSV, which saves only the active sheet.
-                    object fileFormat = 6;
+                    // xlCSV saves only the active sheet.
+                    object fileFormat = XlFileFormat.xlCSV;
                     string str = Resources.outPath2 + fileName + ".csv";
                     string fullPath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(this.outPath), str);
                     _workbook.SaveAs(fullPath, fileFormat, Type.Missing, Type.Missing, Type.Missing, Type.Missing, XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);

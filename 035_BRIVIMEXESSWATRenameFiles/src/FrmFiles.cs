@@ -915,9 +915,8 @@ namespace BRIVIMEX.ES.SWAT.RenameFiles
 
             foreach (DataGridViewRow row in dgvList.Rows)
             {
-                // Index 3 is CLM_NEW_FILE_NAME. Read-only cells, those with link, access or vault
-                // problems, are skipped.
-                if (!row.Cells[3].ReadOnly)//編集不可項目ならエラーの原因になるので参照しない
+                // Read-only cells, those with link, access or vault problems, are skipped.
+                if (!row.Cells[CLM_NEW_FILE_NAME].ReadOnly)//編集不可項目ならエラーの原因になるので参照しない
                 {
                     //名前が設定されている行のみ追加
                     String name = (row.Cells[CLM_NEW_FILE_NAME].Value.ToString() == "") ? VirtualPath.GetFileNameWithoutEndAsmName(

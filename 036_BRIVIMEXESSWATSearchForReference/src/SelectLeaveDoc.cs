@@ -570,7 +570,7 @@ namespace BRIVIMEX.ES.SWAT.SearchForReference
             DataGridViewTextBoxColumn column2 = new DataGridViewTextBoxColumn();
             column2.HeaderText = BRIVIMEX.ES.SWAT.SearchForReference.Properties.Resources.DGV_001;
             column2.HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            column2.Width = 300;
+            column2.Width = COLUMN_WIDTH;
             column2.Frozen = false;
             column2.ReadOnly = true;
             column2.SortMode = DataGridViewColumnSortMode.NotSortable;

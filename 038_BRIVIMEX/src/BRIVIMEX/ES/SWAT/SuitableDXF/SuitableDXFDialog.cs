@@ -98,7 +98,7 @@ namespace BRIVIMEX.ES.SWAT.SuitableDXF
 
             // Preference 47 is set to millimetres for the export. Load saved the earlier value in
             // lenUnit, and it is put back on close.
-            swModel.SetUserPreferenceIntegerValue(47, (int)swLengthUnit_e.swMM);
+            swModel.SetUserPreferenceIntegerValue((int)swUserPreferenceIntegerValue_e.swUnitsLinear, (int)swLengthUnit_e.swMM);
             int longstatus = 0, longwarnings = 0;
             // This export is only read back below and is deleted once the output is written.
             swModel.Extension.SaveAs(name, (int)swSaveAsVersion_e.swSaveAsCurrentVersion,
@@ -220,7 +220,7 @@ namespace BRIVIMEX.ES.SWAT.SuitableDXF
 
             this.Close();
 
-            swModel.SetUserPreferenceIntegerValue(47, lenUnit);
+            swModel.SetUserPreferenceIntegerValue((int)swUserPreferenceIntegerValue_e.swUnitsLinear, lenUnit);
 
             Message.ShowOKMessage(SuitableDXF.APP_NAME, Message.END_PROCESS);
         }
@@ -251,7 +251,7 @@ namespace BRIVIMEX.ES.SWAT.SuitableDXF
             handleNum = 10000;
             cmbNumPos.SelectedIndex = 7;
 
-            lenUnit = swModel.GetUserPreferenceIntegerValue(47);
+            lenUnit = swModel.GetUserPreferenceIntegerValue((int)swUserPreferenceIntegerValue_e.swUnitsLinear);
         }
 
         /// <summary>
@@ -259,7 +259,7 @@ namespace BRIVIMEX.ES.SWAT.SuitableDXF
         /// </summary>
         private void SuitableDXFDialog_FormClosed(object sender, FormClosedEventArgs e)
         {
-            swModel.SetUserPreferenceIntegerValue(47, lenUnit);
+            swModel.SetUserPreferenceIntegerValue((int)swUserPreferenceIntegerValue_e.swUnitsLinear, lenUnit);
             if (PropertyPage != null)
             {
                 PropertyPage.Close(true);
