@@ -683,9 +683,9 @@ namespace BRIVIMEX.ES.SWAT.DesignTableEditSupport
                         var featureHole = (Feature)((PartDoc)this.swApp.ActiveDoc).FeatureByName(holepos);
                         // Only HoleWzd features contribute. Configs without one get no entry, and
                         // TryGetValue below then leaves the value null.
-                        if ((featureHole != null) && (((Feature)featureHole).GetTypeName2() == "HoleWzd"))
+                        if ((featureHole != null) && (featureHole.GetTypeName2() == "HoleWzd"))
                         {
-                            var whfd = (WizardHoleFeatureData2)((Feature)featureHole).GetDefinition();
+                            var whfd = (WizardHoleFeatureData2)featureHole.GetDefinition();
                             hashFastenerConf.Add(confName, whfd.FastenerSize);
                         }
                     }
@@ -763,10 +763,10 @@ namespace BRIVIMEX.ES.SWAT.DesignTableEditSupport
                         var featureHole = (Feature)((PartDoc)this.swApp.ActiveDoc).FeatureByName(holepos2);
                         // Only CosmeticThread features contribute. Configs without one end up with
                         // a null value below.
-                        if ((featureHole != null) && (((Feature)featureHole).GetTypeName2() == "CosmeticThread"))
+                        if ((featureHole != null) && (featureHole.GetTypeName2() == "CosmeticThread"))
                         {
-                            var whfd = (CosmeticThreadFeatureData)((Feature)featureHole).GetDefinition();
-                            hashThreadConf.Add(confName, whfd.ThreadCallout);
+                            var threadData = (CosmeticThreadFeatureData)featureHole.GetDefinition();
+                            hashThreadConf.Add(confName, threadData.ThreadCallout);
                         }
                     }
                     // もとの表示に戻す

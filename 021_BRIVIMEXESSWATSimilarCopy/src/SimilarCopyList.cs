@@ -871,7 +871,7 @@ namespace BRIVIMEX.ES.SWAT.SimilarCopy
         {
             // Commits a check-box edit as soon as it becomes dirty. This makes CellValueChanged
             // fire on the click itself, not when focus leaves the cell.
-            if (grdCopyList.CurrentCellAddress.X == (int)0 && grdCopyList.IsCurrentCellDirty)
+            if (grdCopyList.CurrentCellAddress.X == 0 && grdCopyList.IsCurrentCellDirty)
             {
                 grdCopyList.CommitEdit(DataGridViewDataErrorContexts.Commit);
             }

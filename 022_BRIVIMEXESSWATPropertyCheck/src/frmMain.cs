@@ -188,11 +188,11 @@ namespace BRIVIMEX.ES.SWAT.PropertyCheck
         private bool func_GetRuleFileInfo(string inputFile, out object[,] ruleValue)
         {
             bool flag1 = true;
-            Microsoft.Office.Interop.Excel.Application excel_app = (Microsoft.Office.Interop.Excel.Application)null;
-            Microsoft.Office.Interop.Excel.Workbooks workbooks = (Microsoft.Office.Interop.Excel.Workbooks)null;
-            Microsoft.Office.Interop.Excel.Workbook workbook = (Microsoft.Office.Interop.Excel.Workbook)null;
-            Microsoft.Office.Interop.Excel.Worksheet worksheet = (Microsoft.Office.Interop.Excel.Worksheet)null;
-            object[,] objArray = (object[,])null;
+            Microsoft.Office.Interop.Excel.Application excel_app = null;
+            Microsoft.Office.Interop.Excel.Workbooks workbooks = null;
+            Microsoft.Office.Interop.Excel.Workbook workbook = null;
+            Microsoft.Office.Interop.Excel.Worksheet worksheet = null;
+            object[,] objArray = null;
             try
             {
                 // The COM server is created by CLSID and cast to the Excel Application interface.
@@ -230,7 +230,7 @@ namespace BRIVIMEX.ES.SWAT.PropertyCheck
                         for (int index1 = 2; index1 <= objArray.GetLength(0); ++index1)
                         {
                             string str = this.func_ValueToString(objArray[index1, 4]);
-                            string[] strArray = (string[])null;
+                            string[] strArray = null;
                             // strArray stays null only when column 4 is empty. That row cannot
                             // reach this loop, because func_CheckRuleCheck has already marked it
                             // and sent control to the failure branch.
@@ -293,9 +293,9 @@ namespace BRIVIMEX.ES.SWAT.PropertyCheck
                 // COM references are released child before parent, with the sheet, workbook and
                 // collection before the application, so the hidden Excel process can end after
                 // Quit.
-                cls_Xls.ReleaseComObject((object)worksheet);
-                cls_Xls.ReleaseComObject((object)workbook);
-                cls_Xls.ReleaseComObject((object)workbooks);
+                cls_Xls.ReleaseComObject(worksheet);
+                cls_Xls.ReleaseComObject(workbook);
+                cls_Xls.ReleaseComObject(workbooks);
                 if (excel_app != null)
                 {
                     // Alerts are switched back on before Quit because they were turned off for the
@@ -303,7 +303,7 @@ namespace BRIVIMEX.ES.SWAT.PropertyCheck
                     excel_app.DisplayAlerts = true;
                     excel_app.Quit();
                 }
-                cls_Xls.ReleaseComObject((object)excel_app);
+                cls_Xls.ReleaseComObject(excel_app);
             }
             ruleValue = objArray;
             return flag1;
@@ -316,17 +316,17 @@ namespace BRIVIMEX.ES.SWAT.PropertyCheck
         private bool func_SetResultInfo(string[,] setValue, string savePath)
         {
             bool flag = true;
-            Microsoft.Office.Interop.Excel.Application excel_app = (Microsoft.Office.Interop.Excel.Application)null;
-            Microsoft.Office.Interop.Excel.Workbooks workbooks = (Microsoft.Office.Interop.Excel.Workbooks)null;
-            Microsoft.Office.Interop.Excel.Workbook workbook = (Microsoft.Office.Interop.Excel.Workbook)null;
-            Microsoft.Office.Interop.Excel.Worksheet worksheet = (Microsoft.Office.Interop.Excel.Worksheet)null;
+            Microsoft.Office.Interop.Excel.Application excel_app = null;
+            Microsoft.Office.Interop.Excel.Workbooks workbooks = null;
+            Microsoft.Office.Interop.Excel.Workbook workbook = null;
+            Microsoft.Office.Interop.Excel.Worksheet worksheet = null;
             try
             {
                 excel_app = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
                 excel_app.DisplayAlerts = false;
                 excel_app.Visible = false;
                 workbooks = excel_app.Workbooks;
-                workbook = workbooks.Add((object)"");
+                workbook = workbooks.Add("");
                 worksheet =(object)workbook.ActiveSheet != null ? (Microsoft.Office.Interop.Excel.Worksheet)workbook.ActiveSheet : (Microsoft.Office.Interop.Excel.Worksheet)null;
                 if (worksheet != null)
                 {
@@ -336,7 +336,7 @@ namespace BRIVIMEX.ES.SWAT.PropertyCheck
                     // results that is rows 1 to 4 and columns 1 to 7, and setValue must cover that
                     // shape.
                     flag = cls_Xls.SetCellsValue(worksheet, new int[2] { 1, 1 }, new int[2] { this.checkResultInfoList.Count + 1, 7 }, setValue);
-                    workbook.SaveAs((object)savePath, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                    workbook.SaveAs(savePath, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                 }
             }
             catch(System.Exception)
@@ -347,15 +347,15 @@ namespace BRIVIMEX.ES.SWAT.PropertyCheck
             {
                 if (workbook != null)
                     workbook.Close(Type.Missing, Type.Missing, Type.Missing);
-                cls_Xls.ReleaseComObject((object)worksheet);
-                cls_Xls.ReleaseComObject((object)workbook);
-                cls_Xls.ReleaseComObject((object)workbooks);
+                cls_Xls.ReleaseComObject(worksheet);
+                cls_Xls.ReleaseComObject(workbook);
+                cls_Xls.ReleaseComObject(workbooks);
                 if (excel_app != null)
                 {
                     excel_app.DisplayAlerts = true;
                     excel_app.Quit();
                 }
-                cls_Xls.ReleaseComObject((object)excel_app);
+                cls_Xls.ReleaseComObject(excel_app);
             }
             return flag;
         }
@@ -479,7 +479,7 @@ namespace BRIVIMEX.ES.SWAT.PropertyCheck
                     string str1 = this.func_ValueToString(value[index1, 4]);
                     string str2 = this.func_ValueToString(value[index1, 5]);
                     string str3 = this.func_ValueToString(value[index1, 6]);
-                    string[] strArray = (string[])null;
+                    string[] strArray = null;
                     if (str1 != string.Empty)
                         strArray = str1.Split(',');
                     if (str1 == string.Empty)
@@ -569,7 +569,7 @@ namespace BRIVIMEX.ES.SWAT.PropertyCheck
         /// </summary>
         private static T[] CastArray<T>(object value)
         {
-            T[] objArray = (T[])null;
+            T[] objArray = null;
             if (value != null && value is Array)
                 objArray = Array.ConvertAll<object, T>((object[])value, (Converter<object, T>)(o => (T)o));
             return objArray;
@@ -600,7 +600,7 @@ namespace BRIVIMEX.ES.SWAT.PropertyCheck
                     prpText.Add(ResolvedVal);
                     prpValue.Add(Val);
                 }
-                swCustPropMng = (CustomPropertyManager)null;
+                swCustPropMng = null;
             }
             catch
             {
@@ -619,9 +619,9 @@ namespace BRIVIMEX.ES.SWAT.PropertyCheck
             {
                 // Returns null when a configuration is named but the model has none matching it,
                 // compared case-insensitively. An empty name skips this lookup.
-                if (configName != string.Empty && Array.FindIndex<string>(CastArray<string>((object)swModel.GetConfigurationNames()), (Predicate<string>)(a => a.Equals(configName, StringComparison.OrdinalIgnoreCase))) == -1)
+                if (configName != string.Empty && Array.FindIndex<string>(CastArray<string>((object)swModel.GetConfigurationNames()), a => a.Equals(configName, StringComparison.OrdinalIgnoreCase)) == -1)
                 {
-                    Val = (string)null;
+                    Val = null;
                     return Val;
                 }
                 CustomPropertyManager swCustPropMng = (CustomPropertyManager)swModel.Extension.get_CustomPropertyManager(configName);
@@ -630,13 +630,13 @@ namespace BRIVIMEX.ES.SWAT.PropertyCheck
                 // configuration match above.
                 if (strArray == null || !((IEnumerable<string>)strArray).Contains<string>(prpName))
                 {
-                    Val = (string)null;
+                    Val = null;
                     return Val;
                 }
                 string ResolvedVal = string.Empty;
                 bool WasResolved = false;
                 swCustPropMng.Get5(prpName, false, out ResolvedVal, out Val, out WasResolved);
-                swCustPropMng = (CustomPropertyManager)null;
+                swCustPropMng = null;
             }
             catch
             {
@@ -723,7 +723,7 @@ namespace BRIVIMEX.ES.SWAT.PropertyCheck
                         // bytes) passes and three full-width kana (6 bytes) fail.
                         flag = true;
                         empty1 = Resources.TEMP_RuleName3;
-                        empty2 = Resources.MSG_Result3 + this.func_ValueToString((object)checkRuleInfo.length) + Resources.MSG_Result4;
+                        empty2 = Resources.MSG_Result3 + this.func_ValueToString(checkRuleInfo.length) + Resources.MSG_Result4;
                     }
                 }
                 if (flag)

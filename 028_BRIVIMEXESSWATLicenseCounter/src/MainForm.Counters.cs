@@ -124,11 +124,11 @@ namespace BRIVIMEX.ES.SWAT.LicenseCounter
                 // why ActiveSheet is read again on the next line.
                 sheets.Add(Type.Missing, currentSheet, Type.Missing, Type.Missing);
                 currentSheet = (Worksheet)excelWorkBook.ActiveSheet;
-                string macroname = Resources.sheetName6;
+                string sheetName = Resources.sheetName6;
                 // Excel rejects a sheet name already used in the workbook, so this throws if a
                 // sheet named by Resources.sheetName6 already exists, as when the same report is
                 // processed twice.
-                currentSheet.Name = (string)macroname;
+                currentSheet.Name = sheetName;
                 // Data is written from row 2 down. Row 1 is left for the headers set after the
                 // data.
                 Range range = currentSheet.get_Range("A2", Type.Missing);

@@ -222,7 +222,7 @@ namespace BRIVIMEX.ES.SWAT.LicenseCounter
                         // The dated backup sits next to the source file, for example log.txt
                         // becomes log_20240105.txt. An existing backup is replaced only when the
                         // user answers Yes.
-                        string path2 = System.IO.Path.ChangeExtension(path1, (string) null) + "_" + str3 + extension;
+                        string path2 = System.IO.Path.ChangeExtension(path1, null) + "_" + str3 + extension;
                         if (System.IO.File.Exists(path2))
                         {
                             if (MessageBox.Show(Resources.MSG_012, Program.APP_NAME, MessageBoxButtons.YesNo) == DialogResult.Yes)
@@ -697,15 +697,15 @@ namespace BRIVIMEX.ES.SWAT.LicenseCounter
                 if (application != null)
                     application.Quit();
                 if (_range != null)
-                    Marshal.ReleaseComObject((object)_range);
+                    Marshal.ReleaseComObject(_range);
                 if (_worksheet != null)
-                    Marshal.ReleaseComObject((object)_worksheet);
+                    Marshal.ReleaseComObject(_worksheet);
                 if (_workbook != null)
-                    Marshal.ReleaseComObject((object)_workbook);
+                    Marshal.ReleaseComObject(_workbook);
                 if (workbooks != null)
-                    Marshal.ReleaseComObject((object)workbooks);
+                    Marshal.ReleaseComObject(workbooks);
                 if (application != null)
-                    Marshal.ReleaseComObject((object)application);
+                    Marshal.ReleaseComObject(application);
             }
             return true;
         }

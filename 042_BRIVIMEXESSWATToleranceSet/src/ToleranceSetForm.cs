@@ -709,7 +709,7 @@ namespace BRIVIMEX.ES.SWAT.ToleranceSet
                                 }
                             }
 
-                            swDisplayDim = (DisplayDimension)Child.GetNextDisplayDimension((object)swDisplayDim);
+                            swDisplayDim = (DisplayDimension)Child.GetNextDisplayDimension(swDisplayDim);
                         }
 
                         TotalCount++;
@@ -744,7 +744,7 @@ namespace BRIVIMEX.ES.SWAT.ToleranceSet
                         }                            
                     }
 
-                    swOwnDisplayDim = (DisplayDimension)swFeat.GetNextDisplayDimension((object)swOwnDisplayDim);
+                    swOwnDisplayDim = (DisplayDimension)swFeat.GetNextDisplayDimension(swOwnDisplayDim);
                 }
 
                 swFeat = (Feature)swFeat.GetNextFeature();
@@ -904,7 +904,7 @@ namespace BRIVIMEX.ES.SWAT.ToleranceSet
                                 TotalCount_++;
                             }
 
-                            swDisplayDim = (DisplayDimension)Child.GetNextDisplayDimension((object)swDisplayDim);
+                            swDisplayDim = (DisplayDimension)Child.GetNextDisplayDimension(swDisplayDim);
                         }
 
                         TotalCount++;
@@ -927,7 +927,7 @@ namespace BRIVIMEX.ES.SWAT.ToleranceSet
                         TotalCount_++;
                     }
 
-                    swOwnDisplayDim = (DisplayDimension)swFeat.GetNextDisplayDimension((object)swOwnDisplayDim);
+                    swOwnDisplayDim = (DisplayDimension)swFeat.GetNextDisplayDimension(swOwnDisplayDim);
                 }
 
                 swFeat = (Feature)swFeat.GetNextFeature();

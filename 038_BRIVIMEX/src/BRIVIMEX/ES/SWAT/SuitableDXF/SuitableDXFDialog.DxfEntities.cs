@@ -783,7 +783,7 @@ namespace BRIVIMEX.ES.SWAT.SuitableDXF
 
             bool chkFlg = false;
 
-            for (i = i; i < dxfFiles.Count; i++)
+            for (; i < dxfFiles.Count; i++)
             {
 
                 if (dxfFiles[i].ToString() == "ENTITIES")
