@@ -219,8 +219,8 @@ namespace BRIVIMEX.ES.SWAT.OpenAssemblyEx
         public bool GetLastest(string path, Form frm)
         {
             var rc = false;
-            var bbb = OpenAssemblyEx.bGetLastest;
-            if (bbb == true)
+            var getLatest = OpenAssemblyEx.bGetLastest;
+            if (getLatest == true)
             {
                 try
                 {

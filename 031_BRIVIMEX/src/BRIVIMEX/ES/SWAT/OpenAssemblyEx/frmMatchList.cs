@@ -32,8 +32,8 @@ namespace BRIVIMEX.ES.SWAT.OpenAssemblyEx
 
         //データグリッドのカラムインデックス（固定）
         const int CLM2_txtPATH=1;
-        const int CLM2_cbA=2;
-        const int CLM2_cbB=3;
+        const int CLM2_cbFOLLOW=2;
+        const int CLM2_cbFIRSTONLY=3;
 
         /// <summary>
         /// 起動時にやること
@@ -304,7 +304,7 @@ namespace BRIVIMEX.ES.SWAT.OpenAssemblyEx
 
         private void dgvList_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
-            if(e.ColumnIndex == CLM2_cbB)
+            if(e.ColumnIndex == clsListCtrl.CLM_cbNEWPATH)
             {
                 if (e.RowIndex >= 0)
                 {
@@ -329,8 +329,8 @@ namespace BRIVIMEX.ES.SWAT.OpenAssemblyEx
                 DataGridViewRow row = dgvFindPath.SelectedRows[0];
                 //
                 txtPath.Text = row.Cells[CLM2_txtPATH].Value.ToString();
-                cbFollow.Checked = (bool)row.Cells[2].Value;
-                cbFirstOnly.Checked = (bool)row.Cells[3].Value;
+                cbFollow.Checked = (bool)row.Cells[CLM2_cbFOLLOW].Value;
+                cbFirstOnly.Checked = (bool)row.Cells[CLM2_cbFIRSTONLY].Value;
             }
             btnDel.Enabled = (dgvFindPath.SelectedRows.Count > 0);
         }
@@ -338,7 +338,7 @@ namespace BRIVIMEX.ES.SWAT.OpenAssemblyEx
         private void dgvList_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             int col = e.ColumnIndex;
-            if (col == CLM2_cbB)
+            if (col == clsListCtrl.CLM_cbNEWPATH)
             {
                 SelectUniq(e.RowIndex);
             }
@@ -355,7 +355,7 @@ namespace BRIVIMEX.ES.SWAT.OpenAssemblyEx
                     string oldName = Val2Str(dgvList.Rows[e.RowIndex].Cells[0].Value);
                     dgvList.CommitEdit(DataGridViewDataErrorContexts.Commit);
                     //
-                    string new_fname = Val2Str(dgvList.Rows[e.RowIndex].Cells[CLM2_txtPATH].Value);
+                    string new_fname = Val2Str(dgvList.Rows[e.RowIndex].Cells[clsListCtrl.CLM_txtFNAMEORG].Value);
                     if (new_fname.Length > 0)
                     {
                         string parent_fname = Val2Str(dgvList.Rows[e.RowIndex].Cells[0].Value);
@@ -733,7 +733,7 @@ namespace BRIVIMEX.ES.SWAT.OpenAssemblyEx
             bool rc = false;
             foreach (DataGridViewRow row in dgvList.Rows)
             {
-                if (Val2Str(row.Cells[CLM2_txtPATH].Value).Length == 0)
+                if (Val2Str(row.Cells[clsListCtrl.CLM_txtFNAMEORG].Value).Length == 0)
                 {
                     // Only rows with an empty column 1 count. A checked one is an alternative
                     // folder picked instead of the parent row.
