@@ -176,32 +176,31 @@ namespace BRIVIMEX.ES.SWAT.QRCodeGenerator
         /// </summary>
         private int CalculateTextLength(string text)
         {
-            bool flag = true;
-            string str = text;
-            for (int i = 0; i < str.Length; i++)
+            bool digitsOnly = true;
+            for (int i = 0; i < text.Length; i++)
             {
-                char ch = str[i];
+                char ch = text[i];
                 if ((('0' > ch) || (ch > '9')) && (ch != ' '))
                 {
-                    flag = false;
+                    digitsOnly = false;
                 }
             }
-            if (flag)
+            if (digitsOnly)
             {
                 return 0x120;
             }
-            bool flag2 = System.Text.RegularExpressions.Regex.IsMatch(text, "^[a-zA-Z0-9!-/:-@¥[-`{-~]+$");
+            bool asciiOnly = System.Text.RegularExpressions.Regex.IsMatch(text, "^[a-zA-Z0-9!-/:-@¥[-`{-~]+$");
             System.Text.Encoding encoding = System.Text.Encoding.GetEncoding("Shift_JIS");
-            bool flag3 = false;
+            bool singleByteOnly = false;
             // The byte count can equal the character count only if every character takes one byte
-            // in Shift_JIS, since none takes fewer. A single double-byte character leaves flag3
+            // in Shift_JIS, since none takes fewer. A single double-byte character leaves singleByteOnly
             // false.
             if (encoding.GetByteCount(text) == text.Length)
             {
-                flag3 = true;
+                singleByteOnly = true;
             }
             // The 154 limit needs both checks to hold; any other text gets 75.
-            if (flag2 && flag3)
+            if (asciiOnly && singleByteOnly)
             {
                 return 0x9a;
             }
