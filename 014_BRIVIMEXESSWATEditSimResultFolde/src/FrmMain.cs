@@ -520,9 +520,8 @@ namespace BRIVIMEX.ES.SWAT.EditSimResultFolder
                     newRow.Cells[this.ColFileName.Index].Value = Path.GetFileName(path);
                     newRow.Cells[this.ColFilePath.Index].Value = Path.GetDirectoryName(path);
                     newRow.Cells[this.ColStudy.Index].Value = studyManager.GetStudy(i).Name;
-                    curResultFolder = studyManager.GetStudy(i).StaticStudyOptions != null
-                        ? studyManager.GetStudy(i).StaticStudyOptions.ResultFolder
-                        : dmmResultFolder;
+                    StaticStudyOptions staticOptions = studyManager.GetStudy(i).StaticStudyOptions;
+                    curResultFolder = staticOptions != null ? staticOptions.ResultFolder : dmmResultFolder;
                     newRow.Cells[this.ColSaveTo.Index].Value = curResultFolder;
                     newRow.Cells[this.ColDefault.Index].Value = dmmResultFolder;
                     SetRowColor(newRow); // 行の色を修正。
