@@ -75,9 +75,9 @@ namespace Tests
                 arc = Grid(f).Rows.Cast<DataGridViewRow>().Select(x => ((DataGridViewDisableCheckBoxCell)x.Cells[3]).Enabled).ToArray();
             });
             Assert.True(r.run);
-            // 抑制されたサブフィーチャ(Sketch2)の寸法は載らない。内側矢印は半径寸法だけ
-            Assert.Equal(new[] { "D1/Boss-Extrude1/10", "D1/Sketch1/50", "D2/Sketch1/20", "D1/Cut-Extrude1/5", "D1/LPattern1/3", "D2/LPattern1/45" }, rows);
-            Assert.Equal(new[] { false, false, true, false, false, false }, arc);
+            // 抑制されたサブフィーチャ(Sketch2)の寸法も抑制フィーチャと同じく載る。内側矢印は半径寸法だけ
+            Assert.Equal(new[] { "D1/Boss-Extrude1/10", "D1/Sketch1/50", "D2/Sketch1/20", "D1/Cut-Extrude1/5", "D1/Sketch2/8", "D1/LPattern1/3", "D2/LPattern1/45" }, rows);
+            Assert.Equal(new[] { false, false, true, false, false, false, false }, arc);
         }
 
         [Fact]
@@ -204,8 +204,8 @@ namespace Tests
 
         [Theory]
         [InlineData(1, 2, "abc", "寸法値が正しくありません。")]
-        [InlineData(4, 2, "2.5", "寸法値が正しくありません。")]
-        [InlineData(5, 2, "400", "寸法値が正しくありません。")]
+        [InlineData(5, 2, "2.5", "寸法値が正しくありません。")]
+        [InlineData(6, 2, "400", "寸法値が正しくありません。")]
         [InlineData(2, 0, "D1", "同じフィーチャ内で寸法名が重複しています。")]
         public void 正しくない入力は反映せず元に戻す(int row, int col, string text, string message)
         {
@@ -285,6 +285,61 @@ namespace Tests
                 rows = Shown(f);
             });
             Assert.Equal("D1/LPattern1/50", rows[5]);
+        }
+
+        [Fact]
+        public void 離れた行のコピーは続けて貼り付ける()
+        {
+            Open(out SldWorks app);
+            object[] pasted = null;
+            Start(app, f =>
+            {
+                MethodInfo key = typeof(EditVariable).GetMethod("dataGridView1_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
+                DataGridView g = Grid(f);
+                g.ClearSelection();
+                g[2, 1].Selected = true;
+                g[2, 3].Selected = true;
+                key.Invoke(f, new object[] { g, new KeyEventArgs(Keys.Control | Keys.C) });
+                g.ClearSelection();
+                g[2, 5].Selected = true;
+                key.Invoke(f, new object[] { g, new KeyEventArgs(Keys.Control | Keys.V) });
+                pasted = new[] { g[2, 5].Value, g[2, 6].Value };
+            });
+            Assert.Equal(new object[] { "50", "5" }, pasted);
+        }
+
+        [Fact]
+        public void 開いたスケッチの寸法だけが一覧になる()
+        {
+            Open(out SldWorks app);
+            ModelDoc2 model = (ModelDoc2)app.ActiveDoc;
+            model.Extension.SelectByID2("Sketch1", "SKETCH", 0, 0, 0, false, 0, null, 0);
+            model.EditSketch();
+            model.ClearSelection2(true);
+            string[] rows = null;
+            Start(app, f => rows = Shown(f));
+            Assert.Equal(new[] { "D1/Sketch1/50", "D2/Sketch1/20" }, rows);
+        }
+
+        [Fact]
+        public void 寸法のないフィーチャのスケッチ寸法は構成ごとに抑制が違っても同じ行に載る()
+        {
+            string path = Path.Combine(Models.Copy(), "Cut.SLDPRT");
+            File.WriteAllText(path, "<model type=\"part\"><configuration name=\"既定\" /><configuration name=\"穴あり\" />"
+                + "<feature name=\"Cut-Extrude1\" type=\"Cut\" suppressed=\"true\"><suppressed configuration=\"穴あり\">false</suppressed>"
+                + "<feature name=\"Sketch1\" type=\"ProfileFeature\" suppressed=\"true\"><suppressed configuration=\"穴あり\">false</suppressed>"
+                + "<dimension name=\"D1\" value=\"8\" /></feature></feature>"
+                + "<feature name=\"LPattern1\" type=\"LPattern\"><dimension name=\"D1\" value=\"3\" type=\"scalar\" /></feature></model>");
+            var app = new SldWorks();
+            int err = 0, warn = 0;
+            app.OpenDoc6(path, 1, 0, "", ref err, ref warn);
+            string[] rows = null;
+            Start(app, f =>
+            {
+                Dialogs.Find<ComboBox>(f, "cmbConfigName").Text = "穴あり";
+                rows = Shown(f);
+            });
+            Assert.Equal(new[] { "D1/Sketch1/8", "D1/LPattern1/3" }, rows);
         }
 
         [Fact]

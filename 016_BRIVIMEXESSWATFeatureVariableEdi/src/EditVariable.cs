@@ -217,46 +217,43 @@ namespace BRIVIMEX.ES.SWAT.FeatureVariableEdit {
                                 }
                             }
                         }
-                        //サブフィーチャを取得する
-                        swSubFeat = ( Feature )swFeat.GetFirstSubFeature();
-                        while ( swSubFeat != null ) {
-                            // Suppressed sub-features are skipped.
-                            if ( !swSubFeat.IsSuppressed() ) {
-                                // 寸法を取得する
-                                swSubDispDim = ( DisplayDimension )swSubFeat.GetFirstDisplayDimension();
-                                if ( swSubDispDim != null ) {
-                                    //すべての寸法を確認する
-                                    while ( swSubDispDim != null ) {
-                                        swSubDim = swSubDispDim.GetDimension2( 0 );
-                                        if ( swSubDim != null && !dic.ContainsKey( swSubDim.FullName ) ) {
-                                            if ( Utility.HasString( swDim.FullName, "@" + FeatName + "@" ) || FeatName == "" ) {
-                                                bool exists = false;
-                                                if ( 0 < FeatNameList.Count ) {
-                                                    //リストからスケッチにあるだけのフィーチャ名を取得する　追加分から除く
-                                                    foreach ( object SetFeatName in FeatNameList ) {
-                                                        if ( ( string )SetFeatName == swFeat.Name ) {
-                                                            exists = true;
-                                                        }
-                                                    }
-                                                }
-                                                else {
-                                                    exists = true;
-                                                }
-                                                if ( exists ) {
-                                                    dic.Add( swSubDim.FullName, swSubDim.FullName );
-                                                    AllDimCount ++;
-                                                    num++;
-                                                }
+                        swDispDim = ( DisplayDimension )swFeat.GetNextDisplayDimension( swDispDim );
+                    }
+                }
+                //サブフィーチャを取得する
+                swSubFeat = ( Feature )swFeat.GetFirstSubFeature();
+                while ( swSubFeat != null ) {
+                    // 寸法を取得する
+                    swSubDispDim = ( DisplayDimension )swSubFeat.GetFirstDisplayDimension();
+                    if ( swSubDispDim != null ) {
+                        //すべての寸法を確認する
+                        while ( swSubDispDim != null ) {
+                            swSubDim = swSubDispDim.GetDimension2( 0 );
+                            if ( swSubDim != null && !dic.ContainsKey( swSubDim.FullName ) ) {
+                                if ( Utility.HasString( swSubDim.FullName, "@" + FeatName + "@" ) || FeatName == "" ) {
+                                    bool exists = false;
+                                    if ( 0 < FeatNameList.Count ) {
+                                        //リストからスケッチにあるだけのフィーチャ名を取得する　追加分から除く
+                                        foreach ( object SetFeatName in FeatNameList ) {
+                                            if ( ( string )SetFeatName == swFeat.Name ) {
+                                                exists = true;
                                             }
                                         }
-                                        swSubDispDim = ( DisplayDimension )swSubFeat.GetNextDisplayDimension( swSubDispDim );
+                                    }
+                                    else {
+                                        exists = true;
+                                    }
+                                    if ( exists ) {
+                                        dic.Add( swSubDim.FullName, swSubDim.FullName );
+                                        AllDimCount ++;
+                                        num++;
                                     }
                                 }
                             }
-                            swSubFeat = ( Feature )swSubFeat.GetNextSubFeature();
+                            swSubDispDim = ( DisplayDimension )swSubFeat.GetNextDisplayDimension( swSubDispDim );
                         }
-                        swDispDim = ( DisplayDimension )swFeat.GetNextDisplayDimension( swDispDim );
                     }
+                    swSubFeat = ( Feature )swSubFeat.GetNextSubFeature();
                 }
                 swFeat = ( Feature )swFeat.GetNextFeature();
             }
@@ -323,55 +320,53 @@ namespace BRIVIMEX.ES.SWAT.FeatureVariableEdit {
                                     }
                                 }
                             }
-                            //サブフィーチャを取得する
-                            swSubFeat = ( Feature )swFeat.GetFirstSubFeature();
-                            while ( swSubFeat != null ) {
-                                if ( !swSubFeat.IsSuppressed() ) {
-                                    // 寸法を取得する
-                                    swSubDispDim = ( DisplayDimension )swSubFeat.GetFirstDisplayDimension();
-                                    if ( swSubDispDim != null ) {
-                                        //すべての寸法を確認する
-                                        while ( swSubDispDim != null ) {
-                                            swSubDim = swSubDispDim.GetDimension2( 0 );
-                                            if ( swSubDim != null && !dic.ContainsKey( swSubDim.FullName ) ) {
-                                                if ( Utility.HasString( swDim.FullName, "@" + FeatName + "@" ) || FeatName == "" ) {
-                                                    bool exists = false;
-                                                    if ( 0 < FeatNameList.Count ) {
-                                                        //リストからスケッチにあるだけのフィーチャ名を取得する　追加分から除く
-                                                        foreach ( object SetFeatName in FeatNameList ) {
-                                                            if ( ( string )SetFeatName == swFeat.Name ) {
-                                                                exists = true;
-                                                            }
-                                                        }
-                                                    }
-                                                    else {
-                                                        exists = true;
-                                                    }
-                                                    if ( exists ) {
-                                                        dic.Add( swSubDim.FullName, swSubDim.FullName );
-                                                        AllDimName[AllDimCount, j] = swSubDim.Name;
-                                                        AllDimVal[AllDimCount, j] = swSubDim.GetValue2( "" );
-                                                        AllFeatName[AllDimCount, j] = swSubFeat.Name;
-                                                        AllDimFullName[AllDimCount, j] = swSubDim.FullName;
-                                                        AllDimObj[AllDimCount, j] = ( Dimension )swSubDim;
-                                                        AllFeatFlg[AllDimCount, j] = swSubFeat.IsSuppressed();
-                                                        AllSearchDispFlg[AllDimCount, j] = true;
-                                                        AllDisDimObj[AllDimCount, j] = ( DisplayDimension )swSubDispDim;
-                                                        AllDispDimType[AllDimCount, j] = ( int )swSubDispDim.Type2;
-                                                        AllCheckedArc[AllDimCount, j] = ( bool )swSubDispDim.DimensionToInside;
-                                                        AllDrivenState[AllDimCount, j] = ( int )swSubDim.DrivenState;
-                                                        AllDimCount++;
-                                                    }
+                            swDispDim = ( DisplayDimension )swFeat.GetNextDisplayDimension( swDispDim );
+                        }
+                    }
+                    //サブフィーチャを取得する
+                    swSubFeat = ( Feature )swFeat.GetFirstSubFeature();
+                    while ( swSubFeat != null ) {
+                        // 寸法を取得する
+                        swSubDispDim = ( DisplayDimension )swSubFeat.GetFirstDisplayDimension();
+                        if ( swSubDispDim != null ) {
+                            //すべての寸法を確認する
+                            while ( swSubDispDim != null ) {
+                                swSubDim = swSubDispDim.GetDimension2( 0 );
+                                if ( swSubDim != null && !dic.ContainsKey( swSubDim.FullName ) ) {
+                                    if ( Utility.HasString( swSubDim.FullName, "@" + FeatName + "@" ) || FeatName == "" ) {
+                                        bool exists = false;
+                                        if ( 0 < FeatNameList.Count ) {
+                                            //リストからスケッチにあるだけのフィーチャ名を取得する　追加分から除く
+                                            foreach ( object SetFeatName in FeatNameList ) {
+                                                if ( ( string )SetFeatName == swFeat.Name ) {
+                                                    exists = true;
                                                 }
                                             }
-                                            swSubDispDim = ( DisplayDimension )swSubFeat.GetNextDisplayDimension( swSubDispDim );
+                                        }
+                                        else {
+                                            exists = true;
+                                        }
+                                        if ( exists ) {
+                                            dic.Add( swSubDim.FullName, swSubDim.FullName );
+                                            AllDimName[AllDimCount, j] = swSubDim.Name;
+                                            AllDimVal[AllDimCount, j] = swSubDim.GetValue2( "" );
+                                            AllFeatName[AllDimCount, j] = swSubFeat.Name;
+                                            AllDimFullName[AllDimCount, j] = swSubDim.FullName;
+                                            AllDimObj[AllDimCount, j] = ( Dimension )swSubDim;
+                                            AllFeatFlg[AllDimCount, j] = swSubFeat.IsSuppressed();
+                                            AllSearchDispFlg[AllDimCount, j] = true;
+                                            AllDisDimObj[AllDimCount, j] = ( DisplayDimension )swSubDispDim;
+                                            AllDispDimType[AllDimCount, j] = ( int )swSubDispDim.Type2;
+                                            AllCheckedArc[AllDimCount, j] = ( bool )swSubDispDim.DimensionToInside;
+                                            AllDrivenState[AllDimCount, j] = ( int )swSubDim.DrivenState;
+                                            AllDimCount++;
                                         }
                                     }
                                 }
-                                swSubFeat = ( Feature )swSubFeat.GetNextSubFeature();
+                                swSubDispDim = ( DisplayDimension )swSubFeat.GetNextDisplayDimension( swSubDispDim );
                             }
-                            swDispDim = ( DisplayDimension )swFeat.GetNextDisplayDimension( swDispDim );
                         }
+                        swSubFeat = ( Feature )swSubFeat.GetNextSubFeature();
                     }
                     swFeat = ( Feature )swFeat.GetNextFeature();
                 }
@@ -432,53 +427,53 @@ namespace BRIVIMEX.ES.SWAT.FeatureVariableEdit {
                                 }
                             }
                         }
-                        //サブフィーチャを取得する
-                        swSubFeat = ( Feature )swFeat.GetFirstSubFeature();
-                        while ( swSubFeat != null ) {
-
-                            // 寸法を取得する
-                            swSubDispDim = swSubFeat.IsSuppressed() ? null : ( DisplayDimension )swSubFeat.GetFirstDisplayDimension();
-                            if ( swSubDispDim != null ) {
-                                //すべての寸法を確認する
-                                while ( swSubDispDim != null ) {
-                                    swSubDim = swSubDispDim.GetDimension2( 0 );
-
-                                    if ( swSubDim != null && !dic.ContainsKey( swSubDim.FullName) ) {
-                                        if ( Utility.HasString( swDim.FullName, "@" + FeatName + "@" ) || FeatName == "" ) {
-                                            bool exists = false;
-                                            if(0 < FeatNameList.Count){
-                                                //リストからスケッチにあるだけのフィーチャ名を取得する　追加分から除く
-                                                foreach ( object SetFeatName in FeatNameList ) {
-                                                    if ( ( string )SetFeatName == swFeat.Name ) {
-                                                        exists = true;
-                                                    }
-                                                }
-                                            }else{
-                                                exists = true;
-                                            }
-                                            if(exists){
-                                                dic.Add( swSubDim.FullName, swSubDim.FullName );
-                                                AllDimName[AllDimCount] = swSubDim.Name;
-                                                AllDimVal[AllDimCount] = swSubDim.GetValue2( "" );
-                                                AllFeatName[AllFeatCount] = swSubFeat.Name;
-                                                AllDimFullName[AllFeatCount] = swSubDim.FullName;
-                                                AllDimObj[AllFeatCount] = ( Dimension )swSubDim;
-                                                AllFeatFlg[AllFeatCount] = swSubFeat.IsSuppressed();
-                                                AllCheckedArc[AllFeatCount] = ( bool )swSubDispDim.DimensionToInside;
-                                                AllDispDimType[AllFeatCount] = ( int )swSubDispDim.Type2;
-                                                AllDrvenState[AllFeatCount] = ( int )swSubDim.DrivenState;
-                                                AllDimCount++;
-                                                AllFeatCount++;
-                                            }
-                                        }
-                                    }
-                                    swSubDispDim = ( DisplayDimension )swSubFeat.GetNextDisplayDimension( swSubDispDim );
-                                }
-                            }
-                            swSubFeat = ( Feature )swSubFeat.GetNextSubFeature();
-                        }
                         swDispDim = ( DisplayDimension )swFeat.GetNextDisplayDimension( swDispDim );
                     }
+                }
+                //サブフィーチャを取得する
+                swSubFeat = ( Feature )swFeat.GetFirstSubFeature();
+                while ( swSubFeat != null ) {
+
+                    // 寸法を取得する
+                    swSubDispDim = ( DisplayDimension )swSubFeat.GetFirstDisplayDimension();
+                    if ( swSubDispDim != null ) {
+                        //すべての寸法を確認する
+                        while ( swSubDispDim != null ) {
+                            swSubDim = swSubDispDim.GetDimension2( 0 );
+
+                            if ( swSubDim != null && !dic.ContainsKey( swSubDim.FullName) ) {
+                                if ( Utility.HasString( swSubDim.FullName, "@" + FeatName + "@" ) || FeatName == "" ) {
+                                    bool exists = false;
+                                    if(0 < FeatNameList.Count){
+                                        //リストからスケッチにあるだけのフィーチャ名を取得する　追加分から除く
+                                        foreach ( object SetFeatName in FeatNameList ) {
+                                            if ( ( string )SetFeatName == swFeat.Name ) {
+                                                exists = true;
+                                            }
+                                        }
+                                    }else{
+                                        exists = true;
+                                    }
+                                    if(exists){
+                                        dic.Add( swSubDim.FullName, swSubDim.FullName );
+                                        AllDimName[AllDimCount] = swSubDim.Name;
+                                        AllDimVal[AllDimCount] = swSubDim.GetValue2( "" );
+                                        AllFeatName[AllFeatCount] = swSubFeat.Name;
+                                        AllDimFullName[AllFeatCount] = swSubDim.FullName;
+                                        AllDimObj[AllFeatCount] = ( Dimension )swSubDim;
+                                        AllFeatFlg[AllFeatCount] = swSubFeat.IsSuppressed();
+                                        AllCheckedArc[AllFeatCount] = ( bool )swSubDispDim.DimensionToInside;
+                                        AllDispDimType[AllFeatCount] = ( int )swSubDispDim.Type2;
+                                        AllDrvenState[AllFeatCount] = ( int )swSubDim.DrivenState;
+                                        AllDimCount++;
+                                        AllFeatCount++;
+                                    }
+                                }
+                            }
+                            swSubDispDim = ( DisplayDimension )swSubFeat.GetNextDisplayDimension( swSubDispDim );
+                        }
+                    }
+                    swSubFeat = ( Feature )swSubFeat.GetNextSubFeature();
                 }
                 swFeat = ( Feature )swFeat.GetNextFeature();
             }
@@ -1402,10 +1397,12 @@ namespace BRIVIMEX.ES.SWAT.FeatureVariableEdit {
                 return;
             }
             int rowCnt = rowIndex;
-            // Keys are read as one consecutive run starting at the lowest copied row, so the
-            // copied rows need to be contiguous. Before any copy the list is empty and the loop
-            // does not run.
-            for ( int cnt = CopyInfoListMinIndex; cnt < CopyInfoListMinIndex + copyInfoList.Count; cnt++ ) {
+            // Copied rows are pasted in row order into consecutive rows, so rows copied apart
+            // paste next to each other. Before any copy the list is empty and the loop does not
+            // run.
+            ArrayList copiedRows = new ArrayList( copyInfoList.Keys );
+            copiedRows.Sort();
+            foreach ( int cnt in copiedRows ) {
                 CopyInfo ci = ( CopyInfo )copyInfoList[cnt];
                 DataGridViewRow rw = dataGridView1.Rows[rowCnt];
                 if ( copyType == ( int )CopyTypeParam.DimensionName || copyType == ( int )CopyTypeParam.Both ) {
@@ -1570,46 +1567,44 @@ namespace BRIVIMEX.ES.SWAT.FeatureVariableEdit {
                                 }
                             }
                         }
-                        //サブフィーチャを取得する
-                        swSubFeat = ( Feature )swFeat.GetFirstSubFeature();
-                        while ( swSubFeat != null ) {
-                            if ( !swSubFeat.IsSuppressed() ) {
-                                // 寸法を取得する
-                                swSubDispDim = ( DisplayDimension )swSubFeat.GetFirstDisplayDimension();
-                                if ( swSubDispDim != null ) {
-                                    //すべての寸法を確認する
-                                    while ( swSubDispDim != null ) {
-                                        swSubDim = swSubDispDim.GetDimension2( 0 );
-                                        if ( swSubDim != null && !dic.ContainsKey( swSubDim.FullName ) ) {
-                                            if ( Utility.HasString( swDim.FullName, "@" + FeatName + "@" ) || FeatName == "" ) {
-                                                exists = false;
-                                                if ( 0 < FeatNameList.Count ) {
-                                                    //リストからスケッチにあるだけのフィーチャ名を取得する　追加分から除く
-                                                    foreach ( object SetFeatName in FeatNameList ) {
-                                                        if ( ( string )SetFeatName == swFeat.Name ) {
-                                                            exists = true;
-                                                            break;
-                                                        }
-                                                    }
-                                                } else {
-                                                    exists = true;
-                                                }
-                                                if ( exists ) {
-                                                    dic.Add( swSubDim.FullName, swSubDim.FullName );
-                                                    AllDimObj[j, dispConf] = ( Dimension )swSubDim;
-                                                    AllDisDimObj[j, dispConf] = ( DisplayDimension )swSubDispDim;
-                                                    j++;
-                                                }
+                        swDispDim = ( DisplayDimension )swFeat.GetNextDisplayDimension( swDispDim );
+                    }
+                }
+                //サブフィーチャを取得する
+                swSubFeat = ( Feature )swFeat.GetFirstSubFeature();
+                while ( swSubFeat != null ) {
+                    // 寸法を取得する
+                    swSubDispDim = ( DisplayDimension )swSubFeat.GetFirstDisplayDimension();
+                    if ( swSubDispDim != null ) {
+                        //すべての寸法を確認する
+                        while ( swSubDispDim != null ) {
+                            swSubDim = swSubDispDim.GetDimension2( 0 );
+                            if ( swSubDim != null && !dic.ContainsKey( swSubDim.FullName ) ) {
+                                if ( Utility.HasString( swSubDim.FullName, "@" + FeatName + "@" ) || FeatName == "" ) {
+                                    exists = false;
+                                    if ( 0 < FeatNameList.Count ) {
+                                        //リストからスケッチにあるだけのフィーチャ名を取得する　追加分から除く
+                                        foreach ( object SetFeatName in FeatNameList ) {
+                                            if ( ( string )SetFeatName == swFeat.Name ) {
+                                                exists = true;
+                                                break;
                                             }
                                         }
-                                        swSubDispDim = ( DisplayDimension )swSubFeat.GetNextDisplayDimension( swSubDispDim );
+                                    } else {
+                                        exists = true;
+                                    }
+                                    if ( exists ) {
+                                        dic.Add( swSubDim.FullName, swSubDim.FullName );
+                                        AllDimObj[j, dispConf] = ( Dimension )swSubDim;
+                                        AllDisDimObj[j, dispConf] = ( DisplayDimension )swSubDispDim;
+                                        j++;
                                     }
                                 }
                             }
-                            swSubFeat = ( Feature )swSubFeat.GetNextSubFeature();
+                            swSubDispDim = ( DisplayDimension )swSubFeat.GetNextDisplayDimension( swSubDispDim );
                         }
-                        swDispDim = ( DisplayDimension )swFeat.GetNextDisplayDimension( swDispDim );
                     }
+                    swSubFeat = ( Feature )swSubFeat.GetNextSubFeature();
                 }
                 swFeat = ( Feature )swFeat.GetNextFeature();
             }
