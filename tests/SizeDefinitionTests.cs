@@ -43,8 +43,8 @@ namespace Tests
         public void 式と寸法の表示寸法名を定義ファイルに保存する()
         {
             Dialogs d = Save(new[] { "幅", "D2@Sketch1" }, new[] { "全幅", "高さ" }, out string dir, out string[][] rows);
-            // 式が先(式の寸法は重ねない)、寸法はフィーチャーとその下のフィーチャーの順。列は寸法名・表示寸法名・設定値・評価値
-            Assert.Equal(new[] { "幅|幅|60|60", "D1@Sketch1|D1@Sketch1|\"幅\"|60", "D1@Boss-Extrude1|D1@Boss-Extrude1|20|20", "D2@Sketch1|D2@Sketch1|30|30" },
+            // 式が先(式の寸法は重ねない)、寸法はフィーチャーとその下のフィーチャーの順(寸法のないフィーチャーの下も)。列は寸法名・表示寸法名・設定値・評価値
+            Assert.Equal(new[] { "幅|幅|60|60", "D1@Sketch1|D1@Sketch1|\"幅\"|60", "D1@Boss-Extrude1|D1@Boss-Extrude1|20|20", "D2@Sketch1|D2@Sketch1|30|30", "D1@Sketch2|D1@Sketch2|8|8" },
                 rows.Select(r => string.Join("|", r)));
             Assert.True(d.Saw("寸法定義情報を保存しました。"));
             var model = XmlDefinitionFileInfo.Load(Path.Combine(dir, "SizeDefinitionFile.xml")).GetDefByModelId("M-001");

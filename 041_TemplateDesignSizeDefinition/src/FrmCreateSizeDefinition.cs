@@ -148,33 +148,33 @@ namespace TemplateDesign.SizeDefinition
                             dimNameList.Add(dimName);
                         }
 
-                        if (swFeature.GetFirstSubFeature() is Feature subFeature)
+                        swDisplayDim = swFeature.GetNextDisplayDimension(swDisplayDim);
+                    }
+                }
+                if (swFeature.GetFirstSubFeature() is Feature subFeature)
+                {
+                    while (subFeature != null)
+                    {
+                        if (subFeature.GetFirstDisplayDimension() is DisplayDimension swSubDisplayDim)
                         {
-                            while (subFeature != null)
+                            while (swSubDisplayDim != null)
                             {
-                                if (subFeature.GetFirstDisplayDimension() is DisplayDimension swSubDisplayDim)
+                                Dimension swSubDim = swSubDisplayDim.GetDimension2(0);
+                                string subDimName = swSubDim.FullName.Substring(0, swSubDim.FullName.LastIndexOf("@"));
+
+                                // Names already collected are not added again, so each
+                                // dimension gives one row however often it is reached.
+                                if (dimNameList.FindIndex(a => a.Equals(subDimName)) == -1)
                                 {
-                                    while (swSubDisplayDim != null)
-                                    {
-                                        Dimension swSubDim = swSubDisplayDim.GetDimension2(0);
-                                        string subDimName = swSubDim.FullName.Substring(0, swSubDim.FullName.LastIndexOf("@"));
-
-                                        // Names already collected are not added again, so each
-                                        // dimension gives one row however often it is reached.
-                                        if (dimNameList.FindIndex(a => a.Equals(subDimName)) == -1)
-                                        {
-                                            dimValueList.Add(Cls_Utility.func_ValueToString(swSubDim.GetValue2(configName)));
-                                            dimTextList.Add(Cls_Utility.func_ValueToString(swSubDim.GetValue2(configName)));
-                                            dimNameList.Add(subDimName);
-                                        }
-
-                                        swSubDisplayDim = subFeature.GetNextDisplayDimension(swSubDisplayDim);
-                                    }
+                                    dimValueList.Add(Cls_Utility.func_ValueToString(swSubDim.GetValue2(configName)));
+                                    dimTextList.Add(Cls_Utility.func_ValueToString(swSubDim.GetValue2(configName)));
+                                    dimNameList.Add(subDimName);
                                 }
-                                subFeature = subFeature.GetNextSubFeature();
+
+                                swSubDisplayDim = subFeature.GetNextDisplayDimension(swSubDisplayDim);
                             }
                         }
-                        swDisplayDim = swFeature.GetNextDisplayDimension(swDisplayDim);
+                        subFeature = subFeature.GetNextSubFeature();
                     }
                 }
                 swFeature = swFeature.GetNextFeature();
