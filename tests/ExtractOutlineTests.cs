@@ -124,6 +124,28 @@ namespace Tests
         }
 
         [Fact]
+        public void 指数で書かれるごく小さな座標の端点も同じ点としてたどる()
+        {
+            string path = Path.Combine(Models.Copy("ExtractOutline.SLDDRW"), "ExtractOutline.SLDDRW");
+            File.WriteAllText(path, File.ReadAllText(path).Replace("<edge x1=\"0.1\" y1=\"0\" x2=\"0.1\"", "<edge x1=\"0.1\" y1=\"1.2345678912345E-12\" x2=\"0.1\""));
+            var app = new SldWorks();
+            int err = 0, warn = 0;
+            var draw = (DrawingDoc)app.OpenDoc6(path, 3, 0, "", ref err, ref warn);
+            Entity[] e = Entities(draw);
+            using (var d = new Dialogs())
+            {
+                Start(app, dlg =>
+                {
+                    Dialogs.Find<RadioButton>(dlg, "rdoDirection").Checked = true;
+                    Pick(dlg, e[0], e[2]);
+                    Dialogs.Find<Button>(dlg, "btnExecute").PerformClick();
+                }, out _);
+                Assert.False(d.Saw("選択した2本のエッジは端点を共有していません。"));
+            }
+            Assert.Equal(new[] { "0,0-0.1,0@外形線抽出", "0.1,0-0.1,0.1@外形線抽出", "0.1,0.1-0.2,0.1@外形線抽出" }, Lines(draw, path, "Drawing View2"));
+        }
+
+        [Fact]
         public void 端点を共有しない2本や未選択の始点は拒まれる()
         {
             string path = Open(out SldWorks app, out DrawingDoc draw);

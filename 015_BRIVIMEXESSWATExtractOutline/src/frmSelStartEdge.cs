@@ -112,8 +112,10 @@ namespace BRIVIMEX.ES.SWAT.ExtractOutline
         {
             // The cut truncates rather than rounds. For example, 1.234567891 becomes "1.23456789".
             // A value whose "R" text has no '.' is returned unchanged, and one with fewer than
-            // intCutLen decimals keeps all of them.
+            // intCutLen decimals keeps all of them. "R" writes a very small value with an exponent
+            // (1.2345678912E-12), so such a value is written out in decimals before the cut.
             string tmpStr = dblTarget.ToString("R");
+            if (tmpStr.IndexOf('E') != -1) tmpStr = dblTarget.ToString("0.####################");
             int dInd = tmpStr.IndexOf('.');
             if (dInd.Equals(-1)) return tmpStr;
             dInd += 1;
