@@ -94,6 +94,35 @@ namespace Tests
         }
 
         [Fact]
+        public void 分割した部品表の値も各モデルに登録される()
+        {
+            string dir = Models.Copy("Bom.SLDDRW", "BomAssy.SLDASM", "BomPlate.SLDPRT", "BomPin.SLDPRT");
+            string path = Path.Combine(dir, "Bom.SLDDRW");
+            XElement drawing = Models.Read(path);
+            XElement table = drawing.Descendants("table").First();
+            table.AddAfterSelf(new XElement("table", table.Elements("row").First(), table.Elements("row").Skip(2)));
+            table.Elements("row").Skip(2).Remove();
+            drawing.Save(path);
+            var app = new SldWorks();
+            int err = 0, warn = 0;
+            app.OpenDoc6(path, 3, 0, "", ref err, ref warn);
+            string[] models = null;
+            int rows = 0;
+            var r = Start(app, Table("部品表1", f =>
+            {
+                DataGridView g = Grid(f);
+                models = Enumerable.Range(4, g.ColumnCount - 4).Select(c => (string)g[c, 0].Value).ToArray();
+                rows = g.RowCount;
+                Click(f, "btnSelAll");
+                Click(f, "btnApply");
+            }));
+            Assert.Equal(new[] { "BomPlate.SLDPRT", "BomPin.SLDPRT" }, models);
+            Assert.Equal(6, rows);
+            Assert.Equal("SS400|30", Prop(dir, "BomPlate.SLDPRT", "材質"));
+            Assert.Equal("焼入れ|30", Prop(dir, "BomPin.SLDPRT", "表面処理"));
+        }
+
+        [Fact]
         public void リンクした列の値は構成のプロパティに入り部品表の列がそのプロパティを表示する()
         {
             string dir = Open("Bom.SLDDRW", out SldWorks app);

@@ -802,6 +802,12 @@ namespace BRIVIMEX.ES.SWAT.RegistBomProperty
             // one, which PropertyLink later reads and binds.
             foreach (TableAnnotation bomTable in bomTables)
             {
+                // A split BOM has one table annotation per part, each with the header row, so the
+                // titles and their columns are checked again for each part.
+                titleList.Clear();
+                deleteColumn.Clear();
+                titleErrorlList.Clear();
+
                 rowSize = bomTable.RowCount;
                 columnSize = bomTable.ColumnCount;
                 if (columnSize.Equals(0) && rowSize.Equals(0))
@@ -959,7 +965,9 @@ namespace BRIVIMEX.ES.SWAT.RegistBomProperty
                     return false;
                 }
 
-                for (j = 0; j < columnSize; j++)
+                // Grid rows are the BOM columns, which every part of a split BOM shares, so they are
+                // added for the first part only.
+                for (j = 0; j < columnSize && bomTable == bomTables[0]; j++)
                 {
                     if (deleteColumn.Contains(j) == false)
                     {
@@ -967,9 +975,12 @@ namespace BRIVIMEX.ES.SWAT.RegistBomProperty
                     }
                 }
 
-                dataCnt = -1;
+                // The models of a later part go into the columns after those of the parts before
+                // it, and its header row is skipped.
+                int modelCnt = dgvMain.ColumnCount - 4;
+                dataCnt = modelCnt == 0 ? -1 : modelCnt;
 
-                for (i = 0; i < dicElementNames.Count; i++)
+                for (i = modelCnt; i < dicElementNames.Count; i++)
                 {
                     objColumn = new DataGridViewTextBoxColumn();
                     objColumn.ReadOnly = true;
@@ -981,7 +992,7 @@ namespace BRIVIMEX.ES.SWAT.RegistBomProperty
                     dgvMain.Columns.Add(objColumn);
                 }
 
-                for (i = 0; i < rowSize; i++)
+                for (i = modelCnt == 0 ? 0 : 1; i < rowSize; i++)
                 {
                     //Regular Expressionを利用して「<br>」「<FONT COLOR=BLUE>…</FONT>」のタグを削除
                     str = Regex.Replace(bomTable.get_Text(i, posElementName), "<.*?>", string.Empty).Trim();
