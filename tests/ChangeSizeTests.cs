@@ -84,7 +84,8 @@ namespace Tests
                 Input(grid, "長さ", "95.5");
                 Input(grid, "全幅", "70");
             }, out Tree comps, out _);
-            Assert.Equal(new[] { "全幅|60", "長さ|80" }, rows);
+            // 寸法のないフィーチャー(Cut-Extrude1)の下のスケッチの寸法も並ぶ
+            Assert.Equal(new[] { "全幅|60", "長さ|80", "穴径|10" }, rows);
             Assert.True(d.Saw("数値以外は入力できません。"));
             Assert.True(d.Saw("寸法変更情報の設定を完了しました。"));
             Assert.Equal(new[] { "D1@Sketch1=95.5", "幅=70" }, comps[1].sizeList.Select(s => s.sizeName + "=" + s.dimVal));

@@ -160,9 +160,9 @@ namespace TemplateDesign.ChangeSize
             List<string> allDimName = new List<string>();
             List<double> getAllDimValue = new List<double>();
             Feature currFeat = selectedModelDoc.FirstFeature();
-            // Walks every feature's display dimensions. For each display dimension it also scans
-            // the feature's sub-features, so the same dimensions are seen more than once. The name
-            // check keeps only the first value for each name.
+            // Walks every feature's display dimensions, then those of its sub-features, also when
+            // the feature has none of its own. The name check keeps only the first value for each
+            // name.
             while ((object)currFeat != null)
             {
                 DisplayDimension currDispDim = (DisplayDimension)currFeat.GetFirstDisplayDimension();
@@ -177,31 +177,31 @@ namespace TemplateDesign.ChangeSize
                             getAllDimValue.Add(swDim.GetValue2(configName));
                             allDimName.Add(dimName);
                         }
-                        Feature currSelfFeat = (Feature)currFeat.GetFirstSubFeature();
-                        if ((object)currSelfFeat != null)
+                        currDispDim = (DisplayDimension)currFeat.GetNextDisplayDimension(currDispDim);
+                    }
+                }
+                Feature currSelfFeat = (Feature)currFeat.GetFirstSubFeature();
+                if ((object)currSelfFeat != null)
+                {
+                    while ((object)currSelfFeat != null)
+                    {
+                        DisplayDimension currSelfDispDim = (DisplayDimension)currSelfFeat.GetFirstDisplayDimension();
+                        if ((object)currSelfDispDim != null)
                         {
-                            while ((object)currSelfFeat != null)
+                            while ((object)currSelfDispDim != null)
                             {
-                                DisplayDimension currSelfDispDim = (DisplayDimension)currSelfFeat.GetFirstDisplayDimension();
-                                if ((object)currSelfDispDim != null)
+                                Dimension swSubDim = currSelfDispDim.GetDimension2(0);
+                                var subDimName = swSubDim.FullName.Substring(0, swSubDim.FullName.LastIndexOf("@"));
+                                if (allDimName.FindIndex(a => a.Equals(subDimName)) == -1)
                                 {
-                                    while ((object)currSelfDispDim != null)
-                                    {
-                                        Dimension swSubDim = currSelfDispDim.GetDimension2(0);
-                                        var subDimName = swSubDim.FullName.Substring(0, swSubDim.FullName.LastIndexOf("@"));
-                                        if (allDimName.FindIndex(a => a.Equals(subDimName)) == -1)
-                                        {
-                                            getAllDimValue.Add(swSubDim.GetValue2(configName));
-                                            allDimName.Add(subDimName);
-                                        }
-                                        currSelfDispDim = (DisplayDimension)currSelfFeat.GetNextDisplayDimension(currSelfDispDim);
-                                    }
+                                    getAllDimValue.Add(swSubDim.GetValue2(configName));
+                                    allDimName.Add(subDimName);
                                 }
-
-                                currSelfFeat = (Feature)currSelfFeat.GetNextSubFeature();
+                                currSelfDispDim = (DisplayDimension)currSelfFeat.GetNextDisplayDimension(currSelfDispDim);
                             }
                         }
-                        currDispDim = (DisplayDimension)currFeat.GetNextDisplayDimension(currDispDim);
+
+                        currSelfFeat = (Feature)currSelfFeat.GetNextSubFeature();
                     }
                 }
 
