@@ -118,10 +118,6 @@ namespace BRIVIMEX.ES.SWAT.FeatureVariableEdit {
         /// Maps a grid row index to the CopyInfo copied from that row.
         /// </summary>
         private Hashtable copyInfoList = new Hashtable();
-        /// <summary>
-        /// The lowest copied row index, or -1 when nothing is copied.
-        /// </summary>
-        private int CopyInfoListMinIndex = -1;
 
         /// <summary>
         /// Only the application object is kept here. The active document is read in
@@ -1453,7 +1449,6 @@ namespace BRIVIMEX.ES.SWAT.FeatureVariableEdit {
             // Each copy replaces the previous buffer entirely.
             copyInfoList.Clear();
             copyType = ( int )CopyTypeParam.None;
-            CopyInfoListMinIndex = -1;
             foreach ( DataGridViewCell cell in dataGridView1.SelectedCells ) {
                 //対象の列のデータだけ格納
                 if ( cell.ColumnIndex == 0 || cell.ColumnIndex == 2 ) {
@@ -1478,14 +1473,6 @@ namespace BRIVIMEX.ES.SWAT.FeatureVariableEdit {
                     // CopyInfo is a struct, so the modified copy must be stored back; changing
                     // info alone would leave the table entry unchanged.
                     copyInfoList[cell.RowIndex] = info;
-
-                    if ( CopyInfoListMinIndex == -1 ) {
-                        CopyInfoListMinIndex = cell.RowIndex;
-                    } else {
-                        if ( CopyInfoListMinIndex > cell.RowIndex ) {
-                            CopyInfoListMinIndex = cell.RowIndex;
-                        }
-                    }
                 }
             }
             //データのタイプ判断
