@@ -13,9 +13,11 @@ namespace Tests
     /// <summary>015 図面連続線/外形線抽出</summary>
     public class ExtractOutlineTests
     {
-        private static string Open(out SldWorks app, out DrawingDoc draw)
+        /// <summary>図面を写して開く。y1 は分岐の点から上へ伸びるエッジの始点の Y(ファイルに書く文字列)</summary>
+        private static string Open(out SldWorks app, out DrawingDoc draw, string y1 = "0")
         {
             string path = Path.Combine(Models.Copy("ExtractOutline.SLDDRW"), "ExtractOutline.SLDDRW");
+            File.WriteAllText(path, File.ReadAllText(path).Replace("<edge x1=\"0.1\" y1=\"0\" x2=\"0.1\"", "<edge x1=\"0.1\" y1=\"" + y1 + "\" x2=\"0.1\""));
             app = new SldWorks();
             int err = 0, warn = 0;
             draw = (DrawingDoc)app.OpenDoc6(path, 3, 0, "", ref err, ref warn);
@@ -106,31 +108,13 @@ namespace Tests
             Assert.Equal(new[] { "0.1,0-0.1,0.1@外形線抽出", "0.1,0.1-0.2,0.1@外形線抽出" }, Lines(draw, path, "Drawing View2"));
         }
 
-        [Fact]
-        public void 方向指定は2本目のエッジの側へ分岐を越えてたどる()
+        /// <summary>指数で書かれるごく小さな座標(1.2345678912345E-12)の端点も 0 と同じ点になる</summary>
+        [Theory]
+        [InlineData("0")]
+        [InlineData("1.2345678912345E-12")]
+        public void 方向指定は2本目のエッジの側へ分岐を越えてたどる(string y1)
         {
-            string path = Open(out SldWorks app, out DrawingDoc draw);
-            Entity[] e = Entities(draw);
-            using (var d = new Dialogs())
-            {
-                Start(app, dlg =>
-                {
-                    Dialogs.Find<RadioButton>(dlg, "rdoDirection").Checked = true;
-                    Pick(dlg, e[0], e[2]);
-                    Dialogs.Find<Button>(dlg, "btnExecute").PerformClick();
-                }, out _);
-            }
-            Assert.Equal(new[] { "0,0-0.1,0@外形線抽出", "0.1,0-0.1,0.1@外形線抽出", "0.1,0.1-0.2,0.1@外形線抽出" }, Lines(draw, path, "Drawing View2"));
-        }
-
-        [Fact]
-        public void 指数で書かれるごく小さな座標の端点も同じ点としてたどる()
-        {
-            string path = Path.Combine(Models.Copy("ExtractOutline.SLDDRW"), "ExtractOutline.SLDDRW");
-            File.WriteAllText(path, File.ReadAllText(path).Replace("<edge x1=\"0.1\" y1=\"0\" x2=\"0.1\"", "<edge x1=\"0.1\" y1=\"1.2345678912345E-12\" x2=\"0.1\""));
-            var app = new SldWorks();
-            int err = 0, warn = 0;
-            var draw = (DrawingDoc)app.OpenDoc6(path, 3, 0, "", ref err, ref warn);
+            string path = Open(out SldWorks app, out DrawingDoc draw, y1);
             Entity[] e = Entities(draw);
             using (var d = new Dialogs())
             {

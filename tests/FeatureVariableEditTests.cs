@@ -32,6 +32,13 @@ namespace Tests
             }
         }
 
+        /// <summary>一覧で Ctrl+key を押す(コピーと貼り付け)</summary>
+        private static void Press(EditVariable f, Keys key)
+        {
+            typeof(EditVariable).GetMethod("dataGridView1_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(f, new object[] { Grid(f), new KeyEventArgs(Keys.Control | key) });
+        }
+
         private static DataGridView Grid(EditVariable f)
         {
             return Dialogs.Find<DataGridView>(f, "dataGridView1");
@@ -273,15 +280,14 @@ namespace Tests
             string[] rows = null;
             Start(app, f =>
             {
-                MethodInfo key = typeof(EditVariable).GetMethod("dataGridView1_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
                 DataGridView g = Grid(f);
                 g.ClearSelection();
                 g[0, 1].Selected = true;
                 g[2, 1].Selected = true;
-                key.Invoke(f, new object[] { g, new KeyEventArgs(Keys.Control | Keys.C) });
+                Press(f, Keys.C);
                 g.ClearSelection();
                 g[0, 5].Selected = true;
-                key.Invoke(f, new object[] { g, new KeyEventArgs(Keys.Control | Keys.V) });
+                Press(f, Keys.V);
                 rows = Shown(f);
             });
             Assert.Equal("D1/LPattern1/50", rows[5]);
@@ -294,15 +300,14 @@ namespace Tests
             object[] pasted = null;
             Start(app, f =>
             {
-                MethodInfo key = typeof(EditVariable).GetMethod("dataGridView1_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
                 DataGridView g = Grid(f);
                 g.ClearSelection();
                 g[2, 1].Selected = true;
                 g[2, 3].Selected = true;
-                key.Invoke(f, new object[] { g, new KeyEventArgs(Keys.Control | Keys.C) });
+                Press(f, Keys.C);
                 g.ClearSelection();
                 g[2, 5].Selected = true;
-                key.Invoke(f, new object[] { g, new KeyEventArgs(Keys.Control | Keys.V) });
+                Press(f, Keys.V);
                 pasted = new[] { g[2, 5].Value, g[2, 6].Value };
             });
             Assert.Equal(new object[] { "50", "5" }, pasted);
